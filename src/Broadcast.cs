@@ -1,0 +1,111 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System.Collections;
+using System;
+
+
+
+
+
+/// <summary>
+/// Scrolling banner on a UILabel. Queued strings are shown first. When the queue is empty, a random
+/// broadcast entry is picked from the table.
+/// </summary>
+public class Broadcast : MonoBehaviour
+{
+    public static Broadcast Instance;
+    
+    public static Queue<string> showContent = new Queue<string>();
+
+    void Start()
+    {
+        Instance = this;
+        ShowUILabel = this.gameObject.GetComponent<UILabel>();
+
+        // Queued text is shown without starting a tween. Scrolling only starts through init or a
+        // later Finish call.
+        if (Broadcast.showContent.Count > 0)
+        {
+            string str = Broadcast.showContent.Dequeue();
+            ShowUILabel.text = str;
+        }
+        else
+        {
+            init();
+        }
+    }
+
+    void init()
+    {
+        ProtoBroad = ioo.protoManager.ProtoBroad.get();
+        foreach (var VARIABLE in ProtoBroad.Values)
+        {
+            if (VARIABLE.canplay == 1)
+            {
+                canplay.Add(VARIABLE.id);
+            }
+        }
+        // Only entries with canplay == 1 are candidates. If there are none, the label keeps its
+        // current text and does not move.
+        if (canplay.Count > 0)
+        {
+            int events = UnityEngine.Random.Range(0, canplay.Count);
+            string str3 = ioo.protoManager.ProtoBroad.get(canplay[events]).charstr;
+            this.ShowUILabel.text = str3;
+            this.ShowUILabel.MakePixelPerfect();
+            this.gameObject.transform.localPosition = new Vector3(950f, (float) BroadcastHight, 0f);
+            float num3 = this.ShowUILabel.localSize.x;
+            float y = this.gameObject.transform.localPosition.x;
+            // The tween ends past the left edge by the label width. For example, with a start x of
+            // 950 and a width of 400, the target x is -1350.
+            float to = y + num3;
+            TweenPosition.Begin(this.gameObject, 18f, new Vector3(-to,  this.gameObject.transform.localPosition.y, 0f));
+        }
+    }
+
+    private Dictionary<int, Protobroadcast> ProtoBroad = new Dictionary<int, Protobroadcast>();
+    private List<int> canplay = new List<int>();
+    bool boolean;
+    UILabel ShowUILabel;
+    int BroadcastHight;
+
+    void Update()
+    {
+        // The check Count - 1 > 0 needs at least two queued strings, so the last queued string is
+        // not dequeued here.
+        if (boolean && Broadcast.showContent.Count - 1 > 0)
+        {
+            string str = showContent.Dequeue();
+            ShowUILabel.text = str;
+            boolean = false;
+        }
+    }
+    
+    public void SetString()
+    {
+    }
+ 
+    /// <summary>
+    /// Finish resets the label to x 950 and scrolls again. It relies on Count - 1 &gt; 0 in the
+    /// same way Update does.
+    /// </summary>
+    public void Finish()
+    {
+        this.gameObject.transform.localPosition = new Vector3( 950f, (float)BroadcastHight, 0 );
+        this.ShowUILabel.MakePixelPerfect();
+        float num3 = this.ShowUILabel.localSize.x;
+        float y = this.gameObject.transform.localPosition.x;
+        float to = y + num3;
+        TweenPosition.Begin(this.gameObject, 18f, new Vector3( -to, gameObject.transform.localPosition.y, 0 ));
+        if (Broadcast.showContent.Count - 1 > 0)
+        {
+            boolean = true;
+        }
+        else
+        {
+            init();
+        }
+    }
+
+    private int T = 0;
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+using NLua;
+
+
+/// <summary>
+/// Implemented by types that register their Lua bindings through Register.
+/// </summary>
+public interface ILuaWrap
+{
+    void Register();
+}

@@ -1,0 +1,25 @@
+/// <summary>
+/// Only a dead player is refused.
+/// </summary>
+public class PlayerFightCondition_PickPhone : GFSMCondition<PlayerAiController>
+{
+    /// <summary>
+    /// 进入下一个状态
+    /// </summary>
+    /// <returns>The execute.</returns>
+    /// <param name="entity">Entity.</param>
+    /// <param name="lastState">Last state.</param>
+    /// <param name="changeState">Change state.</param>
+    /// <param name="args">Arguments.</param>
+    public bool CanExecute(PlayerAiController entity, int lastState, int changeState, params object[] args)
+    {
+        switch (lastState)
+        {
+            case (int)PlayerFightState.PlayerFightState_Die:
+                return false;
+
+            default:
+                return true;
+        }
+    }
+}

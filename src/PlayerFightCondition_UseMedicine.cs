@@ -1,0 +1,27 @@
+/// <summary>
+/// Only a dead player cannot use medicine.
+/// </summary>
+public class PlayerFightCondition_UseMedicine : GFSMCondition<PlayerAiController>
+{
+    /// <summary>
+    /// 进入下一个状态
+    /// </summary>
+    /// <returns>The execute.</returns>
+    /// <param name="entity">Entity.</param>
+    /// <param name="lastState">Last state.</param>
+    /// <param name="changeState">Change state.</param>
+    /// <param name="args">Arguments.</param>
+    public bool CanExecute(PlayerAiController entity, int lastState, int changeState, params object[] args)
+    {
+        switch (lastState)
+        {
+            case (int)PlayerFightState.PlayerFightState_Die:
+                return false;
+
+
+
+            default:
+                return true;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// An empty type with no members or behaviour.
+/// </summary>
+public class StringID {
+
+};

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
+
+namespace msg_class
+{
+	/// <summary>
+	/// Client request to equip a weapon; adds weaponslot after the fields of the take-off request.
+	/// </summary>
+	public class equip_on_weanpon_c2s : MonoBehaviour,IProtocol
+	{
+		public static readonly ushort MSGID = 589;
+
+		private event ProtocolDelegate onReciveEvent;
+
+		public static ushort GetMsgId()
+		{
+			return MSGID;
+		}
+
+		public void AddReciveListener(ProtocolDelegate p)
+		{
+			this.onReciveEvent = (ProtocolDelegate)Delegate.Combine(this.onReciveEvent, p);
+		}
+
+		public void RemoveReciveListener(ProtocolDelegate p)
+		{
+			this.onReciveEvent = (ProtocolDelegate)Delegate.Remove(this.onReciveEvent, p);
+		}
+
+		public void Process(object data)
+		{
+			if (this.onReciveEvent != null)
+				this.onReciveEvent.Invoke(data);
+			else
+				NGUIDebug.Log(new object[]
+				{
+					"!!!!!!!! error: s2c  msgname:equip_on_weanpon_c2s no handle "
+				});
+		}
+
+		public class Data : IMarshal
+		{
+			public ushort msgid;
+			public http_auth auth;
+			public uint slot;
+			public ulong heroid;
+			public byte weaponslot;
+
+			/// <summary>
+			/// Auth is fetched from the network manager singleton at construction, including when
+			/// used only to receive.
+			/// </summary>
+			public Data()
+			{
+			 	msgid = MSGID;
+			 	auth = Singleton<NetworkManager>.instance.GetHttpAuth(msgid);
+			 	slot = 0;
+			 	heroid = 0;
+			 	weaponslot = 0;
+			}
+
+			public Data(uint slot, ulong heroid, byte weaponslot)
+			{
+			 	this.msgid = MSGID;
+			 	this.auth = Singleton<NetworkManager>.instance.GetHttpAuth(msgid);
+			 	this.slot = slot;
+			 	this.heroid = heroid;
+			 	this.weaponslot = weaponslot;
+			}
+
+			/// <summary>
+			/// Wire order is msgid, auth, slot (uint), heroid (ulong), weaponslot (byte); Unmarshal
+			/// must read the same widths in the same order.
+			/// </summary>
+			public OctetsStream Marshal(OctetsStream os)
+			{
+				os.Marshal(msgid);
+				os.Marshal(auth);
+				os.Marshal(slot);
+				os.Marshal(heroid);
+				os.Marshal(weaponslot);
+				return os;
+			}
+
+			/// <summary>
+			/// Relies on auth being created by the constructor; it is filled in place rather than
+			/// replaced.
+			/// </summary>
+			public OctetsStream Unmarshal(OctetsStream os)
+			{
+				msgid = os.Unmarshal_ushort();
+				auth.Unmarshal(os);
+				slot = os.Unmarshal_uint();
+				heroid = os.Unmarshal_ulong();
+				weaponslot = os.Unmarshal_byte();
+				return os;
+			}
+
+			public override string ToString()
+			{
+				StringBuilder _sb = new StringBuilder();
+				_sb.Append("(");
+				_sb.Append(msgid).Append(",");
+				_sb.Append(auth).Append(",");
+				_sb.Append(slot).Append(",");
+				_sb.Append(heroid).Append(",");
+				_sb.Append(weaponslot).Append(",");
+				_sb.Append(")");
+				return _sb.ToString();
+			}
+		}
+
+		public byte[] Marshal(object data)
+		{
+			OctetsStream _os_ = new OctetsStream();
+			((global::msg_class.equip_on_weanpon_c2s.Data)data).Marshal(_os_);
+			return _os_.GetBytes();
+		}
+
+		public object Unmarshal(byte[] stream)
+		{
+			global::msg_class.equip_on_weanpon_c2s.Data data = new global::msg_class.equip_on_weanpon_c2s.Data();
+			data.Unmarshal(new OctetsStream(new Octets(stream)));
+			return data;
+		}
+	}
+}

@@ -1,0 +1,106 @@
+using System;
+using System.Text;
+using UnityEngine;
+
+namespace msg_class
+{
+	public class up_skill_level_c2s : MonoBehaviour, IProtocol
+	{
+		public static readonly ushort MSGID = 603;
+
+		public class Data : IMarshal
+		{
+			public ushort msgid;
+			public http_auth auth;
+			public UInt64 heroid;
+			public uint skillid;
+
+			public Data()
+			{
+				this.msgid = MSGID;
+				this.auth = Singleton<NetworkManager>.instance.GetHttpAuth(this.msgid);
+				this.heroid = 0;
+				this.skillid = 0;
+			}
+
+			public Data(UInt64 heroid, uint skillid)
+			{
+				this.msgid = MSGID;
+				this.auth = Singleton<NetworkManager>.instance.GetHttpAuth(this.msgid);
+				this.heroid = heroid;
+				this.skillid = skillid;
+			}
+
+			public OctetsStream Marshal(OctetsStream os)
+			{
+				os.Marshal(this.msgid);
+				os.Marshal(this.auth);
+				os.Marshal(this.heroid);
+				os.Marshal(this.skillid);
+				return os;
+			}
+
+			public OctetsStream Unmarshal(OctetsStream os)
+			{
+				this.msgid = os.Unmarshal_ushort();
+				this.auth.Unmarshal(os);
+				this.heroid = os.Unmarshal_ulong();
+				this.skillid = os.Unmarshal_uint();
+				return os;
+			}
+
+			public override string ToString()
+			{
+				StringBuilder sb = new StringBuilder();
+				sb.Append('(');
+				sb.Append(this.msgid).Append(',');
+				sb.Append(this.auth).Append(',');
+				sb.Append(this.heroid).Append(',');
+				sb.Append(this.skillid).Append(',');
+				sb.Append(')');
+				return sb.ToString();
+			}
+		}
+
+		public static ushort GetMsgId()
+		{
+			return MSGID;
+		}
+
+		private event ProtocolDelegate onReciveEvent;
+
+		public void AddReciveListener(ProtocolDelegate p)
+		{
+			onReciveEvent += p;
+		}
+		
+		public void RemoveReciveListener(ProtocolDelegate p)
+		{
+			onReciveEvent -= p;
+		}
+		
+		public void Process(object data)
+		{
+			if (onReciveEvent != null)
+				onReciveEvent(data);
+			else
+				NGUIDebug.Log("!!!!!!!! error: s2c  msgname:up_skill_level_c2s no handle ");
+		}
+
+		public byte[] Marshal(object data)
+		{
+			OctetsStream os = new OctetsStream();
+			Data msg = (Data)data;
+			msg.Marshal(os);
+			return os.GetBytes();
+		}
+
+		public object Unmarshal(byte[] stream)
+		{
+			Data msg = new Data();
+			OctetsStream os = new OctetsStream(new Octets(stream));
+			msg.Unmarshal(os);
+			return msg;
+		}
+	}
+}

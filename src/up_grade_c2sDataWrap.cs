@@ -1,0 +1,294 @@
+using System;
+
+using LuaInterface;
+
+/// <summary>
+/// Exposes msg_class.up_grade_c2s.Data to Lua. Each callback uses the Lua stack and returns its
+/// pushed-result count.
+/// </summary>
+public class up_grade_c2sDataWrap
+{
+	public up_grade_c2sDataWrap()
+	{
+	}
+
+	/// <summary>
+	/// "New" constructs from Lua, and "__tostring" is used by Lua's tostring.
+	/// </summary>
+	public static LuaMethod[] regs = new LuaMethod[]
+	{
+		new LuaMethod("Marshal", Marshal),
+		new LuaMethod("Unmarshal", Unmarshal),
+		new LuaMethod("ToString", ToString),
+		new LuaMethod("New", _Createup_grade_c2sData),
+		new LuaMethod("GetClassType", GetClassType),
+		new LuaMethod("__tostring", Lua_ToString),
+	};
+
+
+	/// <summary>
+	/// Lua can read and write only these three members.
+	/// </summary>
+	static LuaField[] fields = new LuaField[]
+	{
+		new LuaField("msgid", get_msgid, set_msgid),
+		new LuaField("auth", get_auth, set_auth),
+		new LuaField("heroid", get_heroid, set_heroid),
+	};
+
+	/// <summary>
+	/// This attribute lets ahead-of-time Mono builds pass this static method to native Lua as a
+	/// callback.
+	/// </summary>
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _Createup_grade_c2sData(IntPtr L)
+	{
+		// Zero arguments gives a default object, and one argument supplies the hero id. Any other
+		// count raises an error.
+		int count = LuaDLL.lua_gettop(L);
+
+		if (count == 0)
+		{
+			msg_class.up_grade_c2s.Data obj = new msg_class.up_grade_c2s.Data();
+			LuaScriptMgr.PushObject(L, obj);
+			return 1;
+		}
+		else if (count == 1)
+		{
+			// The hero id comes in as a double. The cast drops fractions (2.9 becomes 2), and
+			// values past 2^53 are not exact.
+			ulong heroid = (ulong)LuaScriptMgr.GetNumber(L, 1);
+			msg_class.up_grade_c2s.Data obj = new msg_class.up_grade_c2s.Data(heroid);
+			LuaScriptMgr.PushObject(L, obj);
+			return 1;
+		}
+		else
+		{
+			// luaL_error raises into the script, so this return count is not used.
+			LuaDLL.luaL_error(L, "invalid arguments to method: up_grade_c2s.Data.New");
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetClassType(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, typeof(msg_class.up_grade_c2s.Data));
+		return 1;
+	}
+
+	public static void Register(IntPtr L)
+	{
+		// Registered as msg_class.up_grade_c2s_Data, with an underscore instead of the nested-type
+		// dot.
+		LuaScriptMgr.RegisterLib(L, "msg_class.up_grade_c2s_Data", typeof(msg_class.up_grade_c2s.Data), regs, fields, "System.Object");
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_msgid(IntPtr L)
+	{
+		// Slot 1 holds the object. Null means it is not a wrapped C# object.
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+
+		if (o == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			// A table here means an unknown member on a table. Other values count as indexing nil.
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name msgid");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index msgid on a nil value");
+			}
+		}
+
+		msg_class.up_grade_c2s.Data obj = (msg_class.up_grade_c2s.Data)o;
+		LuaScriptMgr.Push(L, obj.msgid);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_auth(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+
+		if (o == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name auth");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index auth on a nil value");
+			}
+		}
+
+		msg_class.up_grade_c2s.Data obj = (msg_class.up_grade_c2s.Data)o;
+		// auth is a reference object, so it needs PushObject.
+		LuaScriptMgr.PushObject(L, obj.auth);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_heroid(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+
+		if (o == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name heroid");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index heroid on a nil value");
+			}
+		}
+
+		msg_class.up_grade_c2s.Data obj = (msg_class.up_grade_c2s.Data)o;
+		LuaScriptMgr.Push(L, obj.heroid);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_msgid(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+
+		if (o == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name msgid");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index msgid on a nil value");
+			}
+		}
+
+		msg_class.up_grade_c2s.Data obj = (msg_class.up_grade_c2s.Data)o;
+		// The assigned value is in slot 3, after object and key. The ushort cast keeps msgid in
+		// 0..65535.
+		obj.msgid = (ushort)LuaScriptMgr.GetNumber(L, 3);
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_auth(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+
+		if (o == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name auth");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index auth on a nil value");
+			}
+		}
+
+		msg_class.up_grade_c2s.Data obj = (msg_class.up_grade_c2s.Data)o;
+		obj.auth = LuaScriptMgr.GetNetObject<msg_class.http_auth>(L, 3);
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_heroid(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+
+		if (o == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name heroid");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index heroid on a nil value");
+			}
+		}
+
+		msg_class.up_grade_c2s.Data obj = (msg_class.up_grade_c2s.Data)o;
+		obj.heroid = (ulong)LuaScriptMgr.GetNumber(L, 3);
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Lua_ToString(IntPtr L)
+	{
+		object obj = LuaScriptMgr.GetLuaObject(L, 1);
+
+		if (obj != null)
+		{
+			LuaScriptMgr.Push(L, obj.ToString());
+		}
+		else
+		{
+			// Returns a fixed label when slot 1 is not a wrapped object.
+			LuaScriptMgr.Push(L, "Table: msg_class.up_grade_c2s_Data");
+		}
+
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Marshal(IntPtr L)
+	{
+		// Requires exactly the object and an OctetsStream.
+		LuaScriptMgr.CheckArgsCount(L, 2);
+
+		msg_class.up_grade_c2s.Data obj = (msg_class.up_grade_c2s.Data)LuaScriptMgr.GetNetObject<msg_class.up_grade_c2s.Data>(L, 1);
+		OctetsStream os = LuaScriptMgr.GetNetObject<OctetsStream>(L, 2);
+
+		// Lua gets back the stream that Marshal returns.
+		OctetsStream ret = obj.Marshal(os);
+		LuaScriptMgr.PushObject(L, ret);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Unmarshal(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 2);
+
+		msg_class.up_grade_c2s.Data obj = (msg_class.up_grade_c2s.Data)LuaScriptMgr.GetNetObject<msg_class.up_grade_c2s.Data>(L, 1);
+		OctetsStream os = LuaScriptMgr.GetNetObject<OctetsStream>(L, 2);
+
+		// Populates the object from the stream and pushes the returned stream.
+		OctetsStream ret = obj.Unmarshal(os);
+		LuaScriptMgr.PushObject(L, ret);
+		return 1;
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int ToString(IntPtr L)
+	{
+		// The object is the sole argument, as in obj:ToString().
+		LuaScriptMgr.CheckArgsCount(L, 1);
+
+		msg_class.up_grade_c2s.Data obj = (msg_class.up_grade_c2s.Data)LuaScriptMgr.GetNetObject<msg_class.up_grade_c2s.Data>(L, 1);
+
+		string ret = obj.ToString();
+		LuaScriptMgr.Push(L, ret);
+		return 1;
+	}
+}
