@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using NLua;
 using msg_class;
 
 /// <summary>

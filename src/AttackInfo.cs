@@ -1,6 +1,5 @@
+using System;
 using UnityEngine;
-using lorbevel;
-using lorbevel.hot;
 
 /// <summary>
 /// Box hit shape: length forward, width across, height up, offset in the unit's local space.
@@ -39,4 +38,34 @@ public class SectorInfo
         this.height = height;
         this.offset = offset;
     }
+}
+
+/// <summary>
+/// Arrays, sector, rectangle, callback and animation name start null until assigned.
+/// </summary>
+public class AttackInfo
+{
+	public int lostHpValue;
+
+	public int attackType;
+
+	public float attackTime;
+
+	public SectorInfo sector;
+
+	public RectangleInfo rectangle;
+
+	public int[] attackEffect;
+
+	public int[] targetHurtEffect;
+
+	public Vector3 setTargetPos;
+
+	public Action attackOverCallBack;
+
+	public string aniName;
+
+	public int hurtAudio;
+
+	public int areaType;
 }

@@ -1,6 +1,4 @@
-using cdcore;
 using UnityEngine;
-using init;
 
 /**
 *碰撞类伤害

@@ -47,132 +47,132 @@ public class AttrData
 	
 	public int protoid
 	{
-		get {return _protoid;} 
+		get {return (int)_protoid;} 
 	}
 	
 	public string name
 	{
-		get { return _name;} 
+		get { return (string)_name;} 
 	}
 	
 	public int classid
 	{
-		get { return _classid;} 
+		get { return (int)_classid;} 
 		set{ _classid = value;} 
 	}
 	
 	public int attack
 	{
-		get { return _attack;} 			
+		get { return (int)_attack;} 			
 	}
 	
 	
 	public int fight
 	{
-		get { return _fight;} 			
+		get { return (int)_fight;} 			
 	}
 	
 	public int attack_low
 	{
-		get {return _attack_low;} 
+		get {return (int)_attack_low;} 
 	}
 	
 	public int attack_high
 	{
-		get {return _attack_high;} 
+		get {return (int)_attack_high;} 
 	}
 
 	public int defence
 	{
-		get {return _defence;} 
+		get {return (int)_defence;} 
 	}
 	public int critical_damage
 	{
-		get {return _critical_damage;} 
+		get {return (int)_critical_damage;} 
 	}
 	public int critical_rate
 	{
-		get {return _critical_rate;} 
+		get {return (int)_critical_rate;} 
 	}
 
 	public int damage_add
 	{
-		get {return _damage_add;} 
+		get {return (int)_damage_add;} 
 	}
 	public int damage_reduce
 	{
-		get {return _damage_reduce;} 
+		get {return (int)_damage_reduce;} 
 	}
 
 	public int attack_type
 	{
-		get {return _attack_type;} 
+		get {return (int)_attack_type;} 
 	}
 
 	public int attack_anger_add
 	{
-		get {return _attack_anger_add;} 
+		get {return (int)_attack_anger_add;} 
 	}
 
 	public int beattack_anger_add
 	{
-		get {return _beattack_anger_add;} 
+		get {return (int)_beattack_anger_add;} 
 	}
 
 	
 	public int move_speed
 	{
-		get { return _move_speed;} 
+		get { return (int)_move_speed;} 
 	}
 	
 	public int or_spikesfloor_reduce
 	{
-		get { return _or_spikesfloor_reduce;} 
+		get { return (int)_or_spikesfloor_reduce;} 
 	}
 	
 	public int or_pressure_reduce
 	{
-		get { return _or_pressure_reduce;} 
+		get { return (int)_or_pressure_reduce;} 
 	}
 	
 	public int or_floorsand_reduce
 	{
-		get { return _or_floorsand_reduce;} 
+		get { return (int)_or_floorsand_reduce;} 
 	}
 	
 	public int or_floorice_reduce
 	{
-		get { return _or_floorice_reduce;} 
+		get { return (int)_or_floorice_reduce;} 
 	}
 	
 	public int or_box_add_hp_ercent
 	{
-		get { return _or_box_add_hp_ercent;} 
+		get { return (int)_or_box_add_hp_ercent;} 
 	}
 	
 	public int or_upladder_speed_percent
 	{
-		get { return _or_upladder_speed_percent;} 
+		get { return (int)_or_upladder_speed_percent;} 
 	}
 	
 	public int or_upladder_speed_add_hp
 	{
-		get { return _or_upladder_speed_add_hp;} 
+		get { return (int)_or_upladder_speed_add_hp;} 
 	}
 	
 	public int or_transformboard_add_hp
 	{
-		get { return _or_transformboard_add_hp;} 
+		get { return (int)_or_transformboard_add_hp;} 
 	}
 	
 	public int or_transmit_add_hp
 	{
-		get { return _or_transmit_add_hp;} 
+		get { return (int)_or_transmit_add_hp;} 
 	}
 	
 	public int lian_zhao
 	{
-		get { return _lian_zhao; }
+		get { return (int)_lian_zhao; }
 		// Values are clamped to the range 1..6 before they are stored. For example, 9 becomes 6
 		// and 0 or a negative value becomes 1. The field itself starts at 0 until this setter
 		// runs.

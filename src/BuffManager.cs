@@ -629,12 +629,19 @@ public class BuffTargetType
     public const int Enemy_HaveDefenceSkill = 17;
     public const int Enemy_Without_Boss_Shield_Defence = 18;
     public const int Enemy_Without_Shield_Defence = 19;
+    public const int BuffTargetAllHeros = AllHero, BuffTargetSelf = CurrentHero, BuffOtherHeros = StandByHero;
+    public const int AllAliveHeros = AliveHero, TargetDeathHero = DeadHero, BuffTargetAllNPCs = AllEnemy;
+    public const int BuffTargetTuoguanNPCs = Boss, BuffTargetNOTuoguanNPCs = AllEnemyWithoutBoss, TargetNormalMonster = Enemy_Small;
+    public const int BuffTargetPlayer = 20, BuffTargetDaji = 21, BuffTargetMeizhu = 22, BuffTargetTangsheng = 23, BuffTargetZhidanxia = 24;
+    public const int TargetNormalNPC = 25, TargetWeakMonster = 26, TargetAttackMonster = 27, TargetBornMonster = 28;
+    public const int TargetAllNOTuoguanNPCs = 29, TargetAllNOTuoguanNOShenquanNPCs = 30;
 }
 
 public class BuffTargetChooseType
 {
     public const int All = 1;
     public const int RandomSome = 2;
+    public const int RandomAll = All, RandomPart = RandomSome;
 }
 
 /// <summary>

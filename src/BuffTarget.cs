@@ -1,4 +1,3 @@
-using KXSGCodec;
 
 /// <summary>
 /// None is 3, not 0, so a default BuffTarget matches no member.

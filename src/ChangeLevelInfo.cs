@@ -1,5 +1,4 @@
 using UnityEngine;
-using play_list = msg_class.play_order_list.play;
 
 /// <summary>
 /// Inspector-tuned settings for the level map. The values here are only defaults that the scene can

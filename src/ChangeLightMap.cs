@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using lorbevel;
-using lorbevel.hot;
 
 /// <summary>
 /// One lighting and fog preset, applied all at once by ChangeLightMap.

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Protoinstance_level = proto_table_instance.Protoinstance_level;
-using Sk3Inst = proto_table_sk3instance.Sk3Inst;
-using LevelModifierData = level_modifier_list.level_modifier;
 
 
 public class ChapterInfo

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using NLua;
 
 public class Chat_RoomScrollView : MonoBehaviour 
 {
@@ -290,7 +289,7 @@ public class Chat_RoomScrollView : MonoBehaviour
 			// Messages from the local role are right-aligned and all other messages are
 			// left-aligned. Both branches set the values, because recycled rows keep whatever
 			// alignment they had last.
-			if(INfoData[index].roleid == ioo.roleAttrManager.roleid)
+			if(INfoData[index].roleid == (long)ioo.roleAttrManager.roleid)
 			{
 				UILabel content = obj.transform.Find("contentBg/Songti_").GetComponent<UILabel>();
 				UISprite contentBg = obj.transform.Find("contentBg").GetComponent<UISprite>();

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using stConfigManager;
 using msg_class;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Xft;
-using Http;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,7 +1,4 @@
-using lorbevel;
-using lorbevel.hot;
 using UnityEngine;
-using lorbevel.lostAndFound;
 
 /// <summary>
 /// Spawns the player once, after the version check reports the newest version.

@@ -1793,7 +1793,7 @@ public class DataManager : Singleton<DataManager>, IManagerBase
     {
         for (int i = 0; i < playerAttr.skillOpenIdList.Count; i++)
         {
-            if (playerAttr.skillOpenIdList[i] == skillId)
+            if ((uint)playerAttr.skillOpenIdList[i] == skillId)
             {
                 return true;
             }
@@ -1805,7 +1805,7 @@ public class DataManager : Singleton<DataManager>, IManagerBase
     {
         for (int i = 0; i < playerAttr.skillIdValue.Count; i++)
         {
-            if (playerAttr.skillIdValue[i] == skillId)
+            if ((uint)playerAttr.skillIdValue[i] == skillId)
             {
                 return true;
             }

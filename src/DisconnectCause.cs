@@ -1,4 +1,5 @@
 using System;
+using ExitGames.Client.Photon;
 
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.IO;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Collections.Generic;
 using System.Collections;
 using System.Security;

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using msg_class;
-using ioo.LuaNanager;
-using ioo;
+using static ioo;
 
 
 /// <summary>
@@ -17,6 +16,9 @@ public class GameLevelManager : Singleton<GameLevelManager>, IManagerBase
 
     public const string LUA_LOADSUCCESS = "LUA_LOADSUCCESS";
     private const string _LUA_SWEEP_END = "_LUA_SWEEP_END";
+
+    //掉落表现类型 (= DropItemEffect)
+    public enum _DROP_TYPE { GOLD = DropItemEffect.Gold, MATERIAL = DropItemEffect.Stone, HP = DropItemEffect.HP, TALISMAN = DropItemEffect.Gift, EQUIPMENT = DropItemEffect.Equip_Monster, ANGER = DropItemEffect.Angry }
 
     private enum Level_State
     {
@@ -34,7 +36,7 @@ public class GameLevelManager : Singleton<GameLevelManager>, IManagerBase
     private Level_State _currentLevelState = Level_State.NotInLevel;
     private EncryptionMenoryCode.EncryInt _currentGameLevelID = 0;
     [HideInInspector]
-    public int CurrentGameLevelID { get { return _currentGameLevelID; } set { _currentGameLevelID = value; } }
+    public int CurrentGameLevelID { get { return (int)_currentGameLevelID; } set { _currentGameLevelID = value; } }
     [HideInInspector]
     public int CurrentChapterNumber = 1;
     [HideInInspector]
@@ -258,9 +260,9 @@ public class GameLevelManager : Singleton<GameLevelManager>, IManagerBase
         MessageManager.instance.RegisterListener(instance_result_times_s2c.MSGID, handle_instance_result_times_s2c);
         MessageManager.instance.RegisterListener(quick_challenge_s2c.MSGID, handle_quick_challenge_s2c);
         MessageManager.instance.RegisterListener(kb_scene_s2c.MSGID, handle_KB_scene_s2c);
-        LuaEventSystem.RegisterLuaEvent(LUA_ONRETURN_CHAPTER_REWARD_MESSAGE);
-        LuaEventSystem.RegisterLuaEvent(LUA_LOADSUCCESS);
-        LuaEventSystem.RegisterLuaEvent(LUA_OnGetuSe_gold_award_s2c);
+        ioo.LuaNanager.LuaEventSystem.RegisterLuaEvent(LUA_ONRETURN_CHAPTER_REWARD_MESSAGE);
+        ioo.LuaNanager.LuaEventSystem.RegisterLuaEvent(LUA_LOADSUCCESS);
+        ioo.LuaNanager.LuaEventSystem.RegisterLuaEvent(LUA_OnGetuSe_gold_award_s2c);
     }
     /// <summary>
     /// 接收开放的kb界面scene id
@@ -296,7 +298,7 @@ public class GameLevelManager : Singleton<GameLevelManager>, IManagerBase
         }
 
         // The sweep end Lua event fires before the sweep panel opens.
-        LuaEventSystem.GetEvent(_LUA_SWEEP_END).CallLuaFunc();
+        ioo.LuaNanager.LuaEventSystem.GetEvent(_LUA_SWEEP_END).CallLuaFunc();
         LuaManager.CallMethodLua("ShowSweepPanel", "panelSweep", value.money, value.hero, value.exp, value.items);
     }
     /// <summary>
@@ -309,7 +311,7 @@ public class GameLevelManager : Singleton<GameLevelManager>, IManagerBase
         use_gold = value.use_gold;
         // The list from the message replaces awardid outright rather than being merged into it.
         awardid = value.awardid;
-        LuaEventSystem.GetEvent(LUA_OnGetuSe_gold_award_s2c).CallLuaFunc();
+        ioo.LuaNanager.LuaEventSystem.GetEvent(LUA_OnGetuSe_gold_award_s2c).CallLuaFunc();
     }
     void handle_init_instance_level_s2c(object data)
     {
@@ -343,7 +345,7 @@ public class GameLevelManager : Singleton<GameLevelManager>, IManagerBase
         CurrentRandSelect = value.rand_select;
         CurrentAddTimes = value.reward_double;
 
-        LuaEventSystem.GetEvent(LUA_LOADSUCCESS).CallLuaFunc((int)levelID);
+        ioo.LuaNanager.LuaEventSystem.GetEvent(LUA_LOADSUCCESS).CallLuaFunc((int)levelID);
         uiManager.bGoToChapter = true;
         uiManager.bGotoSelectLevel = false;
         uiManager.CurLevelId = (int)value.levelid;
@@ -428,7 +430,7 @@ public class GameLevelManager : Singleton<GameLevelManager>, IManagerBase
         }
        
         _currentGameLevelID = (int)levelID;
-        LuaEventSystem.GetEvent(LUA_LOADSUCCESS).CallLuaFunc(levelID);
+        ioo.LuaNanager.LuaEventSystem.GetEvent(LUA_LOADSUCCESS).CallLuaFunc(levelID);
         uiManager.CurLevelId = levelID;
         sceneManager.LoadScene(levelID);
     }
@@ -611,7 +613,7 @@ public class GameLevelManager : Singleton<GameLevelManager>, IManagerBase
         instance_charpter_reward_s2c.Data value = (instance_charpter_reward_s2c.Data)data;
         AddAward(value.rewardid);
         // 完成活动章节奖励
-        LuaEventSystem.GetEvent(LUA_ONRETURN_CHAPTER_REWARD_MESSAGE).CallLuaFunc();
+        ioo.LuaNanager.LuaEventSystem.GetEvent(LUA_ONRETURN_CHAPTER_REWARD_MESSAGE).CallLuaFunc();
     }
 
     void handle_instance_leave_s2c(object data)

@@ -6,7 +6,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using System;
 using LuaInterface;
-using PathologicalGames;
 
 /// <summary>
 /// 全局类

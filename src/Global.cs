@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 
-public class Global : Singleton<Global>
+public partial class Global : Singleton<Global>
 {
 	protected GameObject _global;
 	Dictionary<Type, IManagerBase> _allManagers = new Dictionary<Type, IManagerBase>();

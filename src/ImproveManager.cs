@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using msg_class;
-using NLua;
 
 public class ImproveManager : Singleton<ImproveManager>, IManagerBase
 {

@@ -282,6 +282,7 @@ public class ProfessionType
 	/// NPC
 	/// </summary>
 	public const int NPC = 11;
+	public const int Normal = NPC;
 
 	/// <summary>
 	/// COUNT is one more than the highest id, NPC = 11, so 11 + 1 = 12. That is the size needed for
@@ -542,6 +543,11 @@ public class NpcType
 	public const int AngrySphere = 11;
 
 	public const int BrokenItem_CantBreak = 20;
+	public const int Monster = Enemy;
+	public const int SceneItem_Destructible = BrokenItem, SceneItem_TimeLimit = TimeCoin, SceneItem_Hp = BloodSphere;
+	public const int SceneItem_Buff = AngrySphere, SceneItem_Construction = BrokenItem_CantBreak;
+	public const int OutlookNPC = 30, CruiseUt = 31, SceneItem_CatchableMonster = 32, SceneItem_Magic = 33;
+	public const int SceneItem_LightMagic = 34, SceneItem_ReliveMagic = 35, SceneItem_StarSpirit = 36;
 
 	/// <summary>
 	/// Book, PaperNotic and Weapon have the same values as Enemy, BrokenItem and Gold. These three
@@ -600,6 +606,8 @@ public class SkillType
 	public const int Skill_Hero = 15;						//主角技能
 	public const int Partner_PositiveSkill = 30;			//宠物加成技能
 	public const int Partner_HurtSkill = 31;				//宠物伤害技能
+	public const int MONST_SKILL = 0, WARRIOR_AUTOMRESUME1 = 0, WARRIOR_AUTOMRESUME2 = 0;	//本游戏无此技能 (0 不会开启)
+	public const int ALENA_MP_RECOVERY1 = 0, ALENA_MP_RECOVERY2 = 0;
 }
 
 /// <summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using lorbevel;
-using lorbevel.hot;
 
 /// <summary>
 /// Per-hit data handed to LostHp.

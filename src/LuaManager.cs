@@ -149,6 +149,7 @@ public class LuaManager : BaseLua, IManagerBase
         }
 
         luaScript = luas;
+        CreateLua();
         NGUIDebug.Log("BeginGetLuaScript");
         List<string> luaScripts = GetAllLuaScriptName();
         NGUIDebug.Log("GetAllLuaScriptName Length:" + luaScripts.Count);
@@ -246,7 +247,7 @@ public class LuaManager : BaseLua, IManagerBase
             NLua.LuaFunction luaFunction = this.nluaMgr.GetFunction(sFunctionName);
             if (luaFunction == null)
                 return null;
-            return luaFunction.Call(sFunctionName);
+            return luaFunction.Call(args);
 
         }
         else

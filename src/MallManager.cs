@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using sw;
 using msg_class;
-using prd_cfg;
 using System;
 using LitJson;
 
@@ -92,8 +90,8 @@ public class MallManager : Singleton<MallManager>, IManagerBase {
     public List<ushort> Get_GrowMoney = new List<ushort>();
     public int count_text;
     List<msg_class.charged> chargedinfo = new List<msg_class.charged>();
-    Dictionary<int, Protocharge> protocharged = new Dictionary<int, prd_cfg.Protocharge>();
-    Dictionary<int, Protocharge> protochargedgift = new Dictionary<int, prd_cfg.Protocharge>();
+    Dictionary<int, Protocharge> protocharged = new Dictionary<int, Protocharge>();
+    Dictionary<int, Protocharge> protochargedgift = new Dictionary<int, Protocharge>();
     Dictionary<int, ChargeProto> DicChargeInfoAll = new Dictionary<int, ChargeProto>();
     List<ChargeProto> ListChargeInfoAll = new List<ChargeProto>();
     int MoneyType = 1;

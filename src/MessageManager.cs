@@ -112,7 +112,7 @@ public class MessageManager : Singleton<MessageManager>,IManagerBase
         // AddComponent with a string looks up a component class by this name. The name must
         // exactly match a MonoBehaviour class name that also implements IProtocol; if it does not,
         // the handler cannot be created and no usable entry is added.
-        Component p = this.gameObject.AddComponent(msgname);
+        Component p = this.gameObject.AddComponent("msg_class." + msgname);
         // The "as" cast returns null when the component does not implement IProtocol. A null entry
         // would then be stored, and RegisterListener would throw a NullReferenceException when it
         // calls it.
@@ -472,5 +472,31 @@ public class MessageManager : Singleton<MessageManager>,IManagerBase
 			add_msg( msg_class.client_log_c2s.MSGID,"client_log_c2s");
 			add_msg( msg_class.test_c2s.MSGID,"test_c2s");
 			add_msg( msg_class.test_s2c.MSGID,"test_s2c");
+			add_msg( msg_class.actbigrday_init_s2c.MSGID,"actbigrday_init_s2c");
+			add_msg( msg_class.actbigrday_update_state_s2c.MSGID,"actbigrday_update_state_s2c");
+			add_msg( msg_class.actbigrday_buy_times_c2s.MSGID,"actbigrday_buy_times_c2s");
+			add_msg( msg_class.actbigrday_buy_times_s2c.MSGID,"actbigrday_buy_times_s2c");
+			add_msg( msg_class.actbigrday_clear_rank_s2c.MSGID,"actbigrday_clear_rank_s2c");
+			add_msg( msg_class.arena_init_s2c.MSGID,"arena_init_s2c");
+			add_msg( msg_class.arena_get_list_c2s.MSGID,"arena_get_list_c2s");
+			add_msg( msg_class.arena_get_list_s2c.MSGID,"arena_get_list_s2c");
+			add_msg( msg_class.arena_pkover_c2s.MSGID,"arena_pkover_c2s");
+			add_msg( msg_class.arena_pkover_s2c.MSGID,"arena_pkover_s2c");
+			add_msg( msg_class.arena_get_rank_c2s.MSGID,"arena_get_rank_c2s");
+			add_msg( msg_class.arena_get_rank_s2c.MSGID,"arena_get_rank_s2c");
+			add_msg( msg_class.arena_joinpk_c2s.MSGID,"arena_joinpk_c2s");
+			add_msg( msg_class.arena_joinpk_s2c.MSGID,"arena_joinpk_s2c");
+			add_msg( msg_class.arena_buy_times_c2s.MSGID,"arena_buy_times_c2s");
+			add_msg( msg_class.arena_buy_times_s2c.MSGID,"arena_buy_times_s2c");
+			add_msg( msg_class.arena_get_record_c2s.MSGID,"arena_get_record_c2s");
+			add_msg( msg_class.arena_get_record_s2c.MSGID,"arena_get_record_s2c");
+			add_msg( msg_class.quickbuy_c2s.MSGID,"quickbuy_c2s");
+			add_msg( msg_class.quickbuy_s2c.MSGID,"quickbuy_s2c");
+			add_msg( msg_class.instance_sweep_s2c.MSGID,"instance_sweep_s2c");
+			add_msg( msg_class.update_role_rankno_s2c.MSGID,"update_role_rankno_s2c");
+			add_msg( msg_class.use_number_center_s2c.MSGID,"use_number_center_s2c");
+			add_msg( msg_class.exchange_number_update_s2c.MSGID,"exchange_number_update_s2c");
+			add_msg( msg_class.clientlog_regist_center_c2s.MSGID,"clientlog_regist_center_c2s");
+			add_msg( msg_class.game_regist_clientlog_c2s.MSGID,"game_regist_clientlog_c2s");
     }
 }

@@ -772,7 +772,7 @@ public class NPC : Unit
     }
 }
 
-public class NpcData
+public partial class NpcData
 {
     int _currentHp;
 

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using LitJson;
-using FastBuf;
-using BestHTTP;
 
 /// <summary>
 /// Investigation area: while the player is inside, shows the survey button and records which item

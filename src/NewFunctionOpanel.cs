@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using msg_class;
-using Engine.Utility;
 using UnityEngine;
-using Serial;
 
 /// <summary>
 /// 新功能开启控制

@@ -2,7 +2,6 @@ using UnityEngine;
 using msg_class;
 using System;
 using System.Collections.Generic;
-using Engine.Utility;
 using System.Linq;
 using LuaInterface;
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using XScript;
-using ProtoObject;
 
 /// <summary>
 /// 闪避技能的基础数据

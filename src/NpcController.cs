@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class NpcController : UnitController
+public partial class NpcController : UnitController
 {
     private const float _BORN_REST_ACTION_REPEAT_TIME = 5f;
 

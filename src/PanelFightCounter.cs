@@ -191,7 +191,7 @@ public class PanelFightCounter : Singleton<PanelFightCounter>
 	{
 		get
 		{
-			return _ScoreCoinNum;
+			return (int)_ScoreCoinNum;
 		}
 	}
 
@@ -199,7 +199,7 @@ public class PanelFightCounter : Singleton<PanelFightCounter>
 	{
 		get
 		{
-			return _TreasureMoundNum;
+			return (int)_TreasureMoundNum;
 		}
 	}
 
@@ -221,7 +221,7 @@ public class PanelFightCounter : Singleton<PanelFightCounter>
 	{
 		get
 		{
-			return _Money;
+			return (int)_Money;
 		}
 	}
 
@@ -328,8 +328,8 @@ public class PanelFightCounter : Singleton<PanelFightCounter>
 		_Money +=moneyNum;
 
 		_currentGoldNum		= _Money;
-		_normal_Gold		= _Money;
-		Singleton<panelFight>.instance.RefreshMoneyLabel(_Money);
+		_normal_Gold		= (int)_Money;
+		Singleton<panelFight>.instance.RefreshMoneyLabel((int)_Money);
 	}
 
 	public void UpdateGoldTreasureNum(long treasureID)

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using message;
 
 /// <summary>
 /// Singleton pop-up that shows one notice chosen by a LocalBoxType index and acts on OK or Cancel

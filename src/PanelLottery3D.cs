@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using message;
 
 /// <summary>
 /// Plays the 3D prize-draw scene: camera paths, the NPC animation and gold or diamond effects, then

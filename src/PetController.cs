@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// Root pet unit: creates the fight, presenter and mover components, loads the pet proto and drives
 /// the state, target search and idle animations.
 /// </summary>
-public class PetController : UnitController
+public partial class PetController : UnitController
 {
     public enum State
     {

@@ -614,51 +614,51 @@ public class Player : Unit
         selfData.maxComboCount = itemMgr.weaponComboCount;
         if (!string.IsNullOrEmpty(weaponAni.idle1))
         {
-            o[bornAni.idle1] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.idle1, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.idle1] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.idle1, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.idle2))
         {
-            o[bornAni.idle2] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.idle2, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.idle2] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.idle2, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.idle3))
         {
-            o[bornAni.idle3] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.idle3, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.idle3] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.idle3, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.idle4))
         {
-            o[bornAni.idle4] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.idle4, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.idle4] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.idle4, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.idle5))
         {
-            o[bornAni.idle5] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.idle5, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.idle5] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.idle5, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
 
         if (!string.IsNullOrEmpty(weaponAni.hurt1))
         {
-            o[bornAni.hurt1] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.hurt1, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.hurt1] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.hurt1, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.hurt2))
         {
-            o[bornAni.hurt2] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.hurt2, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.hurt2] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.hurt2, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.hurt3))
         {
-            o[bornAni.hurt3] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.hurt3, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.hurt3] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.hurt3, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.hurt4))
         {
-            o[bornAni.hurt4] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.hurt4, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.hurt4] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.hurt4, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.hurt5))
         {
-            o[bornAni.hurt5] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.hurt5, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.hurt5] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.hurt5, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
 
         // attack1 and attack_back1 are read at index 0 only.
         int index = 0;
         if (!string.IsNullOrEmpty(weaponAni.attack1[index]))
         {
-            AnimationClip attack1 = ioo.resourceManager.AddAssetOnMainThread(weaponAni.attack1[index], AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            AnimationClip attack1 = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.attack1[index], AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
             // Hit events are added only for combo steps the weapon actually has. The first step
             // passes protoID so that a zero time falls back to every time in the weapon's first
             // attack-time entry.
@@ -671,7 +671,7 @@ public class Player : Unit
         }
         if (!string.IsNullOrEmpty(weaponAni.attack2))
         {
-            AnimationClip attack2 = ioo.resourceManager.AddAssetOnMainThread(weaponAni.attack2, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            AnimationClip attack2 = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.attack2, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
             if (itemMgr.weaponComboCount > 1)
             {
                 ProtoAttackTime attackTime = ioo.protoManager.protoAttackTimeMgr.get(itemMgr.weaponTime[1]);
@@ -681,7 +681,7 @@ public class Player : Unit
         }
         if (!string.IsNullOrEmpty(weaponAni.attack3))
         {
-            AnimationClip attack3 = ioo.resourceManager.AddAssetOnMainThread(weaponAni.attack3, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            AnimationClip attack3 = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.attack3, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
             if (itemMgr.weaponComboCount > 2)
             {
                 ProtoAttackTime attackTime = ioo.protoManager.protoAttackTimeMgr.get(itemMgr.weaponTime[2]);
@@ -691,7 +691,7 @@ public class Player : Unit
         }
         if (!string.IsNullOrEmpty(weaponAni.attack_back1[index]))
         {
-            AnimationClip attack_back1 = ioo.resourceManager.AddAssetOnMainThread(weaponAni.attack_back1[index], AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            AnimationClip attack_back1 = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.attack_back1[index], AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
             if (itemMgr.weaponComboCount > 0)
             {
                 AddEvent(attack_back1, 0.5f, 1, "OnAttackBack",true, true);
@@ -700,7 +700,7 @@ public class Player : Unit
         }
         if (!string.IsNullOrEmpty(weaponAni.attack_back2))
         {
-            AnimationClip attack_back2 = ioo.resourceManager.AddAssetOnMainThread(weaponAni.attack_back2, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            AnimationClip attack_back2 = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.attack_back2, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
             if (itemMgr.weaponComboCount > 1)
             {
                 AddEvent(attack_back2, 0.5f, 2, "OnAttackBack", true, true);
@@ -709,7 +709,7 @@ public class Player : Unit
         }
         if (!string.IsNullOrEmpty(weaponAni.attack_back3))
         {
-            AnimationClip attack_back3 = ioo.resourceManager.AddAssetOnMainThread(weaponAni.attack_back3, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            AnimationClip attack_back3 = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.attack_back3, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
             if (itemMgr.weaponComboCount > 2)
             {
                 AddEvent(attack_back3, 0.5f, 3, "OnAttackBack", true, true);
@@ -718,19 +718,19 @@ public class Player : Unit
         }
         if (!string.IsNullOrEmpty(weaponAni.catch1))
         {
-            o[bornAni.catch1] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.catch1, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.catch1] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.catch1, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.catch_break))
         {
-            o[bornAni.catch_break] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.catch_break, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.catch_break] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.catch_break, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.death))
         {
-            o[bornAni.death] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.death, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.death] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.death, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.walk1))
         {
-            AnimationClip walk1 = ioo.resourceManager.AddAssetOnMainThread(weaponAni.walk1, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            AnimationClip walk1 = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.walk1, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
             // Walk1 times are fractions of the clip length, while walk2 to walk4 already multiply
             // by the length and so pass false.
             AddEvent(walk1, 0.3f, 12, "TreadOnTheFloor", false, true);
@@ -739,7 +739,7 @@ public class Player : Unit
         }
         if (!string.IsNullOrEmpty(weaponAni.walk2))
         {
-            AnimationClip walk2 = ioo.resourceManager.AddAssetOnMainThread(weaponAni.walk2, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            AnimationClip walk2 = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.walk2, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
             float length = walk2.length;
             AddEvent(walk2, length * 0.231f, 21, "TreadOnTheFloor", false, false);
             AddEvent(walk2, length * 0.73f, 22, "TreadOnTheFloor", false, false);
@@ -747,7 +747,7 @@ public class Player : Unit
         }
         if (!string.IsNullOrEmpty(weaponAni.walk3))
         {
-            AnimationClip walk3 = ioo.resourceManager.AddAssetOnMainThread(weaponAni.walk3, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            AnimationClip walk3 = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.walk3, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
             float length = walk3.length;
             AddEvent(walk3, length * 0.231f, 31, "TreadOnTheFloor", false, false);
             AddEvent(walk3, length * 0.73f, 32, "TreadOnTheFloor", false, false);
@@ -755,7 +755,7 @@ public class Player : Unit
         }
         if (!string.IsNullOrEmpty(weaponAni.walk4))
         {
-            AnimationClip walk4 = ioo.resourceManager.AddAssetOnMainThread(weaponAni.walk4, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            AnimationClip walk4 = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.walk4, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
             float length = walk4.length;
             AddEvent(walk4, length * 0.231f, 41, "TreadOnTheFloor", false, false);
             AddEvent(walk4, length * 0.63f, 42, "TreadOnTheFloor", false, false);
@@ -763,7 +763,7 @@ public class Player : Unit
         }
         if (!string.IsNullOrEmpty(weaponAni.walk5))
         {
-            AnimationClip walk5 = ioo.resourceManager.AddAssetOnMainThread(weaponAni.walk5, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            AnimationClip walk5 = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.walk5, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
             float length = walk5.length;
             AddEvent(walk5, length * 0.18f, 51, "TreadOnTheFloor", false, true);
             AddEvent(walk5, length * 0.66f, 52, "TreadOnTheFloor", false, true);
@@ -771,39 +771,39 @@ public class Player : Unit
         }
         if (!string.IsNullOrEmpty(weaponAni.Interactivity))
         {
-            o[bornAni.Interactivity] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.Interactivity, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.Interactivity] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.Interactivity, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.born))
         {
-            o[bornAni.born] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.born, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.born] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.born, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.born_idle))
         {
-            o[bornAni.born_idle] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.born_idle, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.born_idle] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.born_idle, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.fight_idle1))
         {
-            o[bornAni.fight_idle1] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.fight_idle1, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.fight_idle1] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.fight_idle1, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.fight_idle2))
         {
-            o[bornAni.fight_idle2] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.fight_idle2, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.fight_idle2] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.fight_idle2, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.fight_idle3))
         {
-            o[bornAni.fight_idle3] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.fight_idle3, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.fight_idle3] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.fight_idle3, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.fight_idle4))
         {
-            o[bornAni.fight_idle4] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.fight_idle4, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.fight_idle4] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.fight_idle4, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.fight_idle5))
         {
-            o[bornAni.fight_idle5] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.fight_idle5, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.fight_idle5] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.fight_idle5, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
         if (!string.IsNullOrEmpty(weaponAni.beatback))
         {
-            o[bornAni.beatback] = ioo.resourceManager.AddAssetOnMainThread(weaponAni.beatback, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
+            o[bornAni.beatback] = ioo.resourcesManager.AddAssetOnMainThread(weaponAni.beatback, AssetType.Player, AssetExtension.anim).mainAsset as AnimationClip;
         }
 
         // The animator is rebound so that the new override clips take effect right away.

@@ -1,5 +1,3 @@
-using lorbevel;
-using lorbevel.hot;
 
 /// <summary>
 /// Animator parameter names and the numeric values written to them; names must match the

@@ -1,5 +1,3 @@
-using lorbevel;
-using lorbevel.hot;
 
 /// <summary>
 /// Trigger names passed to the animator; each string must match a trigger name in the animator

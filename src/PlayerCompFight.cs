@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class PlayerCompFight : CompFightRoot
+public partial class PlayerCompFight : CompFightRoot
 {
     private const int COMBOMSET_ONE = 1;
     private const int COMBOMSET_SECOND = 2;

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// <summary>
 /// 玩家控制器类
 /// </summary>
-public class PlayerController: UnitController
+public partial class PlayerController: UnitController
 {
     public delegate void OnPlayerDEAD();
 	public static event OnPlayerDEAD OnDEAD;

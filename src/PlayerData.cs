@@ -1,5 +1,3 @@
-using lorbevel;
-using lorbevel.hot;
 
     /// <summary>
     /// Holds the player's live health, rage, combo and item-use counters, and mirrors hp and rage

@@ -25,4 +25,6 @@ public enum PlayerFightState
     PlayerfightState_lay,  //投铺
     PlayerFightState_pounceHurt,//扑人受伤
     PlayerFightState_BedLay,  //睡袋状态
+    PlayerFightState_PlayerDie = PlayerFightState_Die,
+    PlayerFightState_lay = PlayerfightState_lay,
 }

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Template;
-using FlowCharts;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Template;
-using Games.LogicObj;
 using System.Collections.Generic;
 
 /// <summary>

@@ -126,7 +126,7 @@ public class PlayerFightState_Pounce : IGFSMState<PlayerAiController>
     {
         // When the grabbing npc goes back to idle, the player is released even without a break
         // event.
-        if ((npc.fsm.CurrentState == PlayerFightState.PlayerFightState_Idle))
+        if ((npc.fsm.CurrentState == (int)NpcFightState.NpcFightState_Idle))
         {
             entity.selfController.PlayAnimationByTrigger("Idle",true);
 			Singleton<panelFight>.instance.StopQte();

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// The numeric values identify tables for Get. They are not contiguous and not in ascending order,
 /// so a new entry needs an unused number, not the next one in sequence.
 /// </summary>
-public enum ProtoType
+public enum ProtoTypeId
 {
     Protoinstance_level = 1,
     ProtopraydataMgr = 2,
@@ -2742,20 +2742,20 @@ public class ProtoManager : Singleton<ProtoManager>, IManagerBase
     {
         switch (type)
         {
-            case (int)ProtoType.Protoinstance_level:
+            case (int)ProtoTypeId.Protoinstance_level:
                 return Protoinstance_levelMgrTable.get();
-            case (int)ProtoType.ProtopraydataMgr:
+            case (int)ProtoTypeId.ProtopraydataMgr:
                 break;
-            case (int)ProtoType.Protosweep_levelMgr:
+            case (int)ProtoTypeId.Protosweep_levelMgr:
                 break;
-            case (int)ProtoType.Protobuy_times_costMgr:
+            case (int)ProtoTypeId.Protobuy_times_costMgr:
                 break;
-            case (int)ProtoType.Protodecompose_useMgr:
+            case (int)ProtoTypeId.Protodecompose_useMgr:
                 break;
-            case (int)ProtoType.ProtokbProductInfoMgr:
+            case (int)ProtoTypeId.ProtokbProductInfoMgr:
                 break;
-            case (int)ProtoType.Protocondition_dataMgr:
-                // This ProtoType value returns the NPC object table's contents.
+            case (int)ProtoTypeId.Protocondition_dataMgr:
+                // This ProtoTypeId value returns the NPC object table's contents.
                 return ProtoNpc_ObjcetMgrTable.get();
 
             default:

@@ -1,7 +1,7 @@
 	/// <summary>
 	/// Protoeffect
 	/// </summary>
-	public class Protoeffect 
+	public partial class Protoeffect 
 	{
 		/// <summary>
 		/// int型    特效   ID	

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Holds one row of level data; this file declares only the fields, with no parsing shown for them
 /// here.
 /// </summary>
-public class Protoinstance_level
+public partial class Protoinstance_level
 {
 	public Protoinstance_level() {}
 	//对应属性 编辑器 图标

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Non-player character record. This file has no loader for it.
 /// </summary>
-public class Protonpc
+public partial class Protonpc
 {
 	public int protoid;	//NPC 的PROTOID
 	public int type;	//种类

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class Protoscene
+public partial class Protoscene
 {
     public int id;
     public List<int> npc_list;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using LitJson;
-using GameStructure;
 // 自动生成的装备表数据对象
 
 

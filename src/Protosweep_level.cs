@@ -1,5 +1,4 @@
 using LitJson;
-using GameStructure;
 // 自动生成的扫荡表数据对象
 
 

@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
-using GameStructure;
 
 // 自动生成的系统公告表管理类
 public class ProtosystemnoticeMgr : ProtoType

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameStructure;
 using LitJson;
 
 // 自动生成的任务知识表数据对象 

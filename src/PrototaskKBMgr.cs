@@ -4,7 +4,6 @@ using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
-using GameStructure;
 
 // 自动生成的任务知识表管理类 
 public class PrototaskKBMgr : ProtoType

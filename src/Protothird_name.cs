@@ -1,5 +1,4 @@
 using LitJson;
-using GameStructure;
 // 自动生成的名称表数据对象
 
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using LitJson;
-using GameStructure;
 
 // 自动生成的混装配置表数据对象
 

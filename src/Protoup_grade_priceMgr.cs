@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
-using GameStructure;
 
 // 自动生成的vip提升表管理类
 public class Protoup_grade_priceMgr : ProtoType

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using LitJson;
-using GameStructure;
 
 // 自动生成的元宝奖励表数据对象
 

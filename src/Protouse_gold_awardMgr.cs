@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
-using GameStructure;
 
 // 自动生成的元宝奖励表管理类
 public class Protouse_gold_awardMgr : ProtoType

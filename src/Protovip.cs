@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameStructure;
 using LitJson;
 
 // 自动生成的VIP数据对象

@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
-using GameStructure;
 
 // 自动生成的VIP功能开启管理类
 public class ProtovipFunctionOpenMgr : ProtoType

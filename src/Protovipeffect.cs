@@ -1,5 +1,4 @@
 using LitJson;
-using GameStructure;
 
 // 自动生成的VIP特效数据对象
 

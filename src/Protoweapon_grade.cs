@@ -1,4 +1,3 @@
-using GameStructure;
 using LitJson;
 
 

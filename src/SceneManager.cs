@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using ExitGames.Client.Photon;
-using GameSetting;
 /// <summary>
 /// 场景信息
 /// </summary>

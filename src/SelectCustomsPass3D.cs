@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using PEPlugin.Pdx;
 /// <summary>
 /// Chapter map screen: tap a 3D level object to pick it, overlays UI markers on level positions and
 /// cycles hint lines.

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using NLua;
-using PEPlugin.Pdx;
 /// <summary>
 /// Builds the 28-day sign-in reward grid. Each day entry is [itemId, count, vipLevel, extra passed
 /// to IconView].

@@ -20,12 +20,12 @@ public class SkillData
 
     public int skillId
     {
-        get { return _skillId; }
+        get { return (int)_skillId; }
     }
 
     public short skillLevel
     {
-        get { return _skillLevel; }
+        get { return (short)_skillLevel; }
     }
 
 }

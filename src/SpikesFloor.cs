@@ -1,5 +1,4 @@
 using UnityEngine;
-using Mono.Data.Sqlite;
 
 /// <summary>
 /// Spike trap that bobs up and down forever once initialised and damages the player on contact.

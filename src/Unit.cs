@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using LitJson;
-using lorbevel;
-using lorbevel.hot;
 using UnityEngine;
 
 /// <summary>

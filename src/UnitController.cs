@@ -1,10 +1,9 @@
 using UnityEngine;
-using Assets.Scripts.Game;
 /// <summary>
 /// Base controller for units: caches the object and transform, and simulates gravity through a
 /// CharacterController.
 /// </summary>
-public class UnitController : MonoBehaviour
+public partial class UnitController : MonoBehaviour
 {
     protected GameObject _obj;
     protected Transform _trans;

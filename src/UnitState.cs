@@ -30,6 +30,7 @@ public class UnitState
     public const int CHANGE_ACTION = 21;      //换装（替换角色换装动作）
     public const int DEAD = 22;      //死亡
     public const int REBIRTH = 23;      //重生
+    public const int unit_normal = IDE;     //普通 (= 待机)
     /// <summary>
     /// Must stay one past the highest state; raise it whenever a state is added.
     /// </summary>
@@ -83,6 +84,9 @@ public class NPCState
     public const int MOVE_ATTACK = 9;       //移动攻击
     public const int ATTACK_DEFENSE = 10;       //反击
     public const int DEAD = 11;      //死亡
+    // 伊甸场景 NPC 的抽奖状态 (= SceneNPCState)
+    public const int Idle = SceneNPCState.IDLE, Chat = SceneNPCState.ONCLICK, Lottery_Suc = SceneNPCState.SPECIAL;
+    public const int Lottery_Loop = SceneNPCState.PAUSE, Lottery_Fail = SceneNPCState.SPECIAL_2, Lottery_SkipEffect = SceneNPCState.PAUSE_2;
 }
 
 //宠物状态

@@ -4,7 +4,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
-using DevelopTools;
 
 public class FileData
 {

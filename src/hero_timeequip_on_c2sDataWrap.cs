@@ -1,6 +1,5 @@
 using System;
 using LuaInterface;
-using NetWorks;
 
 /// <summary>
 /// Exposes msg_class.hero_timeequip_on_c2s.Data to Lua scripts. Register installs the methods in

@@ -1,6 +1,5 @@
 using System;
 using LuaInterface;
-using NetWorks;
 
 /// <summary>
 /// Exposes msg_class.holiday_get_gift_c2s.Data to Lua scripts with the same layout as the other

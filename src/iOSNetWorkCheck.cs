@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Runtime.InteropServices;
-using ioo;
 
 /// <summary>
 /// The network type comes only from native callbacks. Nothing here polls.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FastBuf;
 using System.Collections;
 using System.Collections.Generic;
 using msg_class;

@@ -7,10 +7,6 @@ using System.IO;
 public partial class panelFight : Singleton<panelFight>
 {
     public delegate void LevelTimeChange(int leftTime);
-    public delegate void CloseAttckComera();
-    public delegate void ComeraAngle(bool guild);
-    public delegate void ScoreFComerGuid();
-    public delegate void Profound_ComerGuid();
 
     /// <summary>
     /// The float comparisons are exact, so level must be exactly 1, 0.8, 0.6 or 0.4 to match a
@@ -222,7 +218,7 @@ public partial class panelFight : Singleton<panelFight>
         {
             ioo.dataManager.playerAttr.dropGoldNum = UnityEngine.Random.Range(monstorProto.drop_gold_count[2], monstorProto.drop_gold_count[3] + 1);
         }
-        ioo.dataManager.SetLocalGold(1, ioo.dataManager.playerAttr.dropGoldNum);
+        ioo.dataManager.SetLocalGold(1, (int)ioo.dataManager.playerAttr.dropGoldNum);
     }
 
     /// <summary>

@@ -146,7 +146,7 @@ public partial class panelFight : Singleton<panelFight>
 	{
 		get
 		{
-			return _currentScore;
+			return (int)_currentScore;
 		}
 	}
 	[HideInInspector]
@@ -154,7 +154,7 @@ public partial class panelFight : Singleton<panelFight>
 	{
 		get
 		{
-			return _heroDeadTimes;
+			return (int)_heroDeadTimes;
 		}
 	}
 	//--------------------评分

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using TableAsset;
-using UI.TopChatter;
 using System.Collections.Generic;
 public partial class panelFight : Singleton<panelFight>
 {

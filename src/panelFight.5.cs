@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using LibsProto;
-using Protocols;
-using SPacket;
 
 public partial class panelFight : Singleton<panelFight> {
 
@@ -264,7 +261,7 @@ public partial class panelFight : Singleton<panelFight> {
     {
         // Reads the cooldown of the current main player, so it has to be set in dict_HeroSkillCD
         // before the player switches heroes.
-        float tmpTime = dict_HeroSkillCD[obbelix.unitManager.mainPlayer.playerEntityID];
+        float tmpTime = dict_HeroSkillCD[ioo.unitManager.mainPlayer.playerEntityID];
         int tmpIntTime = (int)tmpTime;
         tmpIntTime += 1;
 
@@ -380,14 +377,14 @@ public partial class panelFight : Singleton<panelFight> {
     /// </summary>
     void setFontAndAtlas()
     {
-        UIAtlas tmp_AtlasPublic = obbelix.uiManager.GetAtlasResource("Atlas_Public_F");
-        UIAtlas tmp_AtlasIcon = obbelix.uiManager.GetAtlasResource("Atlas_Icon_F");
-        UIFont tmp_Font_White = obbelix.uiManager.GetFontResource("Font_White");
-        UIFont tmp_Font_BloodGreen = obbelix.uiManager.GetFontResource("Font_BloodGreen");
+        UIAtlas tmp_AtlasPublic = ioo.uiManager.GetAtlasResource("Atlas_Public_F");
+        UIAtlas tmp_AtlasIcon = ioo.uiManager.GetAtlasResource("Atlas_Icon_F");
+        UIFont tmp_Font_White = ioo.uiManager.GetFontResource("Font_White");
+        UIFont tmp_Font_BloodGreen = ioo.uiManager.GetFontResource("Font_BloodGreen");
 
-        UIAtlas tmp_Atlas_HeadIcon_Emma = obbelix.uiManager.GetAtlasResource("Atlas_Role_Normal_A01_02_SN");
-        UIAtlas tmp_Atlas_HeadIcon_Bell = obbelix.uiManager.GetAtlasResource("Atlas_Role_Normal_A03_01_SN");
-        UIAtlas tmp_Atlas_HeadIcon_Leo = obbelix.uiManager.GetAtlasResource("Atlas_Role_Normal_A04_01_SN");
+        UIAtlas tmp_Atlas_HeadIcon_Emma = ioo.uiManager.GetAtlasResource("Atlas_Role_Normal_A01_02_SN");
+        UIAtlas tmp_Atlas_HeadIcon_Bell = ioo.uiManager.GetAtlasResource("Atlas_Role_Normal_A03_01_SN");
+        UIAtlas tmp_Atlas_HeadIcon_Leo = ioo.uiManager.GetAtlasResource("Atlas_Role_Normal_A04_01_SN");
 
 
         Effect_Death_All.transform.Find("Back/Hero").gameObject.GetComponent<UISprite>().atlas = tmp_Atlas_HeadIcon_Emma;
@@ -402,7 +399,7 @@ public partial class panelFight : Singleton<panelFight> {
         Effect_Death_A03.transform.Find("Back/Hero").gameObject.GetComponent<UISprite>().atlas = tmp_Atlas_HeadIcon_Leo;
         Effect_Death_A03.transform.Find("Back/Hero").gameObject.GetComponent<UISprite>().atlas = tmp_Atlas_HeadIcon_Leo;
 
-        CurrentHpLabel.bitmapFont = obbelix.uiManager.GetFontResource("Font_Green");
+        CurrentHpLabel.bitmapFont = ioo.uiManager.GetFontResource("Font_Green");
         CurrentMaxHpLabel.bitmapFont = tmp_Font_BloodGreen;
         CurrentAngryLabel.bitmapFont = tmp_Font_White;
         ComboKillLabel.bitmapFont = tmp_Font_White;
@@ -460,7 +457,7 @@ public partial class panelFight : Singleton<panelFight> {
 
 
 		// The low-asset mode uses a fixed label background size of 148 by 46.
-		if (obbelix.uiManager.bUseLowAssets == true) {
+		if (ioo.uiManager.bUseLowAssets == true) {
 			Transform tmpTransLabelBg = Bertycry.transform.Find("LabelBg");
 			if (tmpTransLabelBg != null) {
 				tmpTransLabelBg.GetComponent<UISprite> ().width = 148;
@@ -510,20 +507,20 @@ public partial class panelFight : Singleton<panelFight> {
     /// </summary>
     public void setCurrentCenterSkill(int skillType)
     {
-        Protohero_create tmpHeroData = _DictHeroProtoData[obbelix.unitManager.mainPlayer.playerEntityID];
+        Protohero_create tmpHeroData = _DictHeroProtoData[ioo.unitManager.mainPlayer.playerEntityID];
 
         var tmpIDList = tmpHeroData.skill_ids;
         // If several skills share the requested type, the last one in skill_ids wins the icon.
         for (int i = 0; i < tmpIDList.Count; ++i)
         {
-            Protoskill tmpSkillData = obbelix.protoManager.ProtoSkillMgrTable.get(tmpIDList[i]);
+            Protoskill tmpSkillData = ioo.protoManager.ProtoSkillMgrTable.get(tmpIDList[i]);
             if (tmpSkillData != null)
             {
                 int tmpBtnType = tmpSkillData.type;
                 if (tmpBtnType == skillType)
                 {
                     // skill_icon holds the atlas name at index 0 and the sprite name at index 1.
-                    CurrentAttackIcon.atlas = obbelix.uiManager.GetAtlasResource(tmpSkillData.skill_icon[0]);
+                    CurrentAttackIcon.atlas = ioo.uiManager.GetAtlasResource(tmpSkillData.skill_icon[0]);
                     CurrentAttackIcon.spriteName = tmpSkillData.skill_icon[1];
                 }
             }
@@ -539,7 +536,7 @@ public partial class panelFight : Singleton<panelFight> {
     {
         // Only state 1, standing, records a tap for the sky attack; taps in other states are
         // ignored here.
-        if (obbelix.unitManager.mainPlayer.state == 1) //1： stateData_Stand
+        if (ioo.unitManager.mainPlayer.state == 1) //1： stateData_Stand
         {
             bPressAttack_WhenStateSky = true;
         }
@@ -555,7 +552,7 @@ public partial class panelFight : Singleton<panelFight> {
         // press stays active through it.
         yield return new WaitForSeconds(CANCEL_ATTACK_STATE_WAIT_TIME);
         bSkillPress = false;
-        obbelix.unitManager.mainPlayer.presenter.anim.SetBool("Attack1_C6ToC1", false);
+        ioo.unitManager.mainPlayer.presenter.anim.SetBool("Attack1_C6ToC1", false);
     }
     /// <summary>
     /// Jump 之后的技能攻击
@@ -564,15 +561,15 @@ public partial class panelFight : Singleton<panelFight> {
     {
 
         // Catch skills are cast only in states 12 and 13.
-        if (obbelix.unitManager.mainPlayer.state == 12 || obbelix.unitManager.mainPlayer.state == 13)
+        if (ioo.unitManager.mainPlayer.state == 12 || ioo.unitManager.mainPlayer.state == 13)
         {
-            if (obbelix.unitManager.mainPlayer.mover.CurMoveData != null)
+            if (ioo.unitManager.mainPlayer.mover.CurMoveData != null)
             {
-                Vector3 joyStickWorldSpace = obbelix.unitManager.mainPlayer.mover.MainCameraQuat * new Vector3(obbelix.unitManager.mainPlayer.mover.CurMoveData.joystickAxis.x, obbelix.unitManager.mainPlayer.mover.CurMoveData.joystickAxis.y, 0);
+                Vector3 joyStickWorldSpace = ioo.unitManager.mainPlayer.mover.MainCameraQuat * new Vector3(ioo.unitManager.mainPlayer.mover.CurMoveData.joystickAxis.x, ioo.unitManager.mainPlayer.mover.CurMoveData.joystickAxis.y, 0);
                 // Flattening to the horizontal plane lets the angle compare only the ground
                 // direction of the joystick with the player's facing.
                 joyStickWorldSpace = new Vector3(joyStickWorldSpace.normalized.x, 0, joyStickWorldSpace.normalized.z);
-                float vAngle = Vector3.Angle(obbelix.unitManager.mainPlayer.trans.forward, joyStickWorldSpace);
+                float vAngle = Vector3.Angle(ioo.unitManager.mainPlayer.trans.forward, joyStickWorldSpace);
                 // Joystick within 90 degrees of the facing direction, meaning forward, picks catch
                 // skill 1; sideways or backward picks skill 2.
                 if (vAngle < 90f)
@@ -596,10 +593,10 @@ public partial class panelFight : Singleton<panelFight> {
     void showThumpUpEffect()
     {
 
-        GameObject tmpEffectObj = obbelix.efectManager.GetInstance(EFFECT_THUMP_UP_NAME);
+        GameObject tmpEffectObj = ioo.efectManager.GetInstance(EFFECT_THUMP_UP_NAME);
         // Parenting with a zeroed local transform makes the effect follow the player from its
         // origin.
-        tmpEffectObj.transform.parent = obbelix.unitManager.mainPlayer.transform;
+        tmpEffectObj.transform.parent = ioo.unitManager.mainPlayer.transform;
         tmpEffectObj.transform.localPosition = Vector3.zero;
         tmpEffectObj.transform.localRotation = Quaternion.identity;
         tmpEffectObj.transform.localScale = Vector3.one;
@@ -637,13 +634,13 @@ public partial class panelFight : Singleton<panelFight> {
 
         // A linear attack from a jump goes to state 14; from anywhere else it goes to state 5,
         // which ClearPressData later returns to standing.
-        if (obbelix.unitManager.mainPlayer.state == 12) //主角处于跳跃状态
+        if (ioo.unitManager.mainPlayer.state == 12) //主角处于跳跃状态
         {
-            obbelix.unitManager.mainPlayer.state = 14;//进行跳跃状态的线性攻击
+            ioo.unitManager.mainPlayer.state = 14;//进行跳跃状态的线性攻击
         }
         else
         {
-            obbelix.unitManager.mainPlayer.state = 5;//否则进行stateData_LineShow
+            ioo.unitManager.mainPlayer.state = 5;//否则进行stateData_LineShow
 
         }
 
@@ -653,8 +650,8 @@ public partial class panelFight : Singleton<panelFight> {
         thumpState = 1;
         // The enlarged button and the special attack icon mark the first thump stage.
         BtnAttack.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
-        Protohero_create tmpHeroData = _DictHeroProtoData[obbelix.unitManager.mainPlayer.playerEntityID];
-        CurrentAttackIcon.atlas = obbelix.uiManager.GetAtlasResource(tmpHeroData.heroAttackSprite_Special[0]);
+        Protohero_create tmpHeroData = _DictHeroProtoData[ioo.unitManager.mainPlayer.playerEntityID];
+        CurrentAttackIcon.atlas = ioo.uiManager.GetAtlasResource(tmpHeroData.heroAttackSprite_Special[0]);
         CurrentAttackIcon.spriteName = tmpHeroData.heroAttackSprite_Special[1];
 
         Debug.Log("@@@@@ THUMP 1");
@@ -693,8 +690,8 @@ public partial class panelFight : Singleton<panelFight> {
         bTriggerPressAttack = false;
         // Besides clearing press and thump flags, this asks the player to return to idle and turns
         // off the combo-to-thump animation.
-        obbelix.unitManager.mainPlayer.bResetToIdle = true;
-        obbelix.unitManager.mainPlayer.presenter.anim.SetBool("ComboToThump", false);
+        ioo.unitManager.mainPlayer.bResetToIdle = true;
+        ioo.unitManager.mainPlayer.presenter.anim.SetBool("ComboToThump", false);
         timeCounter_Press = 0f;
         bTrigger_ThumpState1 = false;
         bTrigger_ThumpState2 = false;
@@ -703,9 +700,9 @@ public partial class panelFight : Singleton<panelFight> {
         bTrigger_ShowSkill = false;
         // Only state 5 is set back to standing; other states such as jumps are left for their own
         // handling.
-        if (obbelix.unitManager.mainPlayer.state == 5)
+        if (ioo.unitManager.mainPlayer.state == 5)
         {
-            obbelix.unitManager.mainPlayer.state = 1;
+            ioo.unitManager.mainPlayer.state = 1;
         }
     }
 
@@ -718,7 +715,7 @@ public partial class panelFight : Singleton<panelFight> {
     /// <param name="bSkillBtnState"></param>
     void setHeroBtnSkillBtnState(bool bSkillBtnState)
     {
-        Protohero_create tmpHeroData = _DictHeroProtoData[obbelix.unitManager.mainPlayer.playerEntityID];
+        Protohero_create tmpHeroData = _DictHeroProtoData[ioo.unitManager.mainPlayer.playerEntityID];
 
         // The three temp flags start as unlocked and are cleared only for a locked skill 2 or 3;
         // skill 1 has no level gate.
@@ -732,7 +729,7 @@ public partial class panelFight : Singleton<panelFight> {
         var tmpIDList = tmpHeroData.skill_ids;
         for (int i = 0; i < tmpIDList.Count; ++i)
         {
-            Protoskill tmpSkillData = obbelix.protoManager.ProtoSkillMgrTable.get(tmpIDList[i]);
+            Protoskill tmpSkillData = ioo.protoManager.ProtoSkillMgrTable.get(tmpIDList[i]);
             if (tmpSkillData != null)
             {
                 int tmpBtnType = tmpSkillData.type;
@@ -740,18 +737,18 @@ public partial class panelFight : Singleton<panelFight> {
                 // the special skill; type 15 is skipped.
                 if (tmpBtnType == 6)
                 {
-                    Btn_Skill1.transform.FindChild("Icon").GetComponent<UISprite>().atlas = obbelix.uiManager.GetAtlasResource(tmpSkillData.skill_icon[0]);
+                    Btn_Skill1.transform.FindChild("Icon").GetComponent<UISprite>().atlas = ioo.uiManager.GetAtlasResource(tmpSkillData.skill_icon[0]);
                     Btn_Skill1.transform.FindChild("Icon").GetComponent<UISprite>().spriteName = tmpSkillData.skill_icon[1];
 
                 }
                 else if (tmpBtnType == 7)
                 {
-                    Btn_Skill2.transform.FindChild("Icon").GetComponent<UISprite>().atlas = obbelix.uiManager.GetAtlasResource(tmpSkillData.skill_icon[0]);
+                    Btn_Skill2.transform.FindChild("Icon").GetComponent<UISprite>().atlas = ioo.uiManager.GetAtlasResource(tmpSkillData.skill_icon[0]);
                     Btn_Skill2.transform.FindChild("Icon").GetComponent<UISprite>().spriteName = tmpSkillData.skill_icon[1];
                     // catchSkill_2_3_openLevel holds the unlock levels for skill 2 at index 0 and
                     // skill 3 at index 1.
                     int tmpLimitedLevel = tmpHeroData.catchSkill_2_3_openLevel[0];
-                    if (obbelix.unitManager.mainPlayer.heroData.level >= tmpLimitedLevel)
+                    if (ioo.unitManager.mainPlayer.heroData.level >= tmpLimitedLevel)
                     {
                         Btn_Skill2.GetComponent<BoxCollider2D>().enabled = true;
                         Btn_Skill2.transform.FindChild("Lock").gameObject.SetActive(false);
@@ -772,10 +769,10 @@ public partial class panelFight : Singleton<panelFight> {
                 }
                 else if (tmpBtnType == 8)
                 {
-                    Btn_Skill3.transform.FindChild("Icon").GetComponent<UISprite>().atlas = obbelix.uiManager.GetAtlasResource(tmpSkillData.skill_icon[0]);
+                    Btn_Skill3.transform.FindChild("Icon").GetComponent<UISprite>().atlas = ioo.uiManager.GetAtlasResource(tmpSkillData.skill_icon[0]);
                     Btn_Skill3.transform.FindChild("Icon").GetComponent<UISprite>().spriteName = tmpSkillData.skill_icon[1];
                     int tmpLimitedLevel = tmpHeroData.catchSkill_2_3_openLevel[1];
-                    if (obbelix.unitManager.mainPlayer.heroData.level >= tmpLimitedLevel)
+                    if (ioo.unitManager.mainPlayer.heroData.level >= tmpLimitedLevel)
                     {
                         Btn_Skill3.GetComponent<BoxCollider2D>().enabled = true;
                         Btn_Skill3.transform.FindChild("Lock").gameObject.SetActive(false);
@@ -798,12 +795,12 @@ public partial class panelFight : Singleton<panelFight> {
                 }
                 else if (tmpBtnType == 1)
                 {
-                    CurrentAttackIcon.atlas = obbelix.uiManager.GetAtlasResource(tmpSkillData.skill_icon[0]);
+                    CurrentAttackIcon.atlas = ioo.uiManager.GetAtlasResource(tmpSkillData.skill_icon[0]);
                     CurrentAttackIcon.spriteName = tmpSkillData.skill_icon[1];
                 }
                 else if (tmpBtnType == 2)
                 {
-                    BtnSpecialSkill.transform.Find("Icon").GetComponent<UISprite>().atlas = obbelix.uiManager.GetAtlasResource(tmpSkillData.skill_icon[0]);
+                    BtnSpecialSkill.transform.Find("Icon").GetComponent<UISprite>().atlas = ioo.uiManager.GetAtlasResource(tmpSkillData.skill_icon[0]);
                     BtnSpecialSkill.transform.Find("Icon").GetComponent<UISprite>().spriteName = tmpSkillData.skill_icon[1];
                 }
 
@@ -839,7 +836,7 @@ public partial class panelFight : Singleton<panelFight> {
         HeroIcons.SetActive(bState);
         // The rush button is always hidden here whatever the state.
         BtnRush.SetActive(false);
-        Protohero_create tmpHeroData = _DictHeroProtoData[obbelix.unitManager.mainPlayer.playerEntityID];
+        Protohero_create tmpHeroData = _DictHeroProtoData[ioo.unitManager.mainPlayer.playerEntityID];
 
 
         // Both branches reopen the special skill and reset the main attack to the ground icon;
@@ -866,15 +863,15 @@ public partial class panelFight : Singleton<panelFight> {
     {
         // While attacks are blocked by a buff, the press is ignored entirely and bSkillPress stays
         // unchanged.
-        if (obbelix.unitManager.mainPlayer.heroData.buff_CantAttack)
+        if (ioo.unitManager.mainPlayer.heroData.buff_CantAttack)
             return;
         bSkillPress = true;
 
         // In states 1, 3 and 12 a press starts the hold timer; in any other state it is treated as
         // an immediate press attack.
-        if (obbelix.unitManager.mainPlayer.state == 1 ||
-            obbelix.unitManager.mainPlayer.state == 3 ||
-            obbelix.unitManager.mainPlayer.state==12    )
+        if (ioo.unitManager.mainPlayer.state == 1 ||
+            ioo.unitManager.mainPlayer.state == 3 ||
+            ioo.unitManager.mainPlayer.state==12    )
         {
             bStartCountTime_Press = true;
         }

@@ -1,12 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.Collections.Generic;
-using GAME_TYPE;
-using ProtoMessage;
-using DataManager;
-using Game_Fight;
 
 public partial class panelFight : Singleton<panelFight>
 {

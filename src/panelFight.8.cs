@@ -6,7 +6,6 @@ public partial class panelFight : Singleton<panelFight>
 {
 	#region variable member
 
-	private float _timeSlowDownSpeed;
 
 	#endregion
 

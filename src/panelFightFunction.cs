@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Zenvalor.Zion.Battle;
 
 public class panelFightFunction : Singleton <panelFightFunction>
 {
@@ -109,7 +108,7 @@ public class panelFightFunction : Singleton <panelFightFunction>
 
             // Icons are only made for buffs on the main player or on the current boss; buffs on
             // other units are skipped.
-            if (mData.TargetID == ioo.unitManager.mainPlayer.playerEntityID || (Singleton<panelFight>.instance.BossController !=null && Singleton<panelFight>.instance.BossController.npcEntityId == mData.TargetID))
+            if (mData.TargetID == (long)ioo.unitManager.mainPlayer.playerEntityID || (Singleton<panelFight>.instance.BossController !=null && Singleton<panelFight>.instance.BossController.npcEntityId == mData.TargetID))
             {
                 GameObject obj_buffIcon = ioo.uiManager.autoLoadObj(_BUFF_RESOURCE_NAME, 9);
                 if (obj_buffIcon == null)
@@ -119,7 +118,7 @@ public class panelFightFunction : Singleton <panelFightFunction>
 
                 GameObject go_buffIcon = Instantiate(obj_buffIcon) as GameObject;
 
-                if (mData.TargetID == ioo.unitManager.mainPlayer.playerEntityID)
+                if (mData.TargetID == (long)ioo.unitManager.mainPlayer.playerEntityID)
                 {
                     go_buffIcon.transform.parent = BuffPos_Hero.transform;
                     go_buffIcon.transform.localPosition = Vector3.zero;
@@ -157,7 +156,7 @@ public class panelFightFunction : Singleton <panelFightFunction>
             {
                 return;
             }
-            if (mData.TargetID == ioo.unitManager.mainPlayer.playerEntityID)
+            if (mData.TargetID == (long)ioo.unitManager.mainPlayer.playerEntityID)
             {
                 foreach (GameObject go in mData.list_durationEffect)
                 {

@@ -93,7 +93,7 @@ public class panelFightResulte : MonoBehaviour
 		get
 		{
 			_curInsValue = (uint)Singleton<UnitManager>.instance.curExp;
-			return _curInsValue;
+			return (uint)_curInsValue;
 		}
 	}
 	public ushort CurrentHpValue

@@ -1,4 +1,3 @@
-using ts;
 using System;
 using UnityEngine;
 

@@ -367,11 +367,11 @@ public class RoleAtrrMgr : Singleton<RoleAtrrMgr>, IManagerBase
     /// </summary>
     private void _init_register_msg()
     {
-        Singleton<MessageManager>.instance.RegisterListener((int)msg_class.init_role_s2c.MSGID, handle_init_role_s2c);                   //初始化角色属性
-        Singleton<MessageManager>.instance.RegisterListener((int)msg_class.role_change_icon_s2c.MSGID, handle_role_change_icon_s2c);      //修改玩家图标
-        Singleton<MessageManager>.instance.RegisterListener((int)msg_class.role_object_up_s2c.MSGID, handle_role_object_up_s2c);         //更新角色属性
-        Singleton<MessageManager>.instance.RegisterListener((int)msg_class.role_battlepos_s2c.MSGID, handle_role_battlepos_s2c);          //初始化角色上阵英雄
-        Singleton<MessageManager>.instance.RegisterListener((int)msg_class.role_change_name_s2c.MSGID, handle_role_change_name_s2c);      //修改角色姓名
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.init_role_s2c.MSGID, handle_init_role_s2c);                   //初始化角色属性
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.role_change_icon_s2c.MSGID, handle_role_change_icon_s2c);      //修改玩家图标
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.role_object_up_s2c.MSGID, handle_role_object_up_s2c);         //更新角色属性
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.role_battlepos_s2c.MSGID, handle_role_battlepos_s2c);          //初始化角色上阵英雄
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.role_change_name_s2c.MSGID, handle_role_change_name_s2c);      //修改角色姓名
     }
 
     #region   屏蔽字
@@ -1038,10 +1038,10 @@ public class SeverDayAwarsdManger :Singleton<SeverDayAwarsdManger>, IManagerBase
 
     void _init_register_msg()
     {
-        Singleton<MessageManager>.instance.RegisterListener((int)msg_class.openserver_init_s2c.MSGID, handle_openserver_init_s2c);              //开服活动
-        Singleton<MessageManager>.instance.RegisterListener((int)msg_class.openserver_get_gift_s2c.MSGID, handle_openserver_get_gift_s2c);              //开服活动
-        Singleton<MessageManager>.instance.RegisterListener((int)msg_class.holiday_init_s2c.MSGID, handle_holiday_init_s2c);                        //限时活动
-        Singleton<MessageManager>.instance.RegisterListener((int)msg_class.holiday_get_gift_s2c.MSGID, handle_holiday_get_gift_s2c);                        //限时活动
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.openserver_init_s2c.MSGID, handle_openserver_init_s2c);              //开服活动
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.openserver_get_gift_s2c.MSGID, handle_openserver_get_gift_s2c);              //开服活动
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.holiday_init_s2c.MSGID, handle_holiday_init_s2c);                        //限时活动
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.holiday_get_gift_s2c.MSGID, handle_holiday_get_gift_s2c);                        //限时活动
         ioo.LuaNanager.LuaEventSystem.RegisterLuaEvent(LUA_OnGet_holiday_get_gift_s2c);
         ioo.LuaNanager.LuaEventSystem.RegisterLuaEvent(_LUA_HOLIDAY_REFRESH);
     }

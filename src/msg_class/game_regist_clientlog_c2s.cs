@@ -39,7 +39,7 @@ public class game_regist_clientlog_c2s : MonoBehaviour,IProtocol
 			this.info = info;
 		}
 
-		public msg_class.OctetsStream Marshal(msg_class.OctetsStream os)
+		public OctetsStream Marshal(OctetsStream os)
 		{
 			os.Marshal(msgid);
 			os.Marshal(auth);
@@ -52,7 +52,7 @@ public class game_regist_clientlog_c2s : MonoBehaviour,IProtocol
 			return os;
 		}
 
-		public msg_class.OctetsStream Unmarshal(msg_class.OctetsStream os)
+		public OctetsStream Unmarshal(OctetsStream os)
 		{
 			msgid = os.Unmarshal_ushort();
 			auth.Unmarshal(os);

@@ -36,7 +36,7 @@ public class game_serverlist_c2s : MonoBehaviour,IProtocol
 			this.clientip = clientip;
 		}
 
-		public msg_class.OctetsStream Marshal(msg_class.OctetsStream os) {
+		public OctetsStream Marshal(OctetsStream os) {
 			os.Marshal(msgid);
 			os.Marshal(auth);
 			// Written after msgid and auth, and Unmarshal reads it back in that same position.
@@ -44,7 +44,7 @@ public class game_serverlist_c2s : MonoBehaviour,IProtocol
 			return os;
 		}
 
-		public msg_class.OctetsStream Unmarshal(msg_class.OctetsStream os) {
+		public OctetsStream Unmarshal(OctetsStream os) {
 			msgid = os.Unmarshal_ushort();
 			auth.Unmarshal(os);
 			clientip = os.Unmarshal_string();

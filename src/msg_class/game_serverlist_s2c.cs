@@ -43,7 +43,7 @@ public class game_serverlist_s2c : MonoBehaviour,IProtocol
 			this.ip_state = ip_state;
 		}
 
-		public msg_class.OctetsStream Marshal(msg_class.OctetsStream os) {
+		public OctetsStream Marshal(OctetsStream os) {
 			os.Marshal(msgid);
 			// Each of the three lists is written as a UInt16 count followed by its elements. A
 			// list with more than 65535 items wraps the count and corrupts every field after it.
@@ -65,7 +65,7 @@ public class game_serverlist_s2c : MonoBehaviour,IProtocol
 			return os;
 		}
 
-		public msg_class.OctetsStream Unmarshal(msg_class.OctetsStream os) {
+		public OctetsStream Unmarshal(OctetsStream os) {
 			msgid = os.Unmarshal_ushort();
 			// Lists are read in the fixed order gates, whiteaccounts, blackaccounts. Each loop
 			// adds to the list the constructor already created, so a count of zero leaves that

@@ -31,7 +31,7 @@ public class gate_player : IMarshal
 		this.gatetype = gatetype;
 	}
 
-	public msg_class.OctetsStream Marshal(msg_class.OctetsStream os) {
+	public OctetsStream Marshal(OctetsStream os) {
 		os.Marshal(gateip);
 		os.Marshal(gateport);
 		// player_num is a UInt32 and is read back with Unmarshal_uint, so both sides must agree on
@@ -41,7 +41,7 @@ public class gate_player : IMarshal
 		return os;
 	}
 
-	public msg_class.OctetsStream Unmarshal(msg_class.OctetsStream os) {
+	public OctetsStream Unmarshal(OctetsStream os) {
 		// Reads in the order gateip, gateport, player_num, gatetype, which must match Marshal.
 		gateip = os.Unmarshal_string();
 		gateport = os.Unmarshal_ushort();

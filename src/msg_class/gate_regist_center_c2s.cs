@@ -41,7 +41,7 @@ public class gate_regist_center_c2s : MonoBehaviour,IProtocol
 			this.gate = gate;
 		}
 
-		public msg_class.OctetsStream Marshal(msg_class.OctetsStream os) {
+		public OctetsStream Marshal(OctetsStream os) {
 			os.Marshal(msgid);
 			os.Marshal(auth);
 			// serverids goes out as a UInt16 count followed by UInt16 values, then gate goes out
@@ -57,7 +57,7 @@ public class gate_regist_center_c2s : MonoBehaviour,IProtocol
 			return os;
 		}
 
-		public msg_class.OctetsStream Unmarshal(msg_class.OctetsStream os) {
+		public OctetsStream Unmarshal(OctetsStream os) {
 			msgid = os.Unmarshal_ushort();
 			auth.Unmarshal(os);
 			// The serverids loop has to finish before gate is read, because both lists are only

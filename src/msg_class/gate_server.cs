@@ -25,7 +25,7 @@ public class gate_server : IMarshal
 		this.attrs = attrs;
 	}
 
-	public msg_class.OctetsStream Marshal(msg_class.OctetsStream os) {
+	public OctetsStream Marshal(OctetsStream os) {
 		os.Marshal(serverid);
 		// The attribute count is a UInt16, so more than 65535 attributes wraps it.
 		os.Marshal((UInt16)attrs.Count);
@@ -35,7 +35,7 @@ public class gate_server : IMarshal
 		return os;
 	}
 
-	public msg_class.OctetsStream Unmarshal(msg_class.OctetsStream os) {
+	public OctetsStream Unmarshal(OctetsStream os) {
 		serverid = os.Unmarshal_ushort();
 		// Entries are appended to attrs, which the default constructor starts out empty.
 		for(int i = os.Unmarshal_ushort();i>0;i--)

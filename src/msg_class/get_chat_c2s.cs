@@ -28,7 +28,7 @@ public class get_chat_c2s : MonoBehaviour,IProtocol
 			auth = Singleton<NetworkManager>.instance.GetHttpAuth(msgid);
 		}
 
-		public msg_class.OctetsStream Marshal(msg_class.OctetsStream os) {
+		public OctetsStream Marshal(OctetsStream os) {
 			os.Marshal(msgid);
 			os.Marshal(auth);
 			return os;
@@ -37,7 +37,7 @@ public class get_chat_c2s : MonoBehaviour,IProtocol
 		/// <summary>
 		/// Reads msgid and then auth, in the order Marshal writes them.
 		/// </summary>
-		public msg_class.OctetsStream Unmarshal(msg_class.OctetsStream os) {
+		public OctetsStream Unmarshal(OctetsStream os) {
 			msgid = os.Unmarshal_ushort();
 			auth.Unmarshal(os);
 			return os;

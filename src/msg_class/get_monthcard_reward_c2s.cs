@@ -36,7 +36,7 @@ public class get_monthcard_reward_c2s : MonoBehaviour,IProtocol
 			this.chargeid = chargeid;
 		}
 
-		public msg_class.OctetsStream Marshal(msg_class.OctetsStream os) {
+		public OctetsStream Marshal(OctetsStream os) {
 			os.Marshal(msgid);
 			os.Marshal(auth);
 			// chargeid is written as a UInt16 after auth, and Unmarshal_ushort reads it back in
@@ -45,7 +45,7 @@ public class get_monthcard_reward_c2s : MonoBehaviour,IProtocol
 			return os;
 		}
 
-		public msg_class.OctetsStream Unmarshal(msg_class.OctetsStream os) {
+		public OctetsStream Unmarshal(OctetsStream os) {
 			msgid = os.Unmarshal_ushort();
 			auth.Unmarshal(os);
 			chargeid = os.Unmarshal_ushort();

@@ -35,7 +35,7 @@ public class get_monthcard_reward_s2c : MonoBehaviour,IProtocol
 			this.result = result;
 		}
 
-		public msg_class.OctetsStream Marshal(msg_class.OctetsStream os) {
+		public OctetsStream Marshal(OctetsStream os) {
 			// The field order is msgid, gold, result, and Unmarshal reads them in that order. Gold
 			// values above 65535 cannot be carried.
 			os.Marshal(msgid);
@@ -44,7 +44,7 @@ public class get_monthcard_reward_s2c : MonoBehaviour,IProtocol
 			return os;
 		}
 
-		public msg_class.OctetsStream Unmarshal(msg_class.OctetsStream os) {
+		public OctetsStream Unmarshal(OctetsStream os) {
 			msgid = os.Unmarshal_ushort();
 			gold = os.Unmarshal_ushort();
 			result = os.Unmarshal_ushort();

@@ -42,7 +42,7 @@ public class get_name_c2s : MonoBehaviour,IProtocol
 			this.rolename = rolename;
 		}
 
-		public msg_class.OctetsStream Marshal(msg_class.OctetsStream os) {
+		public OctetsStream Marshal(OctetsStream os) {
 			os.Marshal(msgid);
 			os.Marshal(auth);
 			// type is an Int32 and roleid is an Int64. Unmarshal reads them with Unmarshal_int and
@@ -53,7 +53,7 @@ public class get_name_c2s : MonoBehaviour,IProtocol
 			return os;
 		}
 
-		public msg_class.OctetsStream Unmarshal(msg_class.OctetsStream os) {
+		public OctetsStream Unmarshal(OctetsStream os) {
 			msgid = os.Unmarshal_ushort();
 			auth.Unmarshal(os);
 			type = os.Unmarshal_int();

@@ -35,7 +35,7 @@ public class get_name_s2c : MonoBehaviour,IProtocol
 			this.rolename = rolename;
 		}
 
-		public msg_class.OctetsStream Marshal(msg_class.OctetsStream os) {
+		public OctetsStream Marshal(OctetsStream os) {
 			// The field order is msgid, roleid (Int64), rolename, and Unmarshal reads them in that
 			// order.
 			os.Marshal(msgid);
@@ -44,7 +44,7 @@ public class get_name_s2c : MonoBehaviour,IProtocol
 			return os;
 		}
 
-		public msg_class.OctetsStream Unmarshal(msg_class.OctetsStream os) {
+		public OctetsStream Unmarshal(OctetsStream os) {
 			msgid = os.Unmarshal_ushort();
 			roleid = os.Unmarshal_long();
 			rolename = os.Unmarshal_string();

@@ -36,7 +36,7 @@ public class get_quest_reward_c2s : MonoBehaviour,IProtocol
 			this.questid = questid;
 		}
 
-		public msg_class.OctetsStream Marshal(msg_class.OctetsStream os) {
+		public OctetsStream Marshal(OctetsStream os) {
 			os.Marshal(msgid);
 			os.Marshal(auth);
 			// questid is an Int32 written after auth and read back with Unmarshal_int.
@@ -44,7 +44,7 @@ public class get_quest_reward_c2s : MonoBehaviour,IProtocol
 			return os;
 		}
 
-		public msg_class.OctetsStream Unmarshal(msg_class.OctetsStream os) {
+		public OctetsStream Unmarshal(OctetsStream os) {
 			msgid = os.Unmarshal_ushort();
 			auth.Unmarshal(os);
 			questid = os.Unmarshal_int();

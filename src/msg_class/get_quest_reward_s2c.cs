@@ -36,14 +36,14 @@ public class get_quest_reward_s2c : MonoBehaviour,IProtocol
 			this.questid = questid;
 		}
 
-		public msg_class.OctetsStream Marshal(msg_class.OctetsStream os) {
+		public OctetsStream Marshal(OctetsStream os) {
 			os.Marshal(msgid);
 			os.Marshal(auth);
 			os.Marshal(questid);
 			return os;
 		}
 
-		public msg_class.OctetsStream Unmarshal(msg_class.OctetsStream os) {
+		public OctetsStream Unmarshal(OctetsStream os) {
 			msgid = os.Unmarshal_ushort();
 			// Unmarshal expects auth to come before questid, in the same layout as the request
 			// with id 683.

@@ -392,7 +392,7 @@ public class PlayerCompMovement : MonoBehaviour
     {
         msg_class.jjc_position_c2s.Data req = new msg_class.jjc_position_c2s.Data(new msg_class.jjcpos
         {  
-            roleid = ioo.roleAttrManager.roleid,
+            roleid = (long)ioo.roleAttrManager.roleid,
                 x = pos.x,
                 y = pos.y,
                 z = pos.z

@@ -1,0 +1,154 @@
+// Stand-in for Unity's asset loading (UnityEngine): AssetBundle, Resources, TextAsset, WWW, AsyncOperation.
+// Plain bundle form (no Unity binary format): a bundle's bytes are either a zip archive whose entries are its
+// assets by name (mainAsset = first entry), or, if not a zip, one TextAsset holding the whole file as mainAsset.
+// An entry named *.prefab loads as a blank GameObject named after it; any other entry as a TextAsset.
+// A GameObject (or component) asked for and not present is a blank placeholder GameObject named after it.
+// Resources.Load reads <Host.DataPath>/Resources/<path>.<any extension> if present.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+namespace UnityEngine
+{
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; internal set; }
+        public float progress { get; internal set; }
+        public int priority { get; set; }
+        public bool allowSceneActivation { get; set; } = true;
+    }
+    public class AssetBundleCreateRequest : AsyncOperation { public AssetBundle assetBundle { get; internal set; } }
+
+    public class TextAsset : Object
+    {
+        readonly byte[] b;
+        internal TextAsset(byte[] b) { this.b = b; }
+        public byte[] bytes { get { return b; } }
+        public string text { get { return Decode(b); } }
+        public override string ToString() { return text; }
+        internal static string Decode(byte[] b) { return b == null ? "" : new StreamReader(new MemoryStream(b), Encoding.UTF8, true).ReadToEnd(); }
+
+        internal static Object Make(string name, string ext, byte[] data, Type t)
+        {
+            t = t ?? typeof(Object);
+            if (data != null && ext != ".prefab" && (t == typeof(Object) || t == typeof(TextAsset))) return new TextAsset(data) { name = name };
+            if (t == typeof(Object) || t == typeof(GameObject)) return new GameObject(name, true);
+            if (typeof(Component).IsAssignableFrom(t)) return new GameObject(name, true).AddComponent(t);
+            if (data == null && typeof(Object).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null)
+            { var o = (Object)Activator.CreateInstance(t); o.name = name; return o; }
+            return null;
+        }
+    }
+
+    public class AssetBundle : Object
+    {
+        readonly List<KeyValuePair<string, byte[]>> entries = new List<KeyValuePair<string, byte[]>>();
+        readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+        Object main;
+        internal static AssetBundle FromBytes(byte[] b)
+        {
+            var ab = new AssetBundle();
+            if (b.Length > 4 && b[0] == 'P' && b[1] == 'K' && b[2] == 3 && b[3] == 4)
+                using (var z = new ZipArchive(new MemoryStream(b)))
+                    foreach (var e in z.Entries)
+                    {
+                        if (e.FullName.EndsWith("/")) continue;
+                        var m = new MemoryStream(); using (var s = e.Open()) s.CopyTo(m);
+                        ab.entries.Add(new KeyValuePair<string, byte[]>(e.FullName, m.ToArray()));
+                    }
+            else ab.main = new TextAsset(b) { name = "" };
+            return ab;
+        }
+        public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return FromBytes(binary); }
+        public static AssetBundleCreateRequest CreateFromMemory(byte[] binary) { return new AssetBundleCreateRequest { assetBundle = FromBytes(binary), isDone = true, progress = 1f }; }
+        public static AssetBundle CreateFromFile(string path) { return File.Exists(path) ? FromBytes(File.ReadAllBytes(path)) : null; }
+
+        static string Bare(string n) { return Path.GetFileNameWithoutExtension(n).ToLowerInvariant(); }
+        int Find(string name)
+        {
+            return entries.FindIndex(e => string.Equals(e.Key, name, StringComparison.OrdinalIgnoreCase) || Bare(e.Key) == Bare(name));
+        }
+        Object Get(int i, string name, Type t)
+        {
+            var key = (i < 0 ? name : entries[i].Key) + "|" + t;
+            if (!loaded.TryGetValue(key, out var o) || !o)
+                loaded[key] = o = i < 0 ? TextAsset.Make(name, "", null, t) : TextAsset.Make(Path.GetFileNameWithoutExtension(entries[i].Key), Path.GetExtension(entries[i].Key).ToLowerInvariant(), entries[i].Value, t);
+            return o;
+        }
+        public Object mainAsset { get { return main ?? (entries.Count > 0 ? main = Get(0, null, typeof(Object)) : null); } }
+        public bool Contains(string name) { return Find(name) >= 0; }
+        public Object Load(string name) { return Load(name, typeof(Object)); }
+        public Object Load(string name, Type type) { return Get(Find(name), name, type); }
+        public T Load<T>(string name) where T : Object { return Load(name, typeof(T)) as T; }
+        public Object[] LoadAll() { return entries.Count == 0 ? new[] { mainAsset } : entries.Select((e, i) => Get(i, null, typeof(Object))).ToArray(); }
+        public Object[] LoadAll(Type type) { return LoadAll().Where(type.IsInstanceOfType).ToArray(); }
+        public void Unload(bool unloadAllLoadedObjects) { if (unloadAllLoadedObjects) foreach (var o in loaded.Values) Host.Kill(o); loaded.Clear(); }
+    }
+
+    public static class Resources
+    {
+        internal static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+        public static Object Load(string path, Type systemTypeOfAsset)
+        {
+            var key = path + "|" + systemTypeOfAsset;
+            if (cache.TryGetValue(key, out var o) && o) return o;
+            var full = Path.Combine(Host.DataPath, "Resources", path);
+            var dir = Path.GetDirectoryName(full);
+            var file = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(full) + ".*").FirstOrDefault() : null;
+            o = TextAsset.Make(Path.GetFileName(path), file == null ? "" : Path.GetExtension(file).ToLowerInvariant(), file == null ? null : File.ReadAllBytes(file), systemTypeOfAsset);
+            if (o) cache[key] = o;
+            return o;
+        }
+        public static void UnloadAsset(Object assetToUnload) { }
+        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true, progress = 1f }; }
+    }
+
+    public class WWW : IDisposable
+    {
+        static readonly HttpClient http = new HttpClient();
+        volatile bool done;
+        byte[] data;
+        string err;
+        AssetBundle ab;
+        public string url { get; private set; }
+        public WWW(string url) : this(url, (byte[])null) { }
+        public WWW(string url, byte[] postData)
+        {
+            this.url = url;
+            if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+                Task.Run(async () =>
+                {
+                    try
+                    {
+                        var r = postData == null ? await http.GetAsync(url) : await http.PostAsync(url, new ByteArrayContent(postData));
+                        data = await r.Content.ReadAsByteArrayAsync();
+                        if (!r.IsSuccessStatusCode) err = (int)r.StatusCode + " " + r.ReasonPhrase;
+                    }
+                    catch (Exception e) { err = e.Message; }
+                    done = true;
+                });
+            else
+            {
+                var p = url.StartsWith("jar:") ? url.Substring(4) : url;
+                if (p.StartsWith("file://")) p = p.Substring(7);
+                if (p.Length > 2 && p[0] == '/' && p[2] == ':') p = p.Substring(1);
+                try { data = File.ReadAllBytes(p); } catch (Exception) { err = "Couldn't open file " + p; }
+                done = true;
+            }
+        }
+        public bool isDone { get { return done; } }
+        public float progress { get { return done ? 1f : 0f; } }
+        public byte[] bytes { get { return data ?? new byte[0]; } }
+        public string text { get { return TextAsset.Decode(data); } }
+        public string error { get { return err; } }
+        public AssetBundle assetBundle { get { return ab ?? (data == null || !done ? null : ab = AssetBundle.FromBytes(data)); } }
+        public void Dispose() { }
+        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
+    }
+}
