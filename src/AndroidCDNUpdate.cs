@@ -107,7 +107,7 @@ public class AndroidCDNUpdate : MonoBehaviour
         }
         else
         {
-            requestChannelUpDate("http://cdn.example/channel_update/update_version.json");
+            requestChannelUpDate(Config.At("http://cdn.example/channel_update/update_version.json"));
         }
 
         
@@ -123,8 +123,7 @@ public class AndroidCDNUpdate : MonoBehaviour
     /// <param name="_str_url">cdn jsonl的路径</param>
     public void requestChannelUpDate(string _str_url)
     {
-
-  
+        new BestHTTP.HTTPRequest(new Uri(_str_url), OnRequestFinished).Send();
     }
 
 

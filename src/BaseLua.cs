@@ -45,11 +45,11 @@ public class BaseLua : MonoBehaviour
 
     public void AddClickObj(GameObject go)
     {
-        UIEventListener.Get(go).onClick -= OnClick;
-        UIEventListener.Get(go).onClick += OnClick;
+        UIEventListener.Get(go).onClick -= ClickToLua;
+        UIEventListener.Get(go).onClick += ClickToLua;
     }
 
-    void OnClick(GameObject go)
+    void ClickToLua(GameObject go)
     {
         CallMethod("OnClick", go);
     }

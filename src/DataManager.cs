@@ -67,6 +67,7 @@ public class DataManager : Singleton<DataManager>, IManagerBase
 
     void Start()
     {
+        Initialize();
     }
 
     /// <summary>

@@ -1566,6 +1566,11 @@ public static class Config
     public const bool bCloseNGUIDebug = true;
 
 	/// <summary>
+	/// The environment setting GAME_HOST (ip:port), when set, takes the place of the host and port of each server address.
+	/// </summary>
+	public static string At(string url) { string h = System.Environment.GetEnvironmentVariable("GAME_HOST"); return string.IsNullOrEmpty(h) ? url : System.Text.RegularExpressions.Regex.Replace(url, "^http://[^/]*", "http://" + h); }
+
+	/// <summary>
 	/// Both version values are static readonly. They are read at run time, so changing them does
 	/// not require callers to recompile.
 	/// </summary>
@@ -1574,7 +1579,7 @@ public static class Config
 	public static readonly string PLAT_FORM = "360_platform";			//当前运行的平台 包括各个渠道 测试阶段为1233
 	public static readonly bool   NEED_UPDATE = false;				//强制更新
 	public static readonly bool   USE_SDK_LOGIN = false;			//使用SDK登入
-	public static readonly string CENTER_SERVER_TcpIP = "192.168.2.48";          // 中央管理服务器IP/域名
+	public static readonly string CENTER_SERVER_TcpIP = new System.Uri(At("http://192.168.2.48")).Host;          // 中央管理服务器IP/域名
     public static readonly int CENTER_SERVER_IPPort = 9481;//中央管理服务器IP端口
 
     /// <summary>
@@ -1583,7 +1588,7 @@ public static class Config
     /// anything appended to it.
     /// </summary>
     public static readonly string RES_WEB_DIR = MyDataPath.GetDataPath() + "/sdcard/kb/";
-	public static readonly string HTTP_VERSION_SERVER_IP = "http://203.0.113.10/"; //版本服务器
+	public static readonly string HTTP_VERSION_SERVER_IP = At("http://203.0.113.10/"); //版本服务器
 	/// <summary>
 	/// HTTP_PHP_VERSION and HTTP_CND_DOWN_IP both take the value of HTTP_VERSION_SERVER_IP. For
 	/// that reason they must be declared after it. A field read before its initializer has run
@@ -1591,9 +1596,9 @@ public static class Config
 	/// </summary>
 	public static readonly string HTTP_PHP_VERSION = HTTP_VERSION_SERVER_IP; //版本服务器
 	public static readonly string HTTP_CND_DOWN_IP = HTTP_VERSION_SERVER_IP;
-	public static readonly string CENTER_SERVER_IP = "http://203.0.113.10:9590/zxlf_post"; //CDN版本差异列表、获取角色信息
-	public static readonly string LOG_URL = "http://clientlog.example:9030/zxlf_post"; 
-	public static readonly string SDK_PAY_CALLBACK_URL = "http://charge.example:9007/quick1";	//sdk支付回调地址
+	public static readonly string CENTER_SERVER_IP = At("http://203.0.113.10:9590/zxlf_post"); //CDN版本差异列表、获取角色信息
+	public static readonly string LOG_URL = At("http://clientlog.example:9030/zxlf_post"); 
+	public static readonly string SDK_PAY_CALLBACK_URL = At("http://charge.example:9007/quick1");	//sdk支付回调地址
 	public static readonly string VERSION_NAME = "android_PCG";
 
 	//影响其它目录的中间常量，用到HTTP_CND_DOWN_IP 和 PLAT_FORM 请注意

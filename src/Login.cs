@@ -139,7 +139,9 @@ public class Login : Singleton<Login>, IManagerBase
     // Use this for initialization
     void Start()
     {
-
+        _init_register_msg();
+        send_game_serverlist_c2s();
+        Send_server_notice_c2s();
     }
 
     // Update is called once per frame

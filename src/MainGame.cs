@@ -235,6 +235,7 @@ public class MainGame : MonoBehaviour {
             _global = new GameObject("__Global");
             _global.AddComponent<Global>();
         }
+        new BestHTTP.HTTPRequest(new Uri(Config.VERSION_SMA_URL), OnHttpResponseVersion).Send();
 
         StartCoroutine(ShowPanel());
     }

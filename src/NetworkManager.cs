@@ -186,11 +186,13 @@ public class NetworkManager : Singleton<NetworkManager>, IManagerBase
 
     void Start()
     {
-        
+        _init_register_msg();
     }
 
     void Update()
     {
+        sendHeartBeat_Update();
+        if (_tcp != null) _tcp.Dispatch();
         // This runs once, on the first frame after MessageManager finishes init, and isInitNet
         // stops it repeating.
         if (MessageManager.instance.IsInitOver && !isInitNet)
@@ -204,7 +206,8 @@ public class NetworkManager : Singleton<NetworkManager>, IManagerBase
     void Awake()
     {
         _instance = this;
-
+        _http = gameObject.AddComponent<HttpSocket>();
+        InitHttpUrl(Config.CENTER_SERVER_IP);
     }
 
     #endregion
@@ -238,10 +241,10 @@ public class NetworkManager : Singleton<NetworkManager>, IManagerBase
         }
         else
         {
-            // A state of 1 counts as connected; any other state reconnects. The transport becomes
-            // TCP whatever the connect outcome.
+            // Any state other than connected reconnects. The transport becomes TCP whatever the
+            // connect outcome.
             int i = _tcp.TcpState();
-            if (i != 1)
+            if (i != (int)SocketStateType.CONNECTED)
             {
                 _tcp.TcpConnect(ip, port);
             }
@@ -256,8 +259,8 @@ public class NetworkManager : Singleton<NetworkManager>, IManagerBase
         if (_tcp != null)
         {
             int i = _tcp.TcpState();
-            // Falls back to HTTP only when the socket was in state 1.
-            if (i == 1)
+            // Falls back to HTTP only when the socket was connected.
+            if (i == (int)SocketStateType.CONNECTED)
             {
                 _tcp.TcpClose();
                 NetType = NET_TYPE.HTTP;

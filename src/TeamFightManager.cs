@@ -107,8 +107,8 @@ public class TeamFightManager : Singleton<TeamFightManager>, IManagerBase
     public void send_jjc_join_room_c2s(UInt64 roleid)
     {
        msg_class.jjc_join_room_c2s.Data newdata = new msg_class.jjc_join_room_c2s.Data((long)roleid, 0);
-        // Room messages are sent over TCP, so the network type is set before each send.
-        Singleton<NetworkManager>.instance.NetType = NET_TYPE.TCP;
+        // Room messages are sent over TCP, so the connection is made (once) before each send.
+        Singleton<NetworkManager>.instance.StartTcp(Config.CENTER_SERVER_TcpIP, Config.CENTER_SERVER_IPPort);
         Singleton<NetworkManager>.instance.Send(newdata.msgid, newdata);
 
     }
@@ -119,7 +119,7 @@ public class TeamFightManager : Singleton<TeamFightManager>, IManagerBase
     public void send_jjc_out_room_c2s(UInt64 roleid)
     {
         msg_class.jjc_out_room_c2s.Data newdata = new msg_class.jjc_out_room_c2s.Data((long)roleid, 0);
-        Singleton<NetworkManager>.instance.NetType = NET_TYPE.TCP;
+        Singleton<NetworkManager>.instance.StartTcp(Config.CENTER_SERVER_TcpIP, Config.CENTER_SERVER_IPPort);
         Singleton<NetworkManager>.instance.Send(newdata.msgid, newdata);
 
     }

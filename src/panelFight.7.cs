@@ -53,7 +53,7 @@ public partial class panelFight : Singleton<panelFight>
 
     void _judgeReborn(int playerState)
     {
-        if (playerState == (int)State.DEATH)
+        if (playerState == (int)PlayerActState.DEATH)
         {
             if (Singleton<UnitManager>.instance.mainPlayer.presenter.IsPlayThisAction("death") || Singleton<UnitManager>.instance.mainPlayer.presenter.IsPlayThisAction("death02"))
             {
@@ -205,7 +205,7 @@ public partial class panelFight : Singleton<panelFight>
         // If the player leaves the WAIT state, the hold is cancelled and the counter cleared. The
         // same frame still adds deltaTime and calls _showPressEffect, which puts the state back to
         // WAIT.
-        if (Singleton<UnitManager>.instance.mainPlayer.state != (int)State.WAIT)
+        if (Singleton<UnitManager>.instance.mainPlayer.state != (int)PlayerActState.WAIT)
         {
             _bStartCountRebornTime = false;
             _destroyPressEffect();
@@ -237,7 +237,7 @@ public partial class panelFight : Singleton<panelFight>
         _pressEffect.transform.localScale = Vector3.one;
         // Forces WAIT so _heroRebornCountDown can tell whether the hold is still going on the next
         // frame.
-        Singleton<UnitManager>.instance.mainPlayer.state = (int)State.WAIT;
+        Singleton<UnitManager>.instance.mainPlayer.state = (int)PlayerActState.WAIT;
         RebornSlider.gameObject.SetActive(true);
         RebornSlider.value = 0;
     }
@@ -355,28 +355,28 @@ public partial class panelFight : Singleton<panelFight>
     }
     void onResetIdle()
     {
-        if (ioo.unitManager.mainPlayer.state != (int)State.CONTINUOUS &&
-            ioo.unitManager.mainPlayer.state != (int)State.STATONE &&
-            ioo.unitManager.mainPlayer.state != (int)State.STAT2)
+        if (ioo.unitManager.mainPlayer.state != (int)PlayerActState.CONTINUOUS &&
+            ioo.unitManager.mainPlayer.state != (int)PlayerActState.STATONE &&
+            ioo.unitManager.mainPlayer.state != (int)PlayerActState.STAT2)
         {
             SetSkyUIAndEffectState(false);
 
         }
-        if (ioo.unitManager.mainPlayer.state == (int)State.JUMP_THUMP ||
-            ioo.unitManager.mainPlayer.state == (int)State.RIGHT_THUMP ||
-            ioo.unitManager.mainPlayer.state == (int)State.LEFT_THUMP ||
-            ioo.unitManager.mainPlayer.state == (int)State.DOWN_ATTACK ||
-            ioo.unitManager.mainPlayer.state == (int)State.ATTACK6)
+        if (ioo.unitManager.mainPlayer.state == (int)PlayerActState.JUMP_THUMP ||
+            ioo.unitManager.mainPlayer.state == (int)PlayerActState.RIGHT_THUMP ||
+            ioo.unitManager.mainPlayer.state == (int)PlayerActState.LEFT_THUMP ||
+            ioo.unitManager.mainPlayer.state == (int)PlayerActState.DOWN_ATTACK ||
+            ioo.unitManager.mainPlayer.state == (int)PlayerActState.ATTACK6)
         {
             SetThumpState();
         }
-        if (ioo.unitManager.mainPlayer.state == (int)State.SPECIAL_THUMP)
+        if (ioo.unitManager.mainPlayer.state == (int)PlayerActState.SPECIAL_THUMP)
         {
             bTempSpecialSkill = false;
             setBottomRightButtonState(true);
             BtnAttack.SetActive(true);
         }
-        if (ioo.unitManager.mainPlayer.state == (int)State.JUMP_THUMP)
+        if (ioo.unitManager.mainPlayer.state == (int)PlayerActState.JUMP_THUMP)
         {
             setBottomRightButtonState(true);
         }

@@ -258,6 +258,7 @@ public class RoleAtrrMgr : Singleton<RoleAtrrMgr>, IManagerBase
 
     void Start()
     {
+        _init_register_msg();
         SetShidleList();
        
         // These events must be registered before any attribute update, because set_key_value looks

@@ -1,7 +1,6 @@
 using System.Text;
 using System.Timers;
 using UnityEngine;
-using ParasiteClient;
 using msg_class;
 
 namespace msg_class

@@ -3,7 +3,6 @@ using System.Text;
 using System.Collections.Generic;
 using System.Timers;
 using UnityEngine;
-using ParasiteClient;
 using msg_class;
 
 namespace msg_class

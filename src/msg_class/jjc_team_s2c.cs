@@ -1,5 +1,4 @@
 #pragma warning disable CS0612		// obsolete member used
-using UMA;
 using System.Collections.Generic;
 using UnityEngine;
 

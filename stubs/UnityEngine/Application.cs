@@ -18,10 +18,10 @@ namespace UnityEngine
         public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor; } }
         public static bool isPlaying { get { return true; } }
         public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
-        static string Dir(string sub) { var d = Path.Combine(Host.DataPath, sub).Replace('\\', '/'); Directory.CreateDirectory(d); return d; }
-        public static string dataPath { get { return Dir("Data"); } }
+        static string Dir(string sub) { var d = Path.GetFullPath(Path.Combine(Host.DataPath, sub)).Replace('\\', '/').TrimEnd('/'); Directory.CreateDirectory(d); return d; }
+        public static string dataPath { get { return Dir("."); } }
         public static string persistentDataPath { get { return Dir("Persistent"); } }
-        public static string streamingAssetsPath { get { return Dir("Data/StreamingAssets"); } }
+        public static string streamingAssetsPath { get { return Dir("StreamingAssets"); } }
         public static string temporaryCachePath { get { return Dir("Cache"); } }
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate { get; set; } = -1;

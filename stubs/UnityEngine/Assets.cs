@@ -35,6 +35,7 @@ namespace UnityEngine
         internal static Object Make(string name, string ext, byte[] data, Type t)
         {
             t = t ?? typeof(Object);
+            if (ext == ".anim" && (t == typeof(Object) || t == typeof(AnimationClip))) return new AnimationClip { name = name };
             if (data != null && ext != ".prefab" && (t == typeof(Object) || t == typeof(TextAsset))) return new TextAsset(data) { name = name };
             if (t == typeof(Object) || t == typeof(GameObject)) return new GameObject(name, true);
             if (typeof(Component).IsAssignableFrom(t)) return new GameObject(name, true).AddComponent(t);

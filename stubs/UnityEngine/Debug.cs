@@ -23,5 +23,7 @@ namespace UnityEngine
         public static void LogErrorFormat(string f, params object[] a) { Put(LogType.Error, string.Format(f, a)); }
         public static void LogWarningFormat(string f, params object[] a) { Put(LogType.Warning, string.Format(f, a)); }
         public static void Break() { }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color = default(Color), float duration = 0f, bool depthTest = true) { }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color = default(Color), float duration = 0f, bool depthTest = true) { }
     }
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 namespace UnityEngine
 {
-    public sealed class GameObject : Object
+    public sealed partial class GameObject : Object
     {
         [ThreadStatic] internal static GameObject building;
         internal readonly List<Component> comps = new List<Component>();
@@ -27,7 +27,7 @@ namespace UnityEngine
         public Transform transform { get { return tr; } }
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return act; } }
-        public bool activeInHierarchy { get { return act && !dead && (tr.parent == null || tr.parent.go.activeInHierarchy); } }
+        public bool activeInHierarchy { get { return act && !dead && (tr?.parent == null || tr.parent.go.activeInHierarchy); } }
         public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool v)

@@ -12,9 +12,6 @@ namespace UnityEngine
         public float yMin { get => y; set { float m = yMax; y = value; height = m - y; } }
         public float xMax { get => x + width; set => width = value - x; }
         public float yMax { get => y + height; set => height = value - y; }
-        public Vector2 center => new Vector2(x + width / 2f, y + height / 2f);
-        public Vector2 position => new Vector2(x, y);
-        public Vector2 size => new Vector2(width, height);
         public bool Contains(Vector2 p) => p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
         public bool Contains(Vector3 p) => Contains((Vector2)p);
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
@@ -30,7 +27,6 @@ namespace UnityEngine
         public void SetMinMax(Vector3 min, Vector3 max) { extents = (max - min) * 0.5f; center = min + extents; }
         public void Encapsulate(Vector3 p) => SetMinMax(Vector3.Min(min, p), Vector3.Max(max, p));
         public void Encapsulate(Bounds b) { Encapsulate(b.center - b.extents); Encapsulate(b.center + b.extents); }
-        public void Expand(float amount) => extents += new Vector3(amount, amount, amount) * 0.5f;
         public bool Contains(Vector3 p)
         {
             Vector3 a = min, b = max;
@@ -100,15 +96,11 @@ namespace UnityEngine
             for (int r = 0; r < 4; r++) for (int c = 0; c < 4; c++) res[r, c] = a[r, c + 4];
             return res;
         }
-        public Vector4 GetColumn(int i) => new Vector4(this[0, i], this[1, i], this[2, i], this[3, i]);
-        public Vector4 GetRow(int i) => new Vector4(this[i, 0], this[i, 1], this[i, 2], this[i, 3]);
         public Vector3 MultiplyPoint(Vector3 p)
         {
             Vector4 v = this * new Vector4(p.x, p.y, p.z, 1f);
             return new Vector3(v.x, v.y, v.z) / v.w;
         }
-        public Vector3 MultiplyPoint3x4(Vector3 p) => new Vector3(m00 * p.x + m01 * p.y + m02 * p.z + m03, m10 * p.x + m11 * p.y + m12 * p.z + m13, m20 * p.x + m21 * p.y + m22 * p.z + m23);
-        public Vector3 MultiplyVector(Vector3 p) => new Vector3(m00 * p.x + m01 * p.y + m02 * p.z, m10 * p.x + m11 * p.y + m12 * p.z, m20 * p.x + m21 * p.y + m22 * p.z);
         public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
         {
             var r = new Matrix4x4();

@@ -76,6 +76,7 @@ namespace UnityEngine
             Time.t = Time.ut = Time.fixedAcc = 0; Time.frames = 0; Time.timeScale = 1f; levelStart = 0;
             level = null; levelOp = null; QuitRequested = false;
             PlayerPrefs.cache = null; Resources.cache.Clear();
+            Input.touches.Clear(); Input.held.Clear(); Input.down.Clear(); Input.up.Clear(); Input.mousePosition = Vector3.zero;
             Application.loadedLevelName = ""; Application.loadedLevel = 0;
         }
 
@@ -97,7 +98,7 @@ namespace UnityEngine
         }
 
         // --- messages by reflection ---
-        static MethodInfo Method(Type t, string n, bool arg)
+        internal static MethodInfo Method(Type t, string n, bool arg)
         {
             var key = t.FullName + ":" + n;
             if (!methods.TryGetValue(key, out var ms))
@@ -226,7 +227,7 @@ namespace UnityEngine
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     var ft = f.FieldType;
-                    if (f.IsInitOnly || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(ft)) continue;
+                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(ft)) continue;
                     if (!stub && (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || ft.IsGenericType && ft.GetGenericTypeDefinition() != typeof(List<>))) continue;
                     f.SetValue(d, Remap(f.GetValue(s), map));
                 }
@@ -269,7 +270,12 @@ namespace UnityEngine
         {
             while (!c.done)
             {
-                if (c.stack.Count == 0) { c.done = true; return; }
+                if (c.stack.Count == 0)
+                {
+                    c.done = true;
+                    foreach (var p in coroutines.ToArray()) if (p.wait == c && !p.done && !p.owner.dead) Step(p);
+                    return;
+                }
                 var e = c.stack.Peek();
                 bool more;
                 try { more = e.MoveNext(); } catch (Exception x) { Debug.LogException(x); c.done = true; return; }

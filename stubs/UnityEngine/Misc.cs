@@ -1,4 +1,4 @@
-// Stand-in for smaller Unity engine services (UnityEngine): Handheld, QualitySettings, Profiler, WrapMode.
+// Stand-in for smaller Unity engine services (UnityEngine): Handheld, Profiler, WrapMode.
 namespace UnityEngine
 {
     public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
@@ -7,15 +7,6 @@ namespace UnityEngine
     public static class Handheld
     {
         public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode) => true;
-        public static void Vibrate() { }
-    }
-
-    public static class QualitySettings
-    {
-        public static int vSyncCount, antiAliasing, pixelLightCount = 4, masterTextureLimit;
-        public static float shadowDistance = 150f;
-        public static int GetQualityLevel() => 0;
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges = true) { }
     }
 
     public static class Profiler

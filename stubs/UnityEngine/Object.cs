@@ -31,6 +31,7 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return (object)o != null && !o.dead; }
 
         public static Object Instantiate(Object o) { return Host.Clone(o); }
+        public static Object Instantiate(Object o, Vector3 position, Quaternion rotation) { return Host.Clone(o, t => { t.position = position; t.rotation = rotation; }); }
         public static void Destroy(Object o, float t = 0f) { Host.Destroy(o, t); }
         public static void DestroyObject(Object o, float t = 0f) { Host.Destroy(o, t); }
         public static void DestroyImmediate(Object o, bool allowDestroyingAssets = false) { Host.Kill(o); }
