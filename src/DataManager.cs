@@ -12,6 +12,7 @@ using UnityEngine;
 /// </summary>
 public class DataManager : Singleton<DataManager>, IManagerBase
 {
+    public class EquipState { public const int UPDATE = 1; }
     /// <summary>
     /// The numeric values match what is stored under the "language" key and what languageid is
     /// compared against. Renumbering them would change which text table a saved choice selects.

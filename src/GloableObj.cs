@@ -88,7 +88,7 @@ public class GloableObj : Singleton<GloableObj>, IManagerBase
     /// </summary>
     public void InitialResouce()
     {
-        Global.instance.HttpLog.ActLog(ActGUID.LOADLOCALASSETBUNDLE);
+        Global.instance.HttpLog.ActLog((short)CLIENT_ACT_LOG.LOG_CLIENT_RES_LOAD);
 
         AssetsLoader.AssetloadProgress delFunc = new AssetsLoader.AssetloadProgress(GetAssetLoadProgress);
         assetBundle = new AssetsLoader(delFunc);

@@ -89,24 +89,24 @@ public class PanelLocalBox : MonoBehaviour {
 
         switch (_type)
         {
-            case (int) LocalBoxType.LocalBoxType_Excit:
+            case (int) LocalMessageBoxType.HINT_DOWNLOAD_APK:
                 Type_OnlyOK.SetActive(false);
                 Type_OKAndCancel.SetActive(true);
                 break;
 
-            case (int) LocalBoxType.LocalBoxType_SpaceTooLittle:
-                UILabel showSpaceTooLittleLabel = ListHintLabels[(int) LocalBoxType.LocalBoxType_SpaceTooLittle].GetComponent<UILabel>();
+            case (int) LocalMessageBoxType.HINT_NO_ENOUGH_ROOM:
+                UILabel showSpaceTooLittleLabel = ListHintLabels[(int) LocalMessageBoxType.HINT_NO_ENOUGH_ROOM].GetComponent<UILabel>();
                 string str1 = showSpaceTooLittleLabel.text;
                 // Appends a fixed 600 to the existing hint text each time this case runs; since
                 // Init runs once per panel it is appended only once.
                 showSpaceTooLittleLabel.text = str1 + "(您需要\"" + 600f + "\"的存储空间)";
                 break;
 
-            case (int) LocalBoxType.LocalBoxType_DownLoad:
+            case (int) LocalMessageBoxType.HINT_DOWNLOAD_RESOURCE:
                 Type_OnlyOK.SetActive(false);
                 Type_OKAndCancel.SetActive(true);
 
-                string str2 = ListHintLabels[(int) LocalBoxType.LocalBoxType_DownLoad].GetComponent<UILabel>().text;
+                string str2 = ListHintLabels[(int) LocalMessageBoxType.HINT_DOWNLOAD_RESOURCE].GetComponent<UILabel>().text;
                 int size = Singleton<VersionUpdate>.instance.NeedDownValue();
 
                 // Bytes to megabytes, floored at 0.01 so a tiny or zero download never reads as
@@ -120,16 +120,16 @@ public class PanelLocalBox : MonoBehaviour {
                 // The label text must contain the placeholder "num"; without it the size is
                 // silently not shown.
                 str2 = str2.Replace("num", string.Format("{0:F2}", dowmSizeMB) + "MB");
-                ListHintLabels[(int) LocalBoxType.LocalBoxType_DownLoad].GetComponent<UILabel>().text = str2;
+                ListHintLabels[(int) LocalMessageBoxType.HINT_DOWNLOAD_RESOURCE].GetComponent<UILabel>().text = str2;
                 break;
 
-            case (int) LocalBoxType.LocalBox_OutTimeOver:
+            case (int) LocalMessageBoxType.HINT_NETWORK_OUTTIME:
                 Type_OKAndCancel.SetActive(true);
                 Type_OnlyOK.SetActive(false);
             break;
 
-            case (int) LocalBoxType.LocalBox_OutOfMemory:
-                string str3 = ListHintLabels[(int) LocalBoxType.LocalBox_OutOfMemory].GetComponent<UILabel>().text;
+            case (int) LocalMessageBoxType.HINT_NO_ENOUGH_RAM:
+                string str3 = ListHintLabels[(int) LocalMessageBoxType.HINT_NO_ENOUGH_RAM].GetComponent<UILabel>().text;
                 // "self" is replaced by the device memory in megabytes and "num" by the fixed 700M
                 // minimum.
                 str3 = str3.Replace("self", SystemInfo.systemMemorySize.ToString("f0") + "M");
@@ -137,10 +137,10 @@ public class PanelLocalBox : MonoBehaviour {
 
                 miniMemory = 700;
                 str3 = str3.Replace("num", miniMemory.ToString() + "M");
-                ListHintLabels[(int) LocalBoxType.LocalBox_OutOfMemory].GetComponent<UILabel>().text = str3;
+                ListHintLabels[(int) LocalMessageBoxType.HINT_NO_ENOUGH_RAM].GetComponent<UILabel>().text = str3;
             break;
 
-            case (int) LocalBoxType.LocalBoxType_DownLoad_Pause:
+            case (int) LocalMessageBoxType.HINT_USE_MOBILE_NET_DOWNLOAD:
                 Type_OKAndCancel.SetActive(true);
                 Type_OnlyOK.SetActive(false);
             break;
@@ -173,7 +173,7 @@ public class PanelLocalBox : MonoBehaviour {
     {
         // Overwrites the text of the Excit notice, so call it before or after Init without
         // changing which label is visible.
-        ListHintLabels[(int) LocalBoxType.LocalBoxType_Excit].GetComponent<UILabel> ().text = content;
+        ListHintLabels[(int) LocalMessageBoxType.HINT_DOWNLOAD_APK].GetComponent<UILabel> ().text = content;
     }
 
     /// <summary>
@@ -185,21 +185,21 @@ public class PanelLocalBox : MonoBehaviour {
         // leave the panel in place.
         switch (_type)
         {
-            case (int) LocalBoxType.LocalBoxType_SpaceTooLittle:
+            case (int) LocalMessageBoxType.HINT_NO_ENOUGH_ROOM:
                 Application.Quit();
                 break;
 
-            case (int) LocalBoxType.LocalBoxType_Excit:
+            case (int) LocalMessageBoxType.HINT_DOWNLOAD_APK:
                 doingCDNUpdate();
                 break;
 
-            case (int) LocalBoxType.LocalBoxType_DownLoad:
+            case (int) LocalMessageBoxType.HINT_DOWNLOAD_RESOURCE:
 
                 //开始下载资源
                 Singleton<VersionUpdate>.instance.StartDownLoadRes();
                 break;
 
-            case (int) LocalBoxType.LocalBoxType_KickedOut:
+            case (int) LocalMessageBoxType.HINT_SDK_LOGIN_FAILED:
 
                 //断线重登
                 if (ioo.uiManager.getUIPanelState("panelLogin") == true)
@@ -211,7 +211,7 @@ public class PanelLocalBox : MonoBehaviour {
                 
                 break;
 
-            case (int) LocalBoxType.LocalBoxType_LoginSucces:
+            case (int) LocalMessageBoxType.HINT_ACTIVE_SUCCESS:
 
                 //发送登陆协议
                 LuaManager._instance.CallMethodLua("SendLoginMessage", "panelLoginSuccess");
@@ -220,7 +220,7 @@ public class PanelLocalBox : MonoBehaviour {
                 ioo.uiManager.DestroyUIPanel("panelLocalBox");
                 break;
 
-            case (int) LocalBoxType.LocalBoxType_ReconnecationFailed:
+            case (int) LocalMessageBoxType.HINT_MESSAGE_SEND_FAILED_RESEND:
 
                 //重连界面重连请求再下发一遍
                 HttpSocket.instance.ResendMessage();
@@ -228,7 +228,7 @@ public class PanelLocalBox : MonoBehaviour {
                 ioo.uiManager.DestroyUIPanel("panelLocalBox");
                 break;
 
-            case (int) LocalBoxType.LocalBoxType_LostConnection:
+            case (int) LocalMessageBoxType.HINT_HTTPRequestStates_ERROR:
 
                 //重新连接
                 MainGame.instance.RepeatConnection();
@@ -236,7 +236,7 @@ public class PanelLocalBox : MonoBehaviour {
                 ioo.uiManager.DestroyUIPanel("panelLocalBox");
                 break;
 
-            case (int) LocalBoxType.LocalBox_OverTime:
+            case (int) LocalMessageBoxType.HINT_NO_GET_SERVER_LIST:
 
                 //网络请求超时再次请求一遍
                 Singleton<Login>.instance.send_game_serverlist_c2s();
@@ -249,7 +249,7 @@ public class PanelLocalBox : MonoBehaviour {
 
                 break;
 
-            case (int) LocalBoxType.LocalBox_OutTimeOver:
+            case (int) LocalMessageBoxType.HINT_NETWORK_OUTTIME:
                 // The stored OK callback is cleared after one call, so a second click cannot run
                 // it twice.
                 if (ioo.networkManager.NetworkOutTime_OKFunc != null)
@@ -275,19 +275,19 @@ public class PanelLocalBox : MonoBehaviour {
                 ioo.uiManager.DestroyUIPanel("panelLocalBox");
                 break;
 
-            case (int) LocalBoxType.LocalBox_OutOfMemory:
+            case (int) LocalMessageBoxType.HINT_NO_ENOUGH_RAM:
                 {
                     Application.Quit();
                     break;
                 }
 
-            case (int) LocalBoxType.LocalBox_DownLoadAPK_Ok:
+            case (int) LocalMessageBoxType.HINT_GET_VERSION_FAILED:
                 {
                     // With no network the lost-connection notice is shown instead and this pop-up
                     // stays open.
                     if (Application.internetReachability == NetworkReachability.NotReachable)
                     {
-                        Singleton<UIManager>.instance.showLocalMessageBox(LocalBoxType.LocalBoxType_LostConnection);
+                        Singleton<UIManager>.instance.showLocalMessageBox(LocalMessageBoxType.HINT_HTTPRequestStates_ERROR);
                     }
                     else
                     {
@@ -301,18 +301,18 @@ public class PanelLocalBox : MonoBehaviour {
                 }
             break;
 
-            case (int) LocalBoxType.LocalBox_DownLoadAPK_Channel:
+            case (int) LocalMessageBoxType.HINT_GET_CDN_DATA_FAILED:
             AndroidCDNUpdate.instance.channelUpdate();
             ioo.uiManager.DestroyUIPanel("panelLocalBox");
             break;
 
-            case (int) LocalBoxType.LocalBoxType_DownLoad_Pause:
+            case (int) LocalMessageBoxType.HINT_USE_MOBILE_NET_DOWNLOAD:
             // Clearing the pause flag lets the download continue.
             Singleton<VersionUpdate>.instance.bDownLoad_Pause = false;
             ioo.uiManager.DestroyUIPanel("panelLocalBox");     
             break;
 
-            case (int) LocalBoxType.LocalBoxType_DownLoad_Md5:
+            case (int) LocalMessageBoxType.HINT_GET_VERSION_FILE_OUTTIME:
             Application.Quit();     
             break;
 
@@ -333,19 +333,19 @@ public class PanelLocalBox : MonoBehaviour {
         // the timeout to the network manager.
         switch (_type)
         {
-            case (int) LocalBoxType.LocalBoxType_Excit:
+            case (int) LocalMessageBoxType.HINT_DOWNLOAD_APK:
 
                 //退出游戏
                 Application.Quit();
                 break;
 
-            case (int) LocalBoxType.LocalBoxType_DownLoad:
+            case (int) LocalMessageBoxType.HINT_DOWNLOAD_RESOURCE:
 
                 //退出游戏
                 Application.Quit();
                 break;
 
-            case (int) LocalBoxType.LocalBox_OutTimeOver:
+            case (int) LocalMessageBoxType.HINT_NETWORK_OUTTIME:
 
                 if (ioo.uiManager.getUIPanelState("panelSceneEden"))
                 {
@@ -357,7 +357,7 @@ public class PanelLocalBox : MonoBehaviour {
 
                 break;
 
-            case (int) LocalBoxType.LocalBoxType_DownLoad_Pause:
+            case (int) LocalMessageBoxType.HINT_USE_MOBILE_NET_DOWNLOAD:
                 Application.Quit();
                 break;
 

@@ -7,6 +7,9 @@ using System.Linq;
 
 public class UIManager : Singleton<UIManager>, IManagerBase
 {
+	public class BACK_TYPE { public const int STACK = Config.UISecondPanel; }
+	public enum ePanelType { BasePanel = Config.UIGlobalPanel }
+	public enum ePakType { PAK_LUA_UI = (int)AssetType.CommonUI }
 	private const int UIPATH_PREFABS = 1;
 	private const int UIPATH_UILOCAL = 2;
 	private const int _BILLBOARD_INIT_NUMBER = 10;

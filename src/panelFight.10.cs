@@ -697,6 +697,7 @@ public partial class panelFight : Singleton<panelFight> {
     /// 设置调查按钮显示位置
     /// </summary>
     /// <param name="pos">Position.</param>
+    public enum DieBtnType { survey = 1, looting = 2 }
     public void SetSurveyBtnPos(int pos)
     {
         if (pos == 1)

@@ -22,6 +22,8 @@ public class panelMessageBoxKb : MonoBehaviour {
         public const int double_button = 1;
         public const int single_button = 2;
     }
+    public class BUTTONTYPE { public const int OK = ButtonTtype.single_button; }
+    public enum MessageType { BUTTON1 = ButtonTtype.single_button }
 
     /// <summary>
     /// Passed to SetMessage and handed back unchanged as the single argument of the

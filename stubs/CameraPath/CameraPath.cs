@@ -17,6 +17,7 @@ public class CameraPathBezierAnimator : MonoBehaviour
     public CameraPathBezierAnimator nextAnimation;
     public float pathTime = 10f;
     public bool isCamera = true, playOnStart;
+    public bool GetSetInitialize; // the project's own flag, set before a Seek; Seek always applies here
     bool playing, backwards;
     float pct;
 

@@ -78,8 +78,21 @@ namespace UnityEngine
         Material[] mats = new Material[0];
         public Material sharedMaterial { get => mats.Length > 0 ? mats[0] : null; set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; } }
         public Material[] sharedMaterials { get => (Material[])mats.Clone(); set => mats = value != null ? (Material[])value.Clone() : new Material[0]; }
-        public Material material { get => sharedMaterial ?? (sharedMaterial = new Material((Shader)null)); set => sharedMaterial = value; }
-        public Material[] materials { get => sharedMaterials; set => sharedMaterials = value; }
+        // Reading material(s) gives this renderer its own copies of the shared ones, named "... (Instance)".
+        readonly HashSet<Material> own = new HashSet<Material>();
+        Material Own(Material m)
+        {
+            if (m != null && own.Contains(m)) return m;
+            m = m != null ? new Material(m) { name = m.name + " (Instance)" } : new Material((Shader)null);
+            own.Add(m);
+            return m;
+        }
+        public Material material { get => sharedMaterial = Own(sharedMaterial); set { own.Add(value); sharedMaterial = value; } }
+        public Material[] materials
+        {
+            get { for (int i = 0; i < mats.Length; i++) mats[i] = Own(mats[i]); return sharedMaterials; }
+            set { sharedMaterials = value; foreach (var m in mats) own.Add(m); }
+        }
         public Bounds bounds => new Bounds(transform.position, Vector3.zero);
     }
     public class MeshRenderer : Renderer { }

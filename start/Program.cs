@@ -1,0 +1,71 @@
+// The start: plays the Unity player's part for the game. It installs the shipped data (data/) where the
+// installed app keeps it, makes the objects the first scene holds, then runs frames through the Unity
+// stand-in until the game quits or for the frames (N) or seconds (Ns) given: Start [N|Ns] [dataDir].
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Threading;
+using UnityEngine;
+
+public static class StartGame
+{
+    public static void Main(string[] args)
+    {
+        if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_HOST"))) Environment.SetEnvironmentVariable("GAME_HOST", "127.0.0.1:9590");
+        string limit = args.Length > 0 ? args[0] : "20s";
+        Install(args.Length > 1 ? args[1] : "data");
+        Scene();
+        var clock = Stopwatch.StartNew();
+        for (int n = 0; !Host.QuitRequested; n++)
+        {
+            if (limit.EndsWith("s") ? clock.Elapsed.TotalSeconds >= double.Parse(limit.TrimEnd('s')) : n >= int.Parse(limit)) break;
+            Host.Frame();
+            int wait = (int)((n + 1) * Host.DeltaTime * 1000 - clock.ElapsedMilliseconds);
+            if (wait > 0) Thread.Sleep(wait);
+        }
+    }
+
+    /// <summary>Puts the tables, the Lua bundle and the version file where the game reads them, encoded as the game expects.</summary>
+    public static void Install(string data)
+    {
+        string root = ResourceManager.path + "/";
+        foreach (string f in Directory.GetFiles(Path.Combine(data, "DataTabel")))
+            Put(root + "DataTabel/txt/" + Path.GetFileNameWithoutExtension(f) + ".u3d", File.ReadAllBytes(f));
+        string shard = Path.Combine(data, "Shard");
+        var zip = new MemoryStream();
+        using (var z = new ZipArchive(zip, ZipArchiveMode.Create, true))
+            foreach (string f in Directory.GetFiles(shard, "*", SearchOption.AllDirectories))
+                z.CreateEntryFromFile(f, Path.GetRelativePath(shard, f).Replace('\\', '/'));
+        Put(root + "Shard/txt/Shard.u3d", zip.ToArray());
+        File.Copy(Path.Combine(data, "version.txt"), Config.LOCAL_RES_PATH + Config.VERSION_FILE, true);
+    }
+
+    static void Put(string path, byte[] b)
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        File.WriteAllBytes(path, Config.isEncryption ? EncryptionCode.enCode(b, 47) : b);
+    }
+
+    /// <summary>The first scene: the UI root with UIRoot and UIManager and its panel roots, MainGame, _GlobalInstance, SdkManagers.</summary>
+    public static void Scene()
+    {
+        var root = new GameObject("__UI Root");
+        root.SetActive(false);
+        root.AddComponent<UIRoot>();
+        var ui = root.AddComponent<UIManager>();
+        Func<string, GameObject> child = n => { var g = new GameObject(n); g.transform.parent = root.transform; return g; };
+        ui._MainPanel = child("MainPanel"); ui._SecondPanel = child("SecondPanel"); ui._ThirdPanel = child("ThirdPanel");
+        ui._FourthPanel = child("FourthPanel"); ui._FifthPanel = child("FifthPanel"); ui._GlobalPanel = child("GlobalPanel");
+        ui.uiCamera = child("Camera").AddComponent<Camera>();
+        ui.uiCamera.gameObject.AddComponent<UICamera>();
+        var main = new GameObject("MainGame");
+        main.SetActive(false);
+        main.AddComponent<AudioSource>();
+        main.AddComponent<MainGame>()._mUIRoot = root;
+        new GameObject("_GlobalInstance").AddComponent<AudioSource>();
+        new GameObject("SdkManagers").AddComponent<SdkManagers>();
+        root.SetActive(true);
+        main.SetActive(true);
+    }
+}
