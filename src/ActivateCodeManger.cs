@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using msg_class;
 
-public class ActivateCodeManger : Singleton<TaskManager>, IManagerBase
+public class ActivateCodeManger : Singleton<ActivateCodeManger>, IManagerBase
 {
     void Start()
     {

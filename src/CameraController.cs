@@ -30,18 +30,13 @@ public class CameraController : Singleton<CameraController>
     public ChangeLeveCamera changeLeveCamera;
     CameraModel modelBefore;
 
-    public Camera camera
-    {
-        get { return GetComponent<Camera>(); }
-    }
-
     void Awake()
     {
         Singleton<CameraController>._instance = this;
-        camPath = gameObject.AddComponent<CameraPathController>();
-        camScale = gameObject.AddComponent<CameraScale>();
+        camPath = GetComponent<CameraPathController>() ?? gameObject.AddComponent<CameraPathController>();
+        camScale = GetComponent<CameraScale>() ?? gameObject.AddComponent<CameraScale>();
         camScale.control = this;
-        changeLeveCamera = gameObject.AddComponent<ChangeLeveCamera>();
+        changeLeveCamera = GetComponent<ChangeLeveCamera>() ?? gameObject.AddComponent<ChangeLeveCamera>();
     }
 
     public CameraModel GetProperty()

@@ -19,7 +19,7 @@ public class CreatePlayer : MonoBehaviour
             {
                 // Online, the join request goes to the server instead of a local spawn; locally,
                 // the player spawns at this object's pose and the camera follows it.
-                if (Singleton<NetworkManager>.instance.NetType == NetworkType.Net)
+                if (Singleton<NetworkManager>.instance.NetType == NET_TYPE.TCP)
                 {
                     ulong roleid = ioo.roleAttrManager.roleid;
                     Singleton<TeamFightManager>.instance.send_jjc_join_room_c2s(roleid);

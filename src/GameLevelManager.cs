@@ -846,32 +846,32 @@ public class GameLevelManager : Singleton<GameLevelManager>, IManagerBase
         // For each of the four scenes, a guide step is sent only while RightOperationMove of that
         // step is 0; the value from LeftOperationMove is stored locally as well as sent, so both
         // sides agree.
-        if(ioo.sceneManager.currentSceneId == 80101 && Singleton<RoleAttrManager>.instance.RightOperationMove(3) == 0)
+        if(ioo.sceneManager.currentSceneId == 80101 && Singleton<RoleAtrrMgr>.instance.RightOperationMove(3) == 0)
         {
             role_guide_c2s.Data role = new role_guide_c2s.Data();
-            role.guide = (ushort)Singleton<RoleAttrManager>.instance.LeftOperationMove(3);
-            Singleton<RoleAttrManager>.instance.newhand = role.guide;
+            role.guide = (ushort)Singleton<RoleAtrrMgr>.instance.LeftOperationMove(3);
+            Singleton<RoleAtrrMgr>.instance.newhand = role.guide;
             Singleton<NetworkManager>.instance.Send(role.msgid, role);
         }
-        else if (ioo.sceneManager.currentSceneId == 80102 && Singleton<RoleAttrManager>.instance.RightOperationMove(4) == 0)
+        else if (ioo.sceneManager.currentSceneId == 80102 && Singleton<RoleAtrrMgr>.instance.RightOperationMove(4) == 0)
         {
             role_guide_c2s.Data role = new role_guide_c2s.Data();
-            role.guide = (ushort)Singleton<RoleAttrManager>.instance.LeftOperationMove(4);
-            Singleton<RoleAttrManager>.instance.newhand = role.guide;
+            role.guide = (ushort)Singleton<RoleAtrrMgr>.instance.LeftOperationMove(4);
+            Singleton<RoleAtrrMgr>.instance.newhand = role.guide;
             Singleton<NetworkManager>.instance.Send(role.msgid, role);
         }
-        else if (ioo.sceneManager.currentSceneId == 80103 && Singleton<RoleAttrManager>.instance.RightOperationMove(5) == 0)
+        else if (ioo.sceneManager.currentSceneId == 80103 && Singleton<RoleAtrrMgr>.instance.RightOperationMove(5) == 0)
         {
             role_guide_c2s.Data role = new role_guide_c2s.Data();
-            role.guide = (ushort)Singleton<RoleAttrManager>.instance.LeftOperationMove(5);
-            Singleton<RoleAttrManager>.instance.newhand = role.guide;
+            role.guide = (ushort)Singleton<RoleAtrrMgr>.instance.LeftOperationMove(5);
+            Singleton<RoleAtrrMgr>.instance.newhand = role.guide;
             Singleton<NetworkManager>.instance.Send(role.msgid, role);
         }
-        else if (ioo.sceneManager.currentSceneId == 80104 && Singleton<RoleAttrManager>.instance.RightOperationMove(6) == 0)
+        else if (ioo.sceneManager.currentSceneId == 80104 && Singleton<RoleAtrrMgr>.instance.RightOperationMove(6) == 0)
         {
             role_guide_c2s.Data role = new role_guide_c2s.Data();
-            role.guide = (ushort)Singleton<RoleAttrManager>.instance.LeftOperationMove(6);
-            Singleton<RoleAttrManager>.instance.newhand = role.guide;
+            role.guide = (ushort)Singleton<RoleAtrrMgr>.instance.LeftOperationMove(6);
+            Singleton<RoleAtrrMgr>.instance.newhand = role.guide;
             Singleton<NetworkManager>.instance.Send(role.msgid, role);
         }
     }

@@ -34,6 +34,12 @@ public class HeroData
     public Dictionary<int, SkillData> SkillData = new Dictionary<int, SkillData>();
     public List<stone> StoneList = new List<stone>();
 
+    /// <summary>The items this hero wears.</summary>
+    public List<itemdata> ListHeroEquipment
+    {
+        get { return Singleton<ItemManager>.instance.List_AllItemsData.FindAll(d => d.heroid == id); }
+    }
+
     public int curHp;
     public int curAnger;
     public int curAngerMax = 100;

@@ -1047,7 +1047,7 @@ public class PanelFightCounter : Singleton<PanelFightCounter>
 		// kill-triggered groups are kept here.
 		foreach(int npcProtoID in _levelData.storyGroup)
 		{
-			Protostory_group storyData		= Singleton<ProtoManager>.instance.Protostory_groupMgrTable.get(npcProtoID);
+			Protostory_group storyData		= Singleton<ProtoManager>.instance.ProtoStory_GroupMgrTabel.get(npcProtoID);
 			if(storyData == null)
 			{
 				Debug.LogWarning("This Group " + npcProtoID + " can not find its story data");

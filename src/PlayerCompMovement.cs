@@ -271,7 +271,7 @@ public class PlayerCompMovement : MonoBehaviour
     void LateUpdate()
     {
         // 处理发送信息到服务器 begin
-        if (NetType.Network == Singleton<NetworkManager>.instance.NetType)
+        if (NET_TYPE.TCP == Singleton<NetworkManager>.instance.NetType)
         {
             // This countdown wraps to 0.5 s but the send below does not depend on it; position
             // goes out whenever movement exceeds the threshold.

@@ -70,6 +70,7 @@ public class ProtoEffectKBMgr : ProtoType
 
 
 
+    public ProtoEffectKB this[int key] { get { return get(key); } }
     /// <summary>
     /// Returns null and logs an error when the id is missing.
     /// </summary>

@@ -129,6 +129,7 @@ public class ProtoItemInfoMgr : ProtoType
             _AllProtoData.Add(Obj.id, Obj);
 		}
 	}
+	public ProtoItemInfo this[int key] { get { return get(key); } }
 	/// <summary>
 	/// Returns null and logs the table name and id when the id is unknown; callers must check for
 	/// null.

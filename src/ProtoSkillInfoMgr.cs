@@ -155,6 +155,7 @@ public class ProtoSkillInfoMgr : ProtoType
         return _AllProtoData[Obj.id];
     }
 
+	public ProtoSkillInfo this[int key] { get { return get(key); } }
 	/// <summary>
 	/// Returns null and logs the table name and id for an unknown skill id.
 	/// </summary>

@@ -43,6 +43,7 @@ public class Protobuff_assetMgr : ProtoType {
            // Dictionary.Add throws on a duplicate id.
            _AllProtoData.Add(newInfo.id, newInfo);}
     }
+    public Protobuff_asset this[int key] { get { return get(key); } }
     /// <summary>
     /// Logs and returns null for a missing id.
     /// </summary>

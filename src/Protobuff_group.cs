@@ -35,6 +35,7 @@ public class Protobuff_groupMgr : ProtoType {
            // A repeated group id throws on Add.
            _AllProtoData.Add(newInfo.id, newInfo);}
     }
+    public Protobuff_group this[int key] { get { return get(key); } }
     /// <summary>
     /// Returns null and logs when the group id is absent.
     /// </summary>

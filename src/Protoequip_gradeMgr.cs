@@ -35,6 +35,7 @@ public class Protoequip_gradeMgr : ProtoType
 		}
 	}
 
+	public Protoequip_grade this[int key] { get { return get(key); } }
 	/// <summary>
 	/// [范例]  "key_params:aaa/bbb/ccc"
 	/// 				<data>

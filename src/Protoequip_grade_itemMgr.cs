@@ -34,6 +34,7 @@ public class Protoequip_grade_itemMgr : ProtoType
 		}
 	}
 
+	public Protoequip_grade_item this[int key] { get { return get(key); } }
 	/// <summary>
 	/// [范例]  "key_params:aaa/bbb/ccc"
 	/// 				<data>

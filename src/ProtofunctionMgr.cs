@@ -33,6 +33,7 @@ public class ProtofunctionMgr: ProtoType
             }
 		}
 
+	public Protofunction this[int key] { get { return get(key); } }
 	/// <summary>
 	/// Returns null for an unknown key and logs the table name with the key.
 	/// </summary>

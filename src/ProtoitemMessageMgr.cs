@@ -354,6 +354,7 @@ public class ProtoitemMessageMgr : ProtoType
         }
         return _AllProtoData[temp.id];
     }
+    public ProtoitemMessage this[int key] { get { return get(key); } }
     /// <summary>
     /// An unknown id is logged with the table name and returns null.
     /// </summary>

@@ -87,6 +87,7 @@ public class ProtolanguageKBMgr : ProtoType {
 		
 	}
 	
+	public ProtolanguageKB this[int key] { get { return get(key); } }
 	/// <summary>
 	/// Logs and returns null when the id is absent.
 	/// </summary>

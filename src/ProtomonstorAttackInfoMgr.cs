@@ -117,6 +117,7 @@ public class ProtomonstorAttackInfoMgr : ProtoType
 		return _AllProtoData[monstorAttackInfoInfo.id];
 	}
 	
+	public ProtomonstorAttackInfo this[int key] { get { return get(key); } }
 	/// <summary>
 	/// Returns null for an unknown id after logging it. Callers must handle the null.
 	/// </summary>

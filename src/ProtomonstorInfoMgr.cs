@@ -240,6 +240,7 @@ public class ProtomonstorInfoMgr : ProtoType
 		return _AllProtoData[monstorInfoInfo.id];
 	}
 	
+	public ProtomonstorInfo this[int key] { get { return get(key); } }
 	/// <summary>
 	/// An unknown id logs "Error Tab :" with the table name and the id, then returns null. Callers
 	/// must check for null before reading fields.

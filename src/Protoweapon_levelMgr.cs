@@ -3,10 +3,11 @@ using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
 
-// weapon level table: the treasure exp each level needs
+// weapon level table: the exp each level needs (equipment and treasure)
 public class Protoweapon_level
 {
     public int level;
+    public int up_exp;
     public int exp_treasure;
 }
 
@@ -26,9 +27,15 @@ public class Protoweapon_levelMgr : ProtoType
 
             Protoweapon_level pd = new Protoweapon_level();
             pd.level = StrTo_Int(dataList[0]);
-            pd.exp_treasure = StrTo_Int(dataList[1]);
+            pd.up_exp = StrTo_Int(dataList[1]);
+            pd.exp_treasure = StrTo_Int(dataList[2]);
             _AllProtoData.Add(pd.level, pd);
         }
+    }
+
+    public Protoweapon_level this[int key]
+    {
+        get { return get(key); }
     }
 
     public Protoweapon_level get(int key)

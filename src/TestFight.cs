@@ -49,7 +49,7 @@ public class TestFight : MonoBehaviour
     /// </summary>
     public void onButtonClickOut()
     {
-        if (Singleton<NetworkManager>.instance.NetType == NetworkType.TCP_CLIENT)
+        if (Singleton<NetworkManager>.instance.NetType == NET_TYPE.TCP)
         {
             ulong curRoleID = ioo.roleAttrManager.roleid;
 

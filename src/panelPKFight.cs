@@ -102,7 +102,7 @@ public class panelPKFight : Singleton<panelPKFight> {
 
         TweenColor tColor = addSpeedButtonLabel.GetComponent<TweenColor>();
         // When x2 speed is unlocked, the label colour tween starts from the beginning.
-        if (ioo.NewFunction.EvlafenFo_conction(addSpeedX2OpenID))
+        if (ioo.NewFunction.MaivooFo_conction(addSpeedX2OpenID))
         {
             tColor.tweenFactor = 0f;
             tColor.Play(true);
@@ -151,7 +151,7 @@ public class panelPKFight : Singleton<panelPKFight> {
         // and from 2 it drops back to 1.
         if (fight.CurrentPlaySpeed == 1)
         {
-            if (ioo.NewFunction.EvlafenFo_conction(addSpeedX2OpenID))
+            if (ioo.NewFunction.MaivooFo_conction(addSpeedX2OpenID))
             {
                 fight.CurrentPlaySpeed++;
             }
@@ -162,7 +162,7 @@ public class panelPKFight : Singleton<panelPKFight> {
         }
         else if (fight.CurrentPlaySpeed == 2)
         {
-            if (ioo.NewFunction.EvlafenFo_conction(addSpeedX3OpenID))
+            if (ioo.NewFunction.MaivooFo_conction(addSpeedX3OpenID))
             {
                 fight.CurrentPlaySpeed++;
             }

@@ -112,7 +112,6 @@ namespace UnityEngine
             if (stateName != state) before = state;
             state = stateName;
             t = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime * Len;
-            if (t == 0f) AnimationEvent.Fire(go, Clip, 0f, 0f);
         }
         public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity) { Play(stateName, layer, normalizedTime); }
         public void SetTrigger(string name) { ps[name] = true; Play(name); }
@@ -185,7 +184,6 @@ namespace UnityEngine
         {
             Stop();
             var s = this[name]; s.playing = true; s.time = 0f;
-            AnimationEvent.Fire(go, s.clip, 0f, 0f);
             return true;
         }
         public void CrossFade(string name, float fadeLength = 0.3f, PlayMode mode = PlayMode.StopSameLayer) { Play(name); }

@@ -1,4 +1,5 @@
-// Stand-in for Unity's inspector/editor attributes (UnityEngine): metadata only.
+// Stand-in for Unity's inspector/editor attributes (UnityEngine): metadata only. Also the two sub-namespaces
+// src imports and uses nothing from (UnityEngine.UI, UnityEngine.SceneManagement).
 using System;
 namespace UnityEngine
 {
@@ -13,5 +14,5 @@ namespace UnityEngine
     public sealed class TooltipAttribute : PropertyAttribute { public readonly string tooltip; public TooltipAttribute(string tooltip) { this.tooltip = tooltip; } }
     public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
 }
-namespace UnityEngine.UI { }
-namespace UnityEngine.SceneManagement { }
+namespace UnityEngine.UI { internal static class Namespace { } }
+namespace UnityEngine.SceneManagement { internal static class Namespace { } }

@@ -1,6 +1,8 @@
 // Stand-in for the Unity player loop (UnityEngine): the registry of live objects and the frame that the
-// start program and tests drive. Frame order: posted actions, Start, FixedUpdate, Update, Invoke,
-// coroutines, animation, LateUpdate, WaitForEndOfFrame, level load, destroys.
+// start program and tests drive. Frame(): posted actions, Start, FixedUpdate (+FixedStep), Update, Invoke,
+// coroutines, animation, LateUpdate, WaitForEndOfFrame, level load, destroys. Run(n) stops on QuitRequested
+// (Application.Quit); Post(a) queues a from any thread for the next frame; Reset() clears everything (tests);
+// DeltaTime (1/30 s) and DataPath (UNITY_DATA_PATH, else ./run/data) are settings.
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -27,7 +29,7 @@ namespace UnityEngine
         internal static readonly List<Inv> invokes = new List<Inv>();
         static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
         static readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
-        static readonly Dictionary<string, MethodInfo[]> methods = new Dictionary<string, MethodInfo[]>();
+        static readonly Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]>();
         static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
         internal static float levelStart;
         static string level; static AsyncOperation levelOp;
@@ -100,7 +102,7 @@ namespace UnityEngine
         // --- messages by reflection ---
         internal static MethodInfo Method(Type t, string n, bool arg)
         {
-            var key = t.FullName + ":" + n;
+            var key = (t, n);
             if (!methods.TryGetValue(key, out var ms))
             {
                 ms = new MethodInfo[0];
