@@ -1314,7 +1314,7 @@ public class DataManager : Singleton<DataManager>, IManagerBase
     /// <summary>
     /// 设置装备信息,type=1为装备，type=2为修改装备信息，type=3为删除装备
     /// </summary>
-    public void SetEquipInfoList(int id, BagItemInfo info, int type)
+    public void SetEquipInfoList(int id, BagItemInfo info, int type = 1)
     {
 
         if (id != 1001)
@@ -1618,7 +1618,7 @@ public class DataManager : Singleton<DataManager>, IManagerBase
     /// <summary>
     /// 设置整备箱物品信息,type=1为添加 type=2为修改装备对应的信息 type=3，为删除用的
     /// </summary>
-    public void SetReorganizitionBox(int id, BagItemInfo info, int type)
+    public void SetReorganizitionBox(int id, BagItemInfo info, int type = 1)
     {
         string key = "ReorganizitionBox";
         string value = string.Empty;

@@ -154,7 +154,7 @@ public class DoorNpc_die : IGFSMState<DoorNpcController>
 		// Removed from the unit registry at once, so it no longer counts as an NPC during its
 		// death animation.
 		UnitManager.instance.RemoveNpc(entity.selfController.protoID);
-		entity.selfController.PlayAnimationByBool("isDeath");
+		entity.selfController.PlayAnimationByBool("isDeath", true);
 		entity.selfController.PlayAnimationByTrigger("death");
 		
 		// Experience is granted only once per protoID, even if a door with the same ID dies again.

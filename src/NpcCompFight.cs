@@ -99,7 +99,7 @@ public class NpcCompFight : CompFightRoot {
 	/// <summary>
 	/// 抵挡完毕
 	/// </summary>
-	public void DefenseOver(int skillid){
+	public void DefenseOver(int skillid = 0){
 		if(!controller.DefenseState)
 			return;
 		if(controller.presenter.IsPlayThisAction("Attack_defense")){

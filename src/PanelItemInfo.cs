@@ -57,7 +57,7 @@ public class PanelItemInfo : MonoBehaviour, System.IComparable<PanelItemInfo>
     /// 初始化四个分类中的物品
     /// </summary>
     /// <param name="id"></param>
-    public void SetItemInfo(int id, int type)
+    public void SetItemInfo(int id, int type = 1)
     {
         itemRealID = id;
         // The base id is the first four decimal digits of the real id, for example 30011234

@@ -128,7 +128,7 @@ public class PlayerCompMovement : MonoBehaviour
         return new Vector2(JoystickX, JoystickY);
     }
 
-    public void StopJoystick( bool stopJ )
+    public void StopJoystick( bool stopJ = false )
     {
         isStop = stopJ;
     }

@@ -314,7 +314,7 @@ public partial class panelFight : Singleton<panelFight>
     /// pending. A second click while a panel is opening is ignored until ShowShopPanel resets it to
     /// 0.
     /// </summary>
-    public void OpenSkillPanel(GameObject go)
+    public void OpenSkillPanel(GameObject go = null)
     {
         if (openPanelState != 0)
         {

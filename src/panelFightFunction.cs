@@ -810,7 +810,7 @@ public class panelFightFunction : Singleton <panelFightFunction>
                 }
             }
 
-            Singleton<panelFight>.instance.RefreshHeroHpSlider();
+            Singleton<panelFight>.instance.RefreshHeroHpSlider(ioo.unitManager.mainPlayer.heroData.curHp / (float)ioo.unitManager.mainPlayer.heroData.hpmax);
             Singleton<panelFight>.instance.SetCurrentHeroInfo();
             if (mHeroTarget == HeroTarget.Single)
             {

@@ -194,7 +194,7 @@ public class panelJoystick : MonoBehaviour {
 	/// The touch sprite is hidden while the joystick is pressed and shown again when it is
 	/// released.
 	/// </summary>
-	public void SetTouchSpriteState(bool bState,bool isActivit)
+	public void SetTouchSpriteState(bool bState,bool isActivit = true)
 	{
 		if(joystick != null)
 		{

@@ -99,7 +99,7 @@ namespace UnityEngine
             {
                 var p = name.TrimStart('/').Split('/');
                 foreach (var g in Host.Scene())
-                    if (g.tr.parent == null && g.name == p[0])
+                    if ((g.tr.parent == null || name[0] != '/') && g.name == p[0])
                     {
                         var t = p.Length == 1 ? g.tr : g.tr.Find(string.Join("/", p, 1, p.Length - 1));
                         if (t != null && t.go.activeInHierarchy) return t.go;
