@@ -747,7 +747,7 @@ public class BuffActiveCondition
         Param = 0;
         heroData = null;
     }
-    public BuffActiveCondition(int buffActiveCondition,Protobuff getBuffData, Protoskill skillData,SceneItemController sceneItemCtrl,NpcController npcCtrl, int paramID)
+    public BuffActiveCondition(int buffActiveCondition,Protobuff getBuffData, Protoskill skillData,SceneItemController sceneItemCtrl = null,NpcController npcCtrl = null, int paramID = 0)
     {
         ConditionID = buffActiveCondition;
         GetBuffData = getBuffData;

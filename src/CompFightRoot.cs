@@ -992,7 +992,7 @@ public class CompFightRoot : MonoBehaviour
     /// Applies NPC- or hero-caused damage to the main player only. Damage is calculated for any
     /// hurtHero, but HP is only deducted when hurtHero is the main player's data.
     /// </summary>
-    public void hurtTargetPlayerControl(int i,Protoskill_action curSkillActionData,NpcController controller,Protoskill skillInfo,Vector3 effectForward,HeroData hurtHero,HeroData castSkillHero)
+    public void hurtTargetPlayerControl(int i,Protoskill_action curSkillActionData,NpcController controller,Protoskill skillInfo,Vector3 effectForward,HeroData hurtHero,HeroData castSkillHero = null)
     {
         // 替代旧系统伤害计算
         float hurtValue = HurtPlayerValue_New(i, curSkillActionData, controller, skillInfo, hurtHero, castSkillHero);

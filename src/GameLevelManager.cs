@@ -299,7 +299,7 @@ public class GameLevelManager : Singleton<GameLevelManager>, IManagerBase
 
         // The sweep end Lua event fires before the sweep panel opens.
         ioo.LuaNanager.LuaEventSystem.GetEvent(_LUA_SWEEP_END).CallLuaFunc();
-        LuaManager.CallMethodLua("ShowSweepPanel", "panelSweep", value.money, value.hero, value.exp, value.items);
+        ioo.LuaNanager.CallMethodLua("ShowSweepPanel", "panelSweep", value.money, value.hero, value.exp, value.items);
     }
     /// <summary>
     /// 收到是否使用元宝奖励界面判断信息
@@ -546,7 +546,7 @@ public class GameLevelManager : Singleton<GameLevelManager>, IManagerBase
             LevelFailComera();
         }
         heroAttrManager.ResetHeroBuffData();
-        BuffManager.reset();
+        ioo.BuffManager.reset();
     }
     /// <summary>
     /// 是否收到保存在奖励记录里

@@ -216,7 +216,7 @@ public class NpcCompMovement : MonoBehaviour
 
         _BirthPoint = gameObject.transform.position;
         // May be null; BeginPatrol returns early in that case.
-        _path = Singleton<PathFindingManager>.instance.Get(controller.npcEntityId);
+        _path = Singleton<PathFindingManager>.instance.Get((int)controller.npcEntityId);
         // The chase-pause timers are seeded here, so init has to run after controller and npcInfo
         // are assigned.
         surplusCount = SurplusCount;

@@ -1147,7 +1147,7 @@ public partial class NpcController : UnitController
             }
         }
         //当法术技能击中npc无伤，且玩家用组合技(有近战技能)，会触发"磨灵共通"魔灵。触发一次后，当前法术不触发伤害
-        if (heroData != null && (int)ExpandMethods.IntArrayContain(heroData.molingSkillID, curSkillId) >= 0)
+        if (heroData != null && (int)System.Array.IndexOf(heroData.molingSkillID, curSkillId) >= 0)
         {
             long id = ItemManager.instance.getCurPlayerEquipItemId(heroData.id);
             if (id != 0)
@@ -1209,7 +1209,7 @@ public partial class NpcController : UnitController
         if (Singleton<UnitManager>.instance.mainPlayer.state != (int)ControllerState.fightMoling)
         {
 
-            if (heroData != null && ((int)ExpandMethods.IntArrayContain(heroData.molingSkillID, curSkillId) == -1))
+            if (heroData != null && ((int)System.Array.IndexOf(heroData.molingSkillID, curSkillId) == -1))
             {
                 Singleton<UnitManager>.instance.mainPlayer.heroData.curAnger += Singleton<UnitManager>.instance.mainPlayer.heroData.attack_anger_add;
                 if (skillData != null)

@@ -257,8 +257,8 @@ public class PetCompFight : CompFightRoot
                         curSkillActionData,
                         _mentorsHeroData,
                         _skillInfo,
-                        skill: true,
-                        nWeaponType: 3);
+                        skillLevel: 1,
+                        curAttackUnit: 3);
 
                 }
             }
@@ -287,8 +287,8 @@ public class PetCompFight : CompFightRoot
                     curSkillActionData,
                     _mentorsHeroData,
                     _skillInfo,
-                    skill: true,
-                    nWeaponType: 3);
+                    skillLevel: 1,
+                    curAttackUnit: 3);
 
             }
         }
@@ -355,14 +355,14 @@ public class PetCompFight : CompFightRoot
                                 curSkillActionData.range,
                                 curSkillActionData.offset,
                                 ioo.unitManager.NpcEntityList,
-                                skip: false
+                                bCheckMultiPoint: false
                                 );
                             itemTargetList = checkSectorUnitController(
                                 controller,
                                 curSkillActionData.range,
                                 curSkillActionData.offset,
                                 ioo.unitManager.SceneItemList,
-                                skip: false);
+                                bCheckMultiPoint: false);
                         }
                         else if (_skillInfo.skillCenter == 2)
                         {
@@ -371,14 +371,14 @@ public class PetCompFight : CompFightRoot
                                 curSkillActionData.range,
                                 curSkillActionData.offset,
                                 ioo.unitManager.NpcEntityList,
-                                skip: false
+                                bCheckMultiPoint: false
                                 );
                             itemTargetList = checkSectorUnitController(
                                 ioo.unitManager.mainPlayer,
                                 curSkillActionData.range,
                                 curSkillActionData.offset,
                                 ioo.unitManager.SceneItemList,
-                                skip: false);
+                                bCheckMultiPoint: false);
 
                         }
                     }
@@ -391,13 +391,13 @@ public class PetCompFight : CompFightRoot
                                                 curSkillActionData.range,
                                                 curSkillActionData.offset,
                                                     ioo.unitManager.NpcEntityList,
-                                                skip: false);
+                                                bCheckMultiPoint: false);
                             itemTargetList = checkRectangleUnitController(
                                                     controller,
                                                     curSkillActionData.range,
                                                     curSkillActionData.offset,
                                                     ioo.unitManager.SceneItemList,
-                                                    skip: false);
+                                                    bCheckMultiPoint: false);
                         }
                         else if (_skillInfo.skillCenter == 2)
                         {
@@ -406,13 +406,13 @@ public class PetCompFight : CompFightRoot
                                                 curSkillActionData.range,
                                                 curSkillActionData.offset,
                                                     ioo.unitManager.NpcEntityList,
-                                                skip: false);
+                                                bCheckMultiPoint: false);
                             itemTargetList = checkRectangleUnitController(
                                                     ioo.unitManager.mainPlayer,
                                                     curSkillActionData.range,
                                                     curSkillActionData.offset,
                                                     ioo.unitManager.SceneItemList,
-                                                    skip: false);
+                                                    bCheckMultiPoint: false);
                         }
                     }
                     else if (type == 3)
@@ -482,7 +482,7 @@ public class PetCompFight : CompFightRoot
             if (_skillInfo.skillCenter == 1)
             {
                 enemyList_Npc = checkSectorUnitController(controller,
-                curSkillActionData.range, curSkillActionData.offset, ioo.unitManager.NpcEntityList, skip: false
+                curSkillActionData.range, curSkillActionData.offset, ioo.unitManager.NpcEntityList, bCheckMultiPoint: false
                    );
                 effObj = PlaySingleEffect(effectID, controller);
 
@@ -490,7 +490,7 @@ public class PetCompFight : CompFightRoot
             else if (_skillInfo.skillCenter == 2)
             {
                 enemyList_Npc = checkSectorUnitController(ioo.unitManager.mainPlayer,
-                   curSkillActionData.range, curSkillActionData.offset, ioo.unitManager.NpcEntityList, skip: false
+                   curSkillActionData.range, curSkillActionData.offset, ioo.unitManager.NpcEntityList, bCheckMultiPoint: false
                    );
                 effObj = PlaySingleEffect(effectID, ioo.unitManager.mainPlayer);
             }

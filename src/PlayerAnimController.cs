@@ -1044,7 +1044,7 @@ public class PlayerAnimController : MonoBehaviour
     {
         // The HP upgrade button is not shown while the player is dead, but the bag button still
         // toggles.
-        if (UnitManager.instance._mainPlayer.GetComponent<PlayerAiController>().fsm.CurrentState != PlayerFightState.PlayerFightState_PlayerDie)
+        if (UnitManager.instance._mainPlayer.GetComponent<PlayerAiController>().fsm.CurrentState != (int)PlayerFightState.PlayerFightState_PlayerDie)
         {
             panelFight.instance.upHPbtn.gameObject.SetActive(isShow);
         }

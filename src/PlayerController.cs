@@ -761,6 +761,8 @@ public partial class PlayerController: UnitController
 
     }
 
+    // organ ids (OrganTypeID): the pushed ice wall is the push box (getCurBoxClass); no organ sets a defence id
+    const int _ORGAN_CLIMB = OrganManager._ORGAN_CLIMB, _ORGAN_ICEWALL = OrganTypeID.PushBox, _ORGAN_DEFENCE = -1;
     private void _setOrganState()
     {
         int nId = Singleton<OrganManager>.instance.curOrganId;
@@ -858,7 +860,7 @@ public partial class PlayerController: UnitController
     /// <param name="skillActionData">技能动作Data</param>
     /// <param name="indexAttackTime">当前技能动作第几刀</param>
     /// <param name="bulletEffectForward">0代表子弹，1代表指定</param>
-    public void losePlayerHp(int lostHp, NpcController npcCtrl,Vector3 effectForward,HeroData castSkillHeroData = null, 
+    public void losePlayerHp(int lostHp, NpcController npcCtrl,Vector3 effectForward = default(Vector3),HeroData castSkillHeroData = null, 
                             Protoskill_action skillActionData = null, int indexAttackTime = 0, int bulletEffectForward = 0,
                             Protoskill skillData = null, bool bCrit = false)
     {

@@ -27,4 +27,5 @@ public enum PlayerFightState
     PlayerFightState_BedLay,  //睡袋状态
     PlayerFightState_PlayerDie = PlayerFightState_Die,
     PlayerFightState_lay = PlayerfightState_lay,
+    PlayerFightState_Dialog = PlayerFightState_PickPhone,
 }

@@ -18,7 +18,7 @@ public enum ArenaFightState
     ArenaSkill = 7,
     ArenaGameOver = 8,
     ArenaPetSkill = 9,
-    ArenaBegine = AreanBeginState, ArenaMove = ArenaMoveState, ArenaCheckEnemy = ArenaCheckEnemyState, ArenaDie = ArenaDieState,
+    ArenaBegine = AreanBeginState, ArenaMove = ArenaMoveState, ArenaCheckEnemy = ArenaCheckEnemyState, ArenaDie = ArenaDieState, ArenaCheckMoveState = ArenaCheckEnemyState,
 }
 
 

@@ -3,7 +3,7 @@
 using System;
 namespace UnityEngine
 {
-    public class PropertyAttribute : Attribute { }
+    public class PropertyAttribute : Attribute { public int order { get; set; } }
     public sealed class HideInInspector : Attribute { }
     public sealed class SerializeField : Attribute { }
     public sealed class ExecuteInEditMode : Attribute { }
