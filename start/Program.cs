@@ -26,19 +26,33 @@ public static class StartGame
         }
     }
 
-    /// <summary>Puts the tables, the Lua bundle and the version file where the game reads them, encoded as the game expects.</summary>
+    /// <summary>
+    /// Puts the data where the game reads it, encoded as the game expects: each DataTabel/&lt;table&gt;.txt as a
+    /// one-asset bundle, each folder &lt;Type&gt;/&lt;ext&gt;/&lt;Name&gt;/ as the bundle &lt;Type&gt;/&lt;ext&gt;/&lt;Name&gt;.u3d
+    /// (a zip of its files), and the local version file.
+    /// </summary>
     public static void Install(string data)
     {
         string root = ResourceManager.path + "/";
         foreach (string f in Directory.GetFiles(Path.Combine(data, "DataTabel")))
             Put(root + "DataTabel/txt/" + Path.GetFileNameWithoutExtension(f) + ".u3d", File.ReadAllBytes(f));
-        string shard = Path.Combine(data, "Shard");
-        var zip = new MemoryStream();
-        using (var z = new ZipArchive(zip, ZipArchiveMode.Create, true))
-            foreach (string f in Directory.GetFiles(shard, "*", SearchOption.AllDirectories))
-                z.CreateEntryFromFile(f, Path.GetRelativePath(shard, f).Replace('\\', '/'));
-        Put(root + "Shard/txt/Shard.u3d", zip.ToArray());
+        foreach (string dir in Directory.GetDirectories(data, "*", SearchOption.AllDirectories))
+        {
+            string name = Path.GetRelativePath(data, dir).Replace('\\', '/');
+            if (name.Split('/').Length != 3 || name.StartsWith("Resources/")) continue;
+            var zip = new MemoryStream();
+            using (var z = new ZipArchive(zip, ZipArchiveMode.Create, true))
+                foreach (string f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
+                    z.CreateEntryFromFile(f, Path.GetRelativePath(dir, f).Replace('\\', '/'));
+            Put(root + name + ".u3d", zip.ToArray());
+        }
         File.Copy(Path.Combine(data, "version.txt"), Config.LOCAL_RES_PATH + Config.VERSION_FILE, true);
+        foreach (string f in Directory.GetFiles(Path.Combine(data, "Resources"), "*", SearchOption.AllDirectories))
+        {
+            string to = Path.Combine(Host.DataPath, Path.GetRelativePath(data, f));
+            Directory.CreateDirectory(Path.GetDirectoryName(to));
+            File.Copy(f, to, true);
+        }
     }
 
     static void Put(string path, byte[] b)

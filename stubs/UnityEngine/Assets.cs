@@ -1,7 +1,8 @@
 // Stand-in for Unity's asset loading (UnityEngine): AssetBundle, Resources, TextAsset, WWW, AsyncOperation.
 // Plain bundle form (no Unity binary format): a bundle's bytes are either a zip archive whose entries are its
 // assets by name (mainAsset = first entry), or, if not a zip, one TextAsset holding the whole file as mainAsset.
-// An entry named *.prefab loads as a blank GameObject named after it; any other entry as a TextAsset.
+// An entry named *.prefab loads as a blank GameObject named after it, with the components whose type names
+// its text lists one per line; any other entry as a TextAsset.
 // A GameObject (or component) asked for and not present is a blank placeholder GameObject named after it.
 // Resources.Load reads <Host.DataPath>/Resources/<path>.<any extension> if present.
 using System;
@@ -37,7 +38,12 @@ namespace UnityEngine
             t = t ?? typeof(Object);
             if (ext == ".anim" && (t == typeof(Object) || t == typeof(AnimationClip))) return new AnimationClip { name = name };
             if (data != null && ext != ".prefab" && (t == typeof(Object) || t == typeof(TextAsset))) return new TextAsset(data) { name = name };
-            if (t == typeof(Object) || t == typeof(GameObject)) return new GameObject(name, true);
+            if (t == typeof(Object) || t == typeof(GameObject))
+            {
+                var go = new GameObject(name, true);
+                if (data != null) foreach (var c in TextAsset.Decode(data).Split('\n')) if (c.Trim() != "") go.AddComponent(c.Trim());
+                return go;
+            }
             if (typeof(Component).IsAssignableFrom(t)) return new GameObject(name, true).AddComponent(t);
             if (data == null && typeof(Object).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null)
             { var o = (Object)Activator.CreateInstance(t); o.name = name; return o; }

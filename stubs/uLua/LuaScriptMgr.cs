@@ -333,6 +333,7 @@ reg['cs.cache'] = setmetatable({}, {__mode = 'v'})
         else PushObject(L, o);
     }
 
+    public static void Push(IntPtr L, UnityEngine.Object o) { PushObject(L, o); } // else C# picks Push(bool) via Object's bool conversion
     public static void PushEnum(IntPtr L, object o) { Lua.FromIntPtr(L).PushInteger(Convert.ToInt64(o)); }
     public static void PushValue(IntPtr L, object o) { PushObject(L, o); }
     public static void PushArray(IntPtr L, Array a) { PushObject(L, a); }
