@@ -2,7 +2,7 @@
 // Plain bundle form (no Unity binary format): a bundle's bytes are either a zip archive whose entries are its
 // assets by name (mainAsset = first entry), or, if not a zip, one TextAsset holding the whole file as mainAsset.
 // An entry named *.prefab loads as a blank GameObject named after it, with the components whose type names
-// its text lists one per line; any other entry as a TextAsset.
+// its text lists one per line (their public object fields get blank children); any other entry as a TextAsset.
 // A GameObject (or component) asked for and not present is a blank placeholder GameObject named after it.
 // Resources.Load reads <Host.DataPath>/Resources/<path>.<any extension> if present.
 using System;
@@ -33,6 +33,19 @@ namespace UnityEngine
         public override string ToString() { return text; }
         internal static string Decode(byte[] b) { return b == null ? "" : new StreamReader(new MemoryStream(b), Encoding.UTF8, true).ReadToEnd(); }
 
+        // A placeholder's own references (public widgets and objects its prefab would hold) are blank children.
+        static void Blank(Component c)
+        {
+            if (c == null) return;
+            foreach (var f in c.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+                if (f.GetValue(c) == null && (f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract))
+                {
+                    var g = new GameObject(f.Name, true);
+                    g.transform.parent = c.transform;
+                    f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)g : f.FieldType == typeof(Transform) ? g.transform : g.AddComponent(f.FieldType));
+                }
+        }
+
         internal static Object Make(string name, string ext, byte[] data, Type t)
         {
             t = t ?? typeof(Object);
@@ -41,7 +54,7 @@ namespace UnityEngine
             if (t == typeof(Object) || t == typeof(GameObject))
             {
                 var go = new GameObject(name, true);
-                if (data != null) foreach (var c in TextAsset.Decode(data).Split('\n')) if (c.Trim() != "") go.AddComponent(c.Trim());
+                if (data != null) foreach (var c in TextAsset.Decode(data).Split('\n')) if (c.Trim() != "") Blank(go.AddComponent(c.Trim()));
                 return go;
             }
             if (typeof(Component).IsAssignableFrom(t)) return new GameObject(name, true).AddComponent(t);
