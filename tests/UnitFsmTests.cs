@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -12,18 +15,67 @@ public class UnitFsmTests
         m.AddComponent<EventSystemManager>();
     }
 
+    static string Row(int n, params (int at, string v)[] set)
+    {
+        var c = Enumerable.Repeat("[]", n).ToArray();
+        foreach (var (at, v) in set) c[at] = v;
+        return string.Join("\t", c);
+    }
+
+    static void Table(string name, string row)
+    {
+        string dir = ResourceManager.path + "/" + AssetType.DataTabel + "/" + AssetExtension.txt + "/";
+        Directory.CreateDirectory(dir);
+        File.WriteAllBytes(dir + name + ".u3d", EncryptionCode.enCode(Encoding.UTF8.GetBytes(row + "\n"), 47));
+    }
+
+    // What a monster's hurt and death reach: its row, the player's and the experience row, the UI root and the
+    // managers as Global adds them, the fight panel (awake, not started) and the main player (hp 0, so no weapon).
+    static void FightScene()
+    {
+        Table("monstorInfo", Row(53, (0, "101"), (2, "100"), (50, "2")));   // hp 100, type 2 (any weapon hurts), no drop
+        Table("PlayerInfo", Row(19, (0, "0"), (6, "30")));                   // role 0, rage cell 30
+        Table("experience", "101\t5");
+        string cam = Path.Combine(Host.DataPath, "Resources", "Prefab");
+        Directory.CreateDirectory(cam);
+        File.WriteAllText(Path.Combine(cam, "Main Camera.prefab"), "Camera");
+        var ui = new GameObject("__UI Root");
+        ui.AddComponent<UIRoot>();
+        ui.AddComponent<UIManager>()._GlobalPanel = new GameObject("GlobalPanel");
+        new GameObject("Message Container").AddComponent<MessageManager>();
+        var mgr = new GameObject("Manager Container");
+        mgr.AddComponent<SceneManager>();
+        mgr.AddComponent<ProtoManager>().ProtoPlayerInfoMgr = new ProtoPlayerInfoMgr();
+        mgr.AddComponent<UnitManager>();
+        mgr.AddComponent<AudioManager>();
+        mgr.AddComponent<EventSystemManager>();
+        mgr.AddComponent<DataManager>();
+        new GameObject("fight").AddComponent<PlayerAnimController>();
+        var pf = new GameObject("panelFight");
+        pf.SetActive(false);
+        var panel = pf.AddComponent<panelFight>();
+        panel.enabled = false;
+        panel.insValue = pf.AddComponent<UILabel>();
+        panel.sliderObj = panel.seeEffectBtn = panel.EnterItemButton = new GameObject();
+        pf.SetActive(true);
+        var player = new GameObject("player");
+        player.AddComponent<Player>();
+        player.AddComponent<PlayerAiController>();
+    }
+
     [Fact]
-    public void NpcMachineGoesBornToAttackAndRefusesWhatItsConditionsForbid()
+    public void NpcMachineGoesBornAttackHurtDieAndRefusesWhatItsConditionsForbid()
     {
         Host.Reset();
-        Managers();
+        FightScene();
         var go = new GameObject("npc");
         go.SetActive(false);
+        go.AddComponent<Animator>();
+        var npc = go.AddComponent<NPC>();
+        npc.protoID = 101;
         var ctl = go.AddComponent<NpcFsmController>();
-        ctl.selfController = go.AddComponent<NPC>();
-        ctl.fsm = new GFSM<NpcFsmController>(ctl);   // as Initialize builds it
-        ctl.cd = new Dictionary<int, CalculateCD>();
-        ctl.RigisterState();
+        go.SetActive(true);   // NPC.OnEnable: its data from row 101
+        ctl.Initialize(npc);
         int born = (int)NpcFightState.NpcFightState_Born, attack = (int)NpcFightState.NpcFightState_Attack;
         var group = new AttackGroupInfo { group = new List<int>() };
         ctl.fsm.ChangeState(born);
@@ -33,6 +85,12 @@ public class UnitFsmTests
         ctl.fsm.ChangeState(attack, group);                        // no attack starts from an attack
         ctl.fsm.ChangeState((int)NpcFightState.NpcFightState_Move);  // nor a walk
         Assert.Equal(attack, ctl.fsm.CurrentState);
+        ctl.fsm.ChangeState((int)NpcFightState.NpcFightState_Hurt, new LostHpInfo { lostHpValue = 100 });
+        Assert.Equal((int)NpcFightState.NpcFightState_Hurt, ctl.fsm.CurrentState);
+        Assert.Equal(0, npc.SelfData.currentHp);
+        Host.Frame();   // Update: hp 0 -> die
+        Assert.Equal((int)NpcFightState.NpcFightState_Die, ctl.fsm.CurrentState);
+        Assert.True(panelFight.instance.dieMonstorDropItems.ContainsKey(101));   // Die.Enter ran to its end
     }
 
     [Fact]
