@@ -15,14 +15,14 @@ public class UnitFsmTests
         m.AddComponent<EventSystemManager>();
     }
 
-    static string Row(int n, params (int at, string v)[] set)
+    internal static string Row(int n, params (int at, string v)[] set)
     {
         var c = Enumerable.Repeat("[]", n).ToArray();
         foreach (var (at, v) in set) c[at] = v;
         return string.Join("\t", c);
     }
 
-    static void Table(string name, string row)
+    internal static void Table(string name, string row)
     {
         string dir = ResourceManager.path + "/" + AssetType.DataTabel + "/" + AssetExtension.txt + "/";
         Directory.CreateDirectory(dir);
