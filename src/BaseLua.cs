@@ -28,9 +28,7 @@ public class BaseLua : MonoBehaviour
     {
         ulua = new LuaScriptMgr();
         LuaBinder.Bind(ulua.L);
-        ulua.lua.NewTable();
-        ulua.lua.SetGlobal("luanet");
-        nlua = new NLua.Lua(ulua.lua);
+        nlua = ulua.nlua;
     }
 
     protected void Start()

@@ -1,9 +1,10 @@
 // Stand-in for uLua's LuaScriptMgr: registers the *Wrap classes in a KeraLua (Lua 5.4) state, moves values
-// between C# and Lua, and runs chunks and global functions. A C# object becomes one userdata (an id)
-// whose metatable is its class's registered lib, falling back along the registered base libs.
+// between C# and Lua, and runs chunks and global functions. NLua's translator on the same state is the one
+// object translator (wraps and luanet see the same userdata); a class with a wrap gets its registered lib as
+// metatable, falling back along the base libs; a base lib no wrap registers and a class with no wrap get
+// their members from the C# type by NLua's reflection.
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 using KeraLua;
 using LuaInterface;
 
@@ -11,13 +12,15 @@ public class LuaScriptMgr
 {
     const string Boot = @"
 local MARK, libs, reg = {}, {}, debug.getregistry()
-local error, rawget, rawset, type, select, tostring = error, rawget, rawset, type, select, tostring
+local NMT = reg['cs.nmt']
+local error, rawget, rawset, type, select, tostring, pairs, luanet = error, rawget, rawset, type, select, tostring, pairs, luanet
 local function chk(...) if ... == MARK then error((select(2, ...)), 0) end return ... end
 local function wrap(f) return function(...) return chk(f(...)) end end
 local function lib(name)
   local m = libs[name]
   if m then return m end
-  m = {__T = {}, __F = {}, __cs = true, __gc = reg['cs.gc'], __tostring = reg['cs.str']}
+  m = {__T = {}, __F = {}, cache = {}, __tostring = reg['cs.str']}
+  for k, v in pairs(NMT) do if m[k] == nil then m[k] = v end end
   libs[name] = m
   m.__index = function(o, k)
     local i = m
@@ -26,6 +29,10 @@ local function lib(name)
       if v ~= nil then return v end
       local f = i.__F[k]
       if f then return f[1](o) end
+      if i.__class then
+        if type(o) == 'userdata' then return NMT.__index(o, k) end
+        return i.__class[k]
+      end
       i = i.__base
     until not i
   end
@@ -39,16 +46,21 @@ local function lib(name)
       end
       i = i.__base
     until not i
-    if type(o) ~= 'table' then error('unknown member name ' .. tostring(k), 2) end
+    if type(o) ~= 'table' then return NMT.__newindex(o, k, v) end
     rawset(o, k, v)
   end
   return m
 end
-local function reglib(name, base, regs, fields)
+local function reglib(name, base, regs, fields, tname, asm, bname)
   local m = lib(name)
+  m.__class, reg[tname] = false, m
   for k, v in pairs(regs) do if k:sub(1, 2) == '__' then m[k] = v else m.__T[k] = v end end
   for k, v in pairs(fields) do m.__F[k] = v end
   if base then m.__base = lib(base) end
+  if base and m.__base.__class == nil then
+    luanet.load_assembly(asm)
+    m.__base.__class = luanet.import_type(bname)
+  end
   local t, last = _G
   for p in name:gmatch('[^%.]+') do
     if last then
@@ -68,27 +80,29 @@ local function find(name)
   return v
 end
 reg['cs.mark'], reg['cs.wrap'], reg['cs.lib'], reg['cs.reglib'], reg['cs.find'] = MARK, wrap, lib, reglib, find
-reg['cs.cache'] = setmetatable({}, {__mode = 'v'})
 ";
     static readonly List<LuaCSFunction> funcs = new List<LuaCSFunction>();
     static readonly Dictionary<LuaCSFunction, int> funcIds = new Dictionary<LuaCSFunction, int>();
-    static readonly Dictionary<int, object> objs = new Dictionary<int, object>();
-    static readonly Dictionary<object, int> ids = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
-    static readonly Dictionary<Type, string> libNames = new Dictionary<Type, string>();
-    static readonly LuaFunction dispatch = Dispatch, collect = Collect;
+    static readonly LuaFunction dispatch = Dispatch;
     static readonly LuaCSFunction toStr = ObjToString;
-    static int nextId;
+    static NLua.Lua net;
 
     public readonly Lua lua;
+    public readonly NLua.Lua nlua;
     public IntPtr L { get { return lua.Handle; } }
 
     public LuaScriptMgr()
     {
         lua = new Lua();
+        lua.NewTable();
+        lua.SetGlobal("luanet");
+        nlua = net = new NLua.Lua(lua);
+        net.Push(new object());          // NLua's metatable of a plain object: its tag, __gc and reflection
+        lua.GetMetaTable(-1);
+        lua.SetField((int)LuaRegistry.Index, "cs.nmt");
+        lua.Pop(1);
         if (lua.LoadString(Boot, "=uLua") != LuaStatus.OK || lua.PCall(0, 0, 0) != LuaStatus.OK)
             throw new LuaScriptException(lua.ToString(-1, false));
-        lua.PushCFunction(collect);
-        lua.SetField((int)LuaRegistry.Index, "cs.gc");
         PushFunction(lua, toStr);
         lua.SetField((int)LuaRegistry.Index, "cs.str");
     }
@@ -122,7 +136,7 @@ reg['cs.cache'] = setmetatable({}, {__mode = 'v'})
 
     void Fail(int top)
     {
-        string msg = lua.ToString(-1, false) ?? "error object is not a string";
+        string msg = lua.ToString(-1, false) ?? (GetLuaObject(L, -1) as Exception)?.Message ?? "error object is not a string";
         lua.SetTop(top);
         throw new LuaScriptException(msg);
     }
@@ -143,21 +157,6 @@ reg['cs.cache'] = setmetatable({}, {__mode = 'v'})
             lua.PushString(e is LuaScriptException ? e.Message : e.ToString());
             return 2;
         }
-    }
-
-    static int Collect(IntPtr L)
-    {
-        Lua lua = Lua.FromIntPtr(L);
-        if (lua.Type(1) != LuaType.UserData) return 0;
-        int id = Marshal.ReadInt32(lua.ToUserData(1));
-        object o;
-        if (objs.TryGetValue(id, out o))
-        {
-            objs.Remove(id);
-            int cur;
-            if (ids.TryGetValue(o, out cur) && cur == id) ids.Remove(o);
-        }
-        return 0;
     }
 
     static int ObjToString(IntPtr L)
@@ -199,8 +198,10 @@ reg['cs.cache'] = setmetatable({}, {__mode = 'v'})
             if (f.setter != null) { PushFunction(lua, f.setter); lua.RawSetInteger(-2, 2); }
             lua.SetField(-2, f.name);
         }
-        lua.Call(4, 0);
-        libNames[t] = libName;
+        lua.PushString(t.AssemblyQualifiedName);
+        lua.PushString(t.BaseType.Assembly.FullName);
+        lua.PushString(t.BaseType.FullName);
+        lua.Call(7, 0);
     }
 
     static Exception ArgError(Lua lua, int i, string expected)
@@ -268,11 +269,11 @@ reg['cs.cache'] = setmetatable({}, {__mode = 'v'})
     public static object GetLuaObject(IntPtr L, int i)
     {
         Lua lua = Lua.FromIntPtr(L);
-        if (lua.Type(i) != LuaType.UserData || lua.GetMetaField(i, "__cs") == LuaType.Nil) return null;
-        lua.Pop(1);
-        object o;
-        objs.TryGetValue(Marshal.ReadInt32(lua.ToUserData(i)), out o);
-        return o;
+        if (lua.Type(i) != LuaType.UserData) return null;
+        lua.PushCopy(i);
+        lua.XMove(net.State, 1);
+        object o = net.Pop();
+        return o is NLua.LuaUserData ? null : o;
     }
 
     public static object GetVarObject(IntPtr L, int i)
@@ -340,30 +341,7 @@ reg['cs.cache'] = setmetatable({}, {__mode = 'v'})
 
     public static void PushObject(IntPtr L, object o)
     {
-        Lua lua = Lua.FromIntPtr(L);
-        if (o == null) { lua.PushNil(); return; }
-        lua.GetField(LuaRegistry.Index, "cs.cache");
-        int id;
-        if (ids.TryGetValue(o, out id) && lua.RawGetInteger(-1, id) == LuaType.UserData) { lua.Remove(-2); return; }
-        if (id != 0) lua.Pop(1);
-        id = ++nextId;
-        objs[id] = o;
-        ids[o] = id;
-        Marshal.WriteInt32(lua.NewUserData(4), id);
-        lua.GetField(LuaRegistry.Index, "cs.lib");
-        lua.PushString(LibName(o.GetType()));
-        lua.Call(1, 1);
-        lua.SetMetaTable(-2);
-        lua.PushCopy(-1);
-        lua.RawSetInteger(-3, id);
-        lua.Remove(-2);
-    }
-
-    static string LibName(Type t)
-    {
-        string name;
-        for (; t != null; t = t.BaseType)
-            if (libNames.TryGetValue(t, out name)) return name;
-        return "System.Object";
+        net.Push(o);                     // NLua's translator: its metatable for the type is the registered lib
+        net.State.XMove(Lua.FromIntPtr(L), 1);
     }
 }
