@@ -150,6 +150,7 @@ public class ClientActLog
 		client_log_c2s.Data info = new client_log_c2s.Data();
 		
 		info.logs = datas;
+		ioo.networkManager.SendUrl(Config.LOG_URL, info.msgid, info);
 
 	}
 	

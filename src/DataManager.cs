@@ -69,6 +69,7 @@ public class DataManager : Singleton<DataManager>, IManagerBase
     void Start()
     {
         Initialize();
+        ChangeLanguage();
     }
 
     /// <summary>

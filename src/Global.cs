@@ -58,6 +58,7 @@ public partial class Global : Singleton<Global>
     // Use this for initialization
     void Start()
     {
+        setFrameBuffer();
     }
 
     void _initVersionDown()

@@ -65,6 +65,7 @@ public class SdkManagers : MonoBehaviour
 												parent = android_plugin.transform
 										}};
 								umeng_for_android.AddComponent<UmengPlugins> ();
+								umeng_for_android.AddComponent<UmengManager> ();
 						}
 						
 				}

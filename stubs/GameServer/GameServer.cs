@@ -16,6 +16,7 @@ public class GameServer
 {
     public bool Activated;                                   // the beta gate (24 -> 25, 22 -> 23): closed unless a caller opens it
     public readonly List<ushort> Received = new List<ushort>();
+    public readonly List<short> ClientLogSteps = new List<short>();   // the step (kv 2001) of each client_log_c2s taken
     readonly HttpListener http = new HttpListener();
     readonly TcpListener tcp;
     readonly string www;
@@ -136,6 +137,12 @@ public class GameServer
         }
         else if (id == heart_beat_c2s.MSGID)
             yield return new heart_beat_s2c.Data(Now);
+        else if (id == client_log_c2s.MSGID)   // the client log: taken, answered with nothing
+        {
+            short step = Read<client_log_c2s.Data>(body).logs.First(k => k.key == 2001)._value_short;
+            lock (ClientLogSteps) ClientLogSteps.Add(step);
+            Console.WriteLine("server: client log step " + step);
+        }
     }
 
     static ulong RoleId(string account) { ulong h = 1469598103; foreach (char ch in account) h = h * 31 + ch; return h % 1000000 + 1; }
