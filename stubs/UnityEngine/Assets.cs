@@ -2,7 +2,9 @@
 // Plain bundle form (no Unity binary format): a bundle's bytes are either a zip archive whose entries are its
 // assets by name (mainAsset = first entry), or, if not a zip, one TextAsset holding the whole file as mainAsset.
 // An entry named *.prefab loads as a blank GameObject named after it, with the components whose type names
-// its text lists one per line (their public object fields get blank children); any other entry as a TextAsset.
+// its text lists one per line (their public object fields get blank children, Material fields a blank material);
+// a line "field [n] Type..." gives the object field of the component listed above it the listed components on its
+// blank child, or its List<> field n blank children carrying them as entries. Any other entry loads as a TextAsset.
 // A GameObject (or component) asked for and not present is a blank placeholder GameObject named after it.
 // Resources.Load reads <Host.DataPath>/Resources/<path>.<any extension> if present.
 using System;
@@ -38,12 +40,31 @@ namespace UnityEngine
         {
             if (c == null) return;
             foreach (var f in c.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
-                if (f.GetValue(c) == null && (f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract))
+                if (f.FieldType == typeof(Material) && f.GetValue(c) == null) f.SetValue(c, new Material(new Shader { name = f.Name }));
+                else if (f.GetValue(c) == null && (f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract))
                 {
                     var g = new GameObject(f.Name, true);
                     g.transform.parent = c.transform;
                     f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)g : f.FieldType == typeof(Transform) ? g.transform : g.AddComponent(f.FieldType));
                 }
+        }
+
+        // "field [n] Type...": the components go on the field's blank child, or on n new blank children added to its list.
+        static void Fill(Component c, string[] w)
+        {
+            var f = c?.GetType().GetField(w[0]);
+            if (f == null) return;
+            bool list = int.TryParse(w[1], out int n);
+            for (int i = 0; i < (list ? n : 1); i++)
+            {
+                var o = f.GetValue(c);
+                var g = list ? new GameObject(w[0] + i, true) : o as GameObject ?? ((Component)o).gameObject;
+                foreach (var t in w.Skip(list ? 2 : 1)) g.AddComponent(t);
+                if (!list) continue;
+                g.transform.parent = c.transform;
+                var et = f.FieldType.GetGenericArguments()[0];
+                ((System.Collections.IList)o).Add(et == typeof(GameObject) ? (object)g : et == typeof(Transform) ? g.transform : g.GetComponent(et) ?? g.AddComponent(et));
+            }
         }
 
         internal static Object Make(string name, string ext, byte[] data, Type t)
@@ -54,7 +75,12 @@ namespace UnityEngine
             if (t == typeof(Object) || t == typeof(GameObject))
             {
                 var go = new GameObject(name, true);
-                if (data != null) foreach (var c in TextAsset.Decode(data).Split('\n')) if (c.Trim() != "") Blank(go.AddComponent(c.Trim()));
+                Component last = null;
+                if (data != null) foreach (var l in TextAsset.Decode(data).Split('\n'))
+                    {
+                        var w = l.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                        if (w.Length == 1) Blank(last = go.AddComponent(w[0])); else if (w.Length > 1) Fill(last, w);
+                    }
                 return go;
             }
             if (typeof(Component).IsAssignableFrom(t)) return new GameObject(name, true).AddComponent(t);
