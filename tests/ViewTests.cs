@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// The shipped views (data/): the local boxes and the waiting panel, opened by the start with the server stand-in stopped.
+[Collection("Unity")]
+public class ViewTests
+{
+    static void Until(Func<bool> done, int frames = 1500)
+    {
+        for (int i = 0; i < frames && !done(); i++) { Host.Frame(); Thread.Sleep(5); }
+        Assert.True(done());
+    }
+
+    static bool Box(int type) { return PanelLocalBox.instance != null && PanelLocalBox.instance._type == type && PanelLocalBox.instance.ListHintLabels[type].activeSelf; }
+
+    [Fact]
+    public void LocalBoxesRunTheirOkAndTheWaitingPanelTimesOutIntoBox15()
+    {
+        Host.Reset();
+        string data = AppContext.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(data, "data", "DataTabel"))) data = Path.GetDirectoryName(data);
+        data = Path.Combine(data, "data");
+        int port = int.Parse(Environment.GetEnvironmentVariable("GAME_HOST").Split(':')[1]);
+        var server = new GameServer(port, 0, data);
+        try
+        {
+            StartGame.Install(data);
+            StartGame.Scene();
+            Until(() => Box(18));                     // stand-in stopped: the CDN list fails (box 18), the server list too
+            server.Start();
+            PanelLocalBox.instance.ClickOKBtn();      // OK asks the CDN list again, now answered
+            Until(() => !ioo.uiManager.getUIPanelState("panelLocalBox") && !Box(18) && MainGame.instance.bGetVersionSuccess);
+            server.Stop();
+            Assert.False(Login.instance.bGetServersList);
+            SdkManagers.Instance.Login();             // signed in without a server list: box 14
+            Until(() => Box(14));
+            PanelLocalBox.instance.ClickOKBtn();      // OK asks the server list again behind the waiting panel
+            Until(() => ioo.uiManager.getUIPanelState("panelWaiting") && !ioo.uiManager.getUIPanelState("panelLocalBox"), 5);
+            Assert.NotNull(ioo.networkManager.WaitingOutTime);
+            Host.Run(320);                            // 10 s later the waiting panel times out into box 15
+            Until(() => Box(15), 5);
+            Assert.False(ioo.uiManager.getUIPanelState("panelWaiting"));
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+}
