@@ -24,6 +24,7 @@ public static class StartGame
             int wait = (int)((n + 1) * Host.DeltaTime * 1000 - clock.ElapsedMilliseconds);
             if (wait > 0) Thread.Sleep(wait);
         }
+        Application.Quit();   // the player closing: OnApplicationQuit, PlayerPrefs saved
     }
 
     /// <summary>

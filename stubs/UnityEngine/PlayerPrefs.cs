@@ -1,4 +1,5 @@
-// Stand-in for Unity's PlayerPrefs (UnityEngine): a key/value store kept in <Host.DataPath>/PlayerPrefs.txt.
+// Stand-in for Unity's PlayerPrefs (UnityEngine): a key/value store kept in <Host.DataPath>/PlayerPrefs.txt, written on Save()
+// and, as Unity does, when the player quits (Application.Quit, which the start calls when its run ends).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
