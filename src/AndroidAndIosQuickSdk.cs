@@ -350,8 +350,8 @@ public class AndroidAndIosQuickSdk : QuickSDKListener
         showLog("onLogoutSuccess", ("")); 
         ioo.LoginClass.SDKLogOut();
 
-        // Invoke finds doLogin by name at run time, so renaming it is not caught by the compiler.
-        Invoke("doLogin", 0.2f);
+        // Invoke finds onLogin by name at run time, so renaming it is not caught by the compiler.
+        Invoke("onLogin", 0.2f);
     }
 
     /**SDK支付成功的回调*/

@@ -128,8 +128,8 @@ public class AndroidCDNUpdate : MonoBehaviour
 
 
     /// <summary>
-    /// Error, Aborted and both timeout states return early and never call CDNFinish. Every Finished
-    /// state falls through to CDNFinish, whether or not the body was parsed.
+    /// Error, Aborted, both timeout states and a failed reply return early and never call CDNFinish.
+    /// A successful reply falls through to CDNFinish, whether or not the body was parsed.
     /// </summary>
     public void OnRequestFinished(BestHTTP.HTTPRequest request, BestHTTP.HTTPResponse _response)
     {
@@ -153,7 +153,7 @@ public class AndroidCDNUpdate : MonoBehaviour
                     
                     ioo.uiManager.showLocalMessageBox(18);
                 }
-
+                return;
             }
             else
             {

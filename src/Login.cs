@@ -520,7 +520,7 @@ public class Login : Singleton<Login>, IManagerBase
                 ioo.uiManager.showUIPanel("panelMessageBox", 5, 11);
             }
 
-            StartCoroutine(countTime_SendLogin());
+            StartCoroutine("countTime_SendLogin");
         }
 
     }
@@ -642,9 +642,9 @@ public class Login : Singleton<Login>, IManagerBase
     {
         bShowQueueMsgBox = false;
 
-        QueueCount = 0;
         msg_class.login_outqueque_c2s.Data _data = new msg_class.login_outqueque_c2s.Data();
         _data.queueid = (uint)QueueCount;
+        QueueCount = 0;
         ioo.networkManager.Send(_data.msgid, _data);
 
         send_game_serverlist_c2s();

@@ -170,8 +170,6 @@ public class MainGame : MonoBehaviour {
         // uses both results.
         GetCurretUIScale();
 
-        instance.CDNFinish();
-
 
 		AndroidCDNUpdate.instance.channelUpdate ();
     }
@@ -236,6 +234,7 @@ public class MainGame : MonoBehaviour {
             _global.AddComponent<Global>();
         }
         new BestHTTP.HTTPRequest(new Uri(Config.VERSION_SMA_URL), OnHttpResponseVersion).Send();
+        StartCoroutine("getVersionCountTime");
 
         StartCoroutine(ShowPanel());
     }
@@ -295,7 +294,6 @@ public class MainGame : MonoBehaviour {
                 Debug.Log(" Get Version sucess!!! ");
                 NGUIDebug.Log("Get Version Success ! ");
 
-                // Stopping by name only works if the coroutine was started by its string name.
                 StopCoroutine("getVersionCountTime");
                 if (_global == null)
                 {

@@ -1231,7 +1231,7 @@ public class Player : Unit
         Initialize();
         SceneManager.onSceneOver += OnSceneLoadOver;
     }
-    void OnDistable()
+    void OnDisable()
     {
         ClearAttack();
         SceneManager.onSceneOver -= OnSceneLoadOver;

@@ -166,6 +166,8 @@ public class SceneManager : Singleton<SceneManager>, IManagerBase
         try
         {
 	        CreateObjectInfo currSceneInfo = Begin(sceneId);
+	        if (onSceneLoad != null)
+	            onSceneLoad(currentSceneId, currentChunkId);
 			// In debug mode the scene is loaded by name directly. Otherwise the chunk bundle is
 			// loaded first and the coroutine starts from its callback.
 			if (Config.bSceneAssetbundleDebug) {

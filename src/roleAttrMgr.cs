@@ -271,6 +271,7 @@ public class RoleAtrrMgr : Singleton<RoleAtrrMgr>, IManagerBase
         ioo.LuaNanager.LuaEventSystem.RegisterLuaEvent(LUA_REFRESH_BCOIN);
         ioo.LuaNanager.LuaEventSystem.RegisterLuaEvent(LUA_REFRESH_FIGHT);
         
+        initJoystick();
         initAutoLockEnemy();
     }
 

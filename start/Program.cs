@@ -61,7 +61,7 @@ public static class StartGame
         File.WriteAllBytes(path, Config.isEncryption ? EncryptionCode.enCode(b, 47) : b);
     }
 
-    /// <summary>The first scene: the UI root with UIRoot and UIManager and its panel roots, MainGame, _GlobalInstance, SdkManagers.</summary>
+    /// <summary>The first scene: the UI root with UIRoot and UIManager and its panel roots and StoryMask, MainGame, _GlobalInstance, SdkManagers.</summary>
     public static void Scene()
     {
         var root = new GameObject("__UI Root");
@@ -73,6 +73,12 @@ public static class StartGame
         ui._FourthPanel = child("FourthPanel"); ui._FifthPanel = child("FifthPanel"); ui._GlobalPanel = child("GlobalPanel");
         ui.uiCamera = child("Camera").AddComponent<Camera>();
         ui.uiCamera.gameObject.AddComponent<UICamera>();
+        ui.mask = child("StoryMask"); ui.mask.SetActive(false);
+        var story = ui.mask.AddComponent<StoryMask>();
+        Func<string, GameObject> part = n => { var g = new GameObject(n); g.transform.parent = ui.mask.transform; return g; };
+        story.texture = part("Texture").AddComponent<UITexture>(); story.skipButton = part("Skip"); story.nextButton = part("Next");
+        story.LableText = part("Label").AddComponent<UILabel>().gameObject; story.Lable1Text = part("Label1").AddComponent<UILabel>().gameObject;
+        story.Lable2Text = part("Label2").AddComponent<UILabel>().gameObject;
         var main = new GameObject("MainGame");
         main.SetActive(false);
         main.AddComponent<AudioSource>();

@@ -16,6 +16,7 @@ public class GameServer
 {
     public bool Activated;                                   // the beta gate (24 -> 25, 22 -> 23): closed unless a caller opens it
     public readonly List<ushort> Received = new List<ushort>();
+    public readonly List<string> Gets = new List<string>();     // the paths asked for over HTTP GET
     readonly HttpListener http = new HttpListener();
     readonly TcpListener tcp;
     readonly string www;
@@ -51,6 +52,7 @@ public class GameServer
         {
             string f = Path.Combine(www, c.Request.Url.AbsolutePath.TrimStart('/'));
             Console.WriteLine("server: GET " + c.Request.Url.AbsolutePath);
+            lock (Gets) Gets.Add(c.Request.Url.AbsolutePath);
             if (!File.Exists(f)) { c.Response.StatusCode = 404; c.Response.Close(); return; }
             o = File.ReadAllBytes(f);
         }
