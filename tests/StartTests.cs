@@ -21,21 +21,51 @@ public class StartTests
         Environment.SetEnvironmentVariable("GAME_HOST", "127.0.0.1:" + port);
     }
 
-    [Fact]
-    public void ServerListReplyReachesLogin()
+    /// <summary>Starts the server stand-in and the start's scene, and runs frames until the server list is in.</summary>
+    internal static GameServer Start()
     {
+        // Host.Reset kills the objects but not their components, so a Login left by an earlier test still answers != null.
+        return Start(2000, () => Login.instance != null && Login.instance.gameObject.activeInHierarchy && Login.instance.bGetServersList);
+    }
+
+    internal static GameServer Start(int frames, Func<bool> until)
+    {
+        Host.Reset();
         string data = AppContext.BaseDirectory;
         while (!Directory.Exists(Path.Combine(data, "data", "DataTabel"))) data = Path.GetDirectoryName(data);
         data = Path.Combine(data, "data");
         var server = new GameServer(port, 0, data);
         server.Start();
+        StartGame.Install(data);
+        StartGame.Scene();
+        Run(frames, until);
+        return server;
+    }
+
+    /// <summary>Runs up to n frames (1/30 s of game time each), giving the loopback replies time to come in.</summary>
+    internal static void Run(int n, Func<bool> until = null)
+    {
+        for (int i = 0; i < n && (until == null || !until()); i++) { Host.Frame(); Thread.Sleep(10); }
+    }
+
+    [Fact]
+    public void StartAsksVersionOnceAfterTheChannelListAndOpensLoginOnce()
+    {
+        int logins = 0;
+        EventSystemManager events = null;
+        var server = Start(150, () =>
+        {
+            if (events == null && (events = UnityEngine.Object.FindObjectOfType<EventSystemManager>()) != null)
+                events.RegesterEvent(EventSystemInfo.OnOpenlPanel, a => { if ((string)a[0] == "panelLogin") logins++; });
+            return false;
+        });
         try
         {
-            StartGame.Install(data);
-            StartGame.Scene();
-            for (int i = 0; i < 2000 && (Login.instance == null || !Login.instance.bGetServersList); i++) { Host.Frame(); Thread.Sleep(10); }
+            Assert.Equal(1, logins);
             Assert.True(Login.instance.bGetServersList);
             Assert.Equal(1, Login.instance.serverList[0].serverid);
+            Assert.NotNull(AndroidCDNUpdate.instance.getCdnInfo(AndroidCDNUpdate.Android_Current_CID));
+            Assert.Equal(new[] { "/test_channel_update/update_version.json", new Uri(Config.VERSION_SMA_URL).AbsolutePath }, server.Gets);
         }
         finally { server.Stop(); Host.Reset(); }
     }

@@ -17,6 +17,7 @@ public class GameServer
     public bool Activated;                                   // the beta gate (24 -> 25, 22 -> 23): closed unless a caller opens it
     public readonly List<ushort> Received = new List<ushort>();
     public readonly List<string> Gets = new List<string>();     // the paths asked for over HTTP GET
+    public readonly List<byte[]> Bodies = new List<byte[]>();   // each received message's body, msgid first
     readonly HttpListener http = new HttpListener();
     readonly TcpListener tcp;
     readonly string www;
@@ -91,6 +92,7 @@ public class GameServer
             i += len;
             ushort id = (ushort)(body[0] << 8 | body[1]);
             lock (Received) Received.Add(id);
+            lock (Bodies) Bodies.Add(body);
             Console.WriteLine("server: msg " + id);
             foreach (IMarshal a in Reply(id, body))
             {
