@@ -17,6 +17,8 @@ public class GameServer
     public bool Activated;                                   // the beta gate (24 -> 25, 22 -> 23): closed unless a caller opens it
     public readonly List<ushort> Received = new List<ushort>();
     public readonly List<short> ClientLogSteps = new List<short>();   // the step (kv 2001) of each client_log_c2s taken
+    public readonly List<string> Gets = new List<string>();     // the paths asked for over HTTP GET
+    public readonly List<byte[]> Bodies = new List<byte[]>();   // each received message's body, msgid first
     readonly HttpListener http = new HttpListener();
     readonly TcpListener tcp;
     readonly string www;
@@ -52,6 +54,7 @@ public class GameServer
         {
             string f = Path.Combine(www, c.Request.Url.AbsolutePath.TrimStart('/'));
             Console.WriteLine("server: GET " + c.Request.Url.AbsolutePath);
+            lock (Gets) Gets.Add(c.Request.Url.AbsolutePath);
             if (!File.Exists(f)) { c.Response.StatusCode = 404; c.Response.Close(); return; }
             o = File.ReadAllBytes(f);
         }
@@ -90,6 +93,7 @@ public class GameServer
             i += len;
             ushort id = (ushort)(body[0] << 8 | body[1]);
             lock (Received) Received.Add(id);
+            lock (Bodies) Bodies.Add(body);
             Console.WriteLine("server: msg " + id);
             foreach (IMarshal a in Reply(id, body))
             {
