@@ -170,7 +170,9 @@ public class MainGame : MonoBehaviour {
         // uses both results.
         GetCurretUIScale();
 
-
+        // Global (and with it the managers a local box needs) comes up at once; CDNFinish, and so the
+        // version request, waits for the channel list.
+        if (_global == null) { _global = new GameObject("__Global"); _global.AddComponent<Global>(); }
 		AndroidCDNUpdate.instance.channelUpdate ();
     }
 

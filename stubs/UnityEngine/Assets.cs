@@ -4,7 +4,7 @@
 // An entry named *.prefab loads as a blank GameObject named after it, with the components whose type names
 // its text lists one per line (their public object fields get blank children, Material fields a blank material);
 // a line "field [n] Type..." gives the object field of the component listed above it the listed components on its
-// blank child, or its List<> field n blank children carrying them as entries. Any other entry loads as a TextAsset.
+// blank child, or its List<> field n blank children named 0..n-1 carrying them as entries. Any other entry loads as a TextAsset.
 // A GameObject (or component) asked for and not present is a blank placeholder GameObject named after it.
 // Resources.Load reads <Host.DataPath>/Resources/<path>.<any extension> if present.
 using System;
@@ -58,7 +58,7 @@ namespace UnityEngine
             for (int i = 0; i < (list ? n : 1); i++)
             {
                 var o = f.GetValue(c);
-                var g = list ? new GameObject(w[0] + i, true) : o as GameObject ?? ((Component)o).gameObject;
+                var g = list ? new GameObject(i.ToString(), true) : o as GameObject ?? ((Component)o).gameObject;
                 foreach (var t in w.Skip(list ? 2 : 1)) g.AddComponent(t);
                 if (!list) continue;
                 g.transform.parent = c.transform;
