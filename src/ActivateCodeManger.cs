@@ -36,7 +36,12 @@ public class ActivateCodeManger : Singleton<ActivateCodeManger>, IManagerBase
 
     public void Hand_first_charge_reward_s2c(object obj)
     {
-       
+        first_charge_reward_s2c.Data data = (first_charge_reward_s2c.Data)obj;
+        if (data.result == 0)//result 0 成功
+        {
+            ioo.mallmanger.Firstchargereward = 2;
+            ioo.mallmanger.RefreshCharge();
+        }
     }
 
     public void Hand_fuse_number_client_s2c(object obj)

@@ -105,6 +105,9 @@ public class ImproveManager : Singleton<ImproveManager>, IManagerBase
     private void handle_house_praise_init_s2c(System.Object data)
     {
         house_praise_init_s2c.Data rtndata = (house_praise_init_s2c.Data)data;
+        PraiseNum = (int)rtndata.praisenum;
+        LuangNum = (int)rtndata.luangnum;
+        GivePraise = rtndata.orilaudnum;
     }
     #endregion
     #region 璇
@@ -174,11 +177,13 @@ public class ImproveManager : Singleton<ImproveManager>, IManagerBase
     }
 
     /// <summary>
-    /// Appends the visited player's hero and dress ids as parallel lists: DresssId[i] belongs to
-    /// HerosId[i]. Neither list is cleared here, so each visit adds to the entries already present.
+    /// Fills the visited player's hero and dress ids as parallel lists: DresssId[i] belongs to
+    /// HerosId[i]. Both lists are cleared first, so each visit shows only its own host's heroes.
     /// </summary>
     private void SetNumber()
     {
+        HerosId.Clear();
+        DresssId.Clear();
         for (int i = 0; i < OtherHero.Count; i++)
         {
             HerosId.Add((int)OtherHero[i].heroid);

@@ -36,6 +36,10 @@ public class ItemManager : Singleton<ItemManager>, IManagerBase
         Singleton<MessageManager>.instance.RegisterListener(add_item_s2c.MSGID, handle_add_item_s2c);
         Singleton<MessageManager>.instance.RegisterListener(update_item_s2c.MSGID, handle_update_item_s2c);
         Singleton<MessageManager>.instance.RegisterListener(delete_item_s2c.MSGID, handle_delete_item_s2c);
+        Singleton<MessageManager>.instance.RegisterListener(use_item_s2c.MSGID, handle_bag_reply_s2c);
+        Singleton<MessageManager>.instance.RegisterListener(sell_item_s2c.MSGID, handle_bag_reply_s2c);
+        Singleton<MessageManager>.instance.RegisterListener(obtain_item_s2c.MSGID, handle_bag_reply_s2c);
+        Singleton<MessageManager>.instance.RegisterListener(dismantle_add_items_s2c.MSGID, handle_bag_reply_s2c);
     }
 
     public void reset()
@@ -60,7 +64,27 @@ public class ItemManager : Singleton<ItemManager>, IManagerBase
     {
         update_item_s2c.Data d = (update_item_s2c.Data)data;
         itemdata item = GetItemDataFromItemID(d.itemid);
-        if (item != null) item.attrs = d.attrs;
+        if (item == null) return;
+        item.attrs = d.attrs;
+        foreach (kv k in d.attrs)
+        {
+            if (k.key == MSG_KEY_VALUE.KEY_LEVEL) item.level = k._value_short;
+            else if (k.key == MSG_KEY_VALUE.KEY_EXP) item.eatexp = k._value_int;
+            else if (k.key == MSG_KEY_VALUE.KEY_ITEM_EQUIPID) item.heroid = (ulong)k._value_long;
+        }
+        RefreshBag();
+    }
+
+    /// <summary>The use, sell, obtain and dismantle replies: the wait closes and the open bag redraws.</summary>
+    void handle_bag_reply_s2c(object data)
+    {
+        ioo.uiManager.DestroyUIPanel("panelWaiting");
+        RefreshBag();
+    }
+
+    void RefreshBag()
+    {
+        if (ioo.uiManager.getUIPanelState("panelBag")) LuaManager._instance.CallMethodLua("RefreshBag", "panelBag");
     }
 
     void handle_delete_item_s2c(object data)
@@ -173,8 +197,16 @@ public class ItemManager : Singleton<ItemManager>, IManagerBase
     {
     }
 
-    public void RefreshBcoin() { }
-    public void RefreshDarkCoin() { }
-    public void RefreshLightCoin() { }
-    public void RefreshStrengthItem() { }
+    public void RefreshBcoin() { RefreshCoin(ItemProtoID.BCoin, ioo.roleAttrManager.Bcoin); }
+    public void RefreshDarkCoin() { RefreshCoin(ItemProtoID.DarkCoin, ioo.roleAttrManager.Fenminyin); }
+    public void RefreshLightCoin() { RefreshCoin(ItemProtoID.LightCoin, ioo.roleAttrManager.Zhiyaohui); }
+    public void RefreshStrengthItem() { RefreshCoin(ItemProtoID.StrengthItem, ioo.roleAttrManager.heroImproveStone); }
+
+    /// <summary>The bag entry of a currency the role holds shows the role's count.</summary>
+    void RefreshCoin(int protoid, long num)
+    {
+        itemdata d = GetItemDataFromProtoID(protoid);
+        if (d != null) d.num = (int)num;
+        RefreshBag();
+    }
 }

@@ -101,9 +101,7 @@ public class MailManager : Singleton<MailManager>,IManagerBase
 			if(Dict_MailList.ContainsKey(m.mailid)){
 				changed = true;
 				msg_class.maildata tmp = Dict_MailList[m.mailid];
-				// The server's flag lands in the mail's type field, not its flag field, so
-				// MailList and MailALLCount do not see this change.
-				tmp.type = (sbyte)m.flag;
+				tmp.flag = (sbyte)m.flag;
 			}
         }
 		if(changed)

@@ -388,8 +388,7 @@ public class MallManager : Singleton<MallManager>, IManagerBase {
         {
             Ref_Limation();
         }
-        // isStopRefresh starts true and only DicToList sets it false; after that RefreshCharge
-        // runs every frame.
+        // isStopRefresh starts true; DicToList sets it false and RefreshCharge sets it back.
         if (!isStopRefresh)
         {
             RefreshCharge();
@@ -1062,9 +1061,7 @@ public class MallManager : Singleton<MallManager>, IManagerBase {
                     }
                     if (!ioo.ActivityRewardManager.bStartCountDownTime)
                     {
-                        // This return leaves the whole method, so the remaining activities skip
-                        // their decrement this second and UpdateTime is not called.
-                        return;
+                        continue;
                     }
                    
                     List<msg_class.award_info> AwardinfoList  = ioo.ActivityRewardManager.InfoList;
@@ -1073,9 +1070,7 @@ public class MallManager : Singleton<MallManager>, IManagerBase {
 
                     if(AwardInfolistCount <= 0)
                     {
-                        // An empty award list also returns early, with the same effect on the
-                        // remaining activities and UpdateTime.
-                        return;
+                        continue;
                     }
                     for (int a = 0; a < AwardInfolistCount; a++)
                     {
@@ -1950,7 +1945,7 @@ public class MallManager : Singleton<MallManager>, IManagerBase {
     }
     #endregion
     //魹ｽ魹ｽ魹ｽ魹ｽﾌｳ魹ｽ魹ｽ魹ｽ魹ｽ魹ｽ魹ｽ
-    private string Time_;
+    private string Time_ = "";
     /// <summary>
     /// Stores a flag string per day and role in PlayerPrefs, keyed as year_month_day_roleid from
     /// the last heartbeat time, for example "2_5_9_1001" style keys; a new day starts with "0000".
@@ -2535,15 +2530,46 @@ public class MallManager : Singleton<MallManager>, IManagerBase {
 
     void handle_init_charge_s2c(object obj)
     {
+        msg_class.init_charge_s2c.Data data = (msg_class.init_charge_s2c.Data)obj;
+        Firstchargereward = data.first_charge_reward;
+        chargedinfo = data.charged_info;
+        Month_Day = (int)data.monthdays;
+        Month_StartAward = data.monthreward;
+        DicChargeInfoAll.Clear();
+        foreach (KeyValuePair<int, Protocharge> item in ioo.protoManager.Protocharg.@get())
+        {
+            InitChargeInfo(FindInChargeInfo(item.Key), item.Value);
+        }
+        DicToList();
     }
 
     void handle_charge_ok_s2c(object obj)
     {
-        
+        msg_class.charge_ok_s2c.Data data = (msg_class.charge_ok_s2c.Data)obj;
+        Firstchargereward = data.first_charge_reward;
+        Month_Day = (int)data.monthdays;
+        Month_StartAward = data.monthreward;
+        msg_class.charged info = FindInChargeInfo(data.chargeid);
+        if (info == null)
+        {
+            info = new msg_class.charged(data.chargeid, data.num);
+            chargedinfo.Add(info);
+        }
+        info.num = data.num;
+        InitChargeInfo(info, ioo.protoManager.Protocharg.@get(data.chargeid));
+        DicToList();
     }
+    /// <summary>
+    /// Runs once after DicToList: the main panel's welfare count follows the new charge state.
+    /// </summary>
     public void RefreshCharge()
     {
-        
+        isStopRefresh = true;
+        if (ioo.uiManager.getUIPanelState("panelMain"))
+        {
+            ALL_walfera();
+            LuaManager._instance.CallMethodLua("WalfareGet", "panelMain");
+        }
     }
     /// <summary>
     /// Linear search that returns null when the charge id is not found.
@@ -2564,10 +2590,11 @@ public class MallManager : Singleton<MallManager>, IManagerBase {
 
     void InitChargeInfo(msg_class.charged chargeinfo, Protocharge protocharge)
     {
+        DicChargeInfoAll[protocharge.id] = new ChargeProto(protocharge.id, protocharge, chargeinfo);
     }
 
     /// <summary>
-    /// Filling the list enables the per-frame RefreshCharge call in Update.
+    /// Filling the list enables one RefreshCharge call in the next Update.
     /// </summary>
     void DicToList()
     {

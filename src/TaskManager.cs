@@ -31,6 +31,9 @@ public class TaskManager : Singleton<TaskManager>, IManagerBase
 
     void _init_register_msg()
     {
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.init_quest_s2c.MSGID, handle_init_quest_s2c);
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.update_quest_s2c.MSGID, hanle_update_quest_s2c);
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.add_quest_s2c.MSGID, handle_Add_mail_s2c);
     }
 
     void handle_init_quest_s2c(object obj)

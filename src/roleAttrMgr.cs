@@ -1053,6 +1053,7 @@ public class SeverDayAwarsdManger :Singleton<SeverDayAwarsdManger>, IManagerBase
         // it stays at the front of the keys.
         m_HolidayList.Clear();
         holidayIDKey.Clear();
+        m_InitDic.Clear();
         if (actstate == 1)
         {
             holidayIDKey.Add(OPENSEVERID);
