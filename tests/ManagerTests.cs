@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Text;
 using msg_class;
 using UnityEngine;
@@ -8,19 +10,6 @@ using Xunit;
 [Collection("Unity")]
 public class ManagerTests
 {
-    [Fact]
-    public void IooHandsOutTheManagersCreatedAsGlobalDoes()
-    {
-        Host.Reset();
-        var obj = new GameObject("System Data");
-        var role = obj.AddComponent<RoleAtrrMgr>();
-        var hero = obj.AddComponent<HeroAttrMgr>();
-        var item = obj.AddComponent<ItemManager>();
-        Assert.Same(role, ioo.roleAttrManager);
-        Assert.Same(hero, ioo.heroAttrManager);
-        Assert.Same(item, ioo.itemManager);
-    }
-
     static string Row(int id, int type, int stack)
     {
         var c = new string[40];
@@ -60,5 +49,111 @@ public class ManagerTests
         Assert.False(ioo.itemManager.IsBagFull(new List<int> { 101 }, new List<int> { 1 }));
         Assert.True(ioo.itemManager.IsBagFull(new List<int> { 101 }, new List<int> { 2 }));
         Assert.False(ioo.itemManager.IsBagFull(new List<int> { 201 }, new List<int> { 50 }));   // stacks on the one held
+    }
+
+    // The game as the start builds it, with no server: the managers Global creates (System Data), Lua, the UI
+    // root; the given table rows and a blank panelWaiting in the CommonUI bundle go in after the data is installed.
+    static void Game(params (string table, string rows)[] tables)
+    {
+        Host.Reset();
+        string data = AppContext.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(data, "data", "DataTabel"))) data = Path.GetDirectoryName(data);
+        StartGame.Install(Path.Combine(data, "data"));
+        foreach (var t in tables) UnitFsmTests.Table(t.table, t.rows);
+        string ui = ResourceManager.path + "/CommonUI/prefab/CommonUI.u3d";
+        var zip = new MemoryStream();
+        zip.Write(EncryptionCode.deCode(File.ReadAllBytes(ui), 47));
+        using (var z = new ZipArchive(zip, ZipArchiveMode.Update, true)) z.CreateEntry("panelWaiting.prefab");
+        File.WriteAllBytes(ui, EncryptionCode.enCode(zip.ToArray(), 47));
+        StartGame.Scene();
+        for (int i = 0; i < 2000 && GameObject.Find("System Data") == null; i++) Host.Frame();
+        Host.Run(2);   // the managers' Start: their listeners
+    }
+
+    // As SocketBuffer.Dispatch_Msg hands a server message on: its id from the body, the registered class.
+    static void Push(IMarshal data)
+    {
+        byte[] b = data.Marshal(new OctetsStream()).GetBytes();
+        IProtocol p;
+        MessageManager.instance.GetMsg((ushort)(b[0] << 8 | b[1]), out p);
+        p.Process(p.Unmarshal(b));
+    }
+
+    [Fact]
+    public void QuestsComeFromInitAndUpdate()
+    {
+        Game(("quest", UnitFsmTests.Row(16, (0, "1001"), (3, "1"), (4, "0")) + "\n" + UnitFsmTests.Row(16, (0, "2001"), (3, "2"))));
+        Push(new init_quest_s2c.Data(new List<int>(), new List<qdata> { new qdata { questid = 1001, state = 1 }, new qdata { questid = 2001, state = 1 } }));
+        Push(new update_quest_s2c.Data(new qdata { questid = 1001, state = 3 }));
+        var task = TaskManager.instance;
+        Assert.Equal(2, task.All_TaskDict.Count);
+        Assert.Equal(3, task.All_TaskDict[1001].state);
+        Assert.Equal(1001, Assert.Single(task.dailyTasks).questid);
+        Assert.Contains(1001, task.finish);
+    }
+
+    [Fact]
+    public void SellReplyUpdatesTheBagAndClosesTheWait()
+    {
+        Game(("ItemInfo", Row(101, ItemProtoType_Big.Equipment, 1) + "\n" + Row(201, ItemProtoType_Big.Material, 99)));
+        Push(new init_package_s2c.Data(new List<itemdata> { Item(1, 101), Item(2, 201) }));
+        ioo.uiManager.showUIPanel("panelWaiting", 6, 11);   // as BagScrollView.SellChoseItem sends the sale
+        Assert.True(ioo.uiManager.getUIPanelState("panelWaiting"));
+        Push(new delete_item_s2c.Data(0, 1));
+        Push(new sell_item_s2c.Data(0));
+        Assert.Null(ioo.itemManager.GetItemDataFromItemID(1));
+        Assert.Equal(0, ioo.itemManager.GetCount(ItemProtoType_Big.Equipment));
+        Assert.False(ioo.uiManager.getUIPanelState("panelWaiting"));
+    }
+
+    [Fact]
+    public void OpMailFlagCountsInMailAllCount()
+    {
+        Game();
+        Push(new init_mail_s2c.Data(new List<maildata> { new maildata { mailid = 1 }, new maildata { mailid = 2 } }));
+        Push(new op_mail_s2c.Data(new List<mailflag> { new mailflag(1, 2) }));   // 2: deleted
+        Assert.Equal(1, MailManager.instance.MailALLCount());
+        Assert.Equal(2ul, Assert.Single(MailManager.instance.MailList).mailid);
+    }
+
+    [Fact]
+    public void InitChargeFillsTheTopUpListFromTheChargeRows()
+    {
+        Game(("charge", UnitFsmTests.Row(40, (0, "1"), (2, "1"), (3, "1")) + "\n" + UnitFsmTests.Row(40, (0, "2"), (2, "1"), (3, "1"))));
+        Push(new init_charge_s2c.Data(1, new List<charged> { new charged(2, 3) }, 20, 0));
+        var mall = ioo.mallmanger;
+        Assert.Equal(new[] { 1, 2 }, mall.GetListChargeProto.ConvertAll(c => c.protoid));
+        Assert.Null(mall.GetListChargeProto[0].chargeinfo);
+        Assert.Equal(3, mall.GetListChargeProto[1].chargeinfo.num);
+        Assert.Equal(1, mall.Luxury_TopUp());
+        Assert.Equal(20, mall.Month_Day);
+        Assert.Equal(-1, mall.Month_Award());   // card not bought, not seen today (before the welfare panel set its key)
+    }
+
+    [Fact]
+    public void ActivitiesAllCountDownAndASecondHolidayInitKeepsTheList()
+    {
+        Game();
+        Push(new activity_state_init_s2c.Data(new List<statelist> { new statelist(7, 1, 10), new statelist(8, 1, 20) }, new List<statelist>()));
+        Host.Run(31);   // a second of frames
+        Assert.Equal(9, ioo.mallmanger[7].lasttime);
+        Assert.Equal(19, ioo.mallmanger[8].lasttime);
+        var holiday = new holiday_init_s2c.Data(new List<holiday_info> { new holiday_info(7, new List<giftstate>()) });
+        Push(holiday);
+        Push(holiday);
+        Assert.Equal(7u, Assert.Single(SeverDayAwarsdManger.instance.HolidayList).Key);
+    }
+
+    [Fact]
+    public void PraiseInitSetsTheCountsAndAVisitShowsOnlyItsHost()
+    {
+        Game();
+        Push(new house_praise_init_s2c.Data(5, 2, 3));
+        var house = ImproveManager.instance;
+        Assert.Equal((5, 2, 3), (house.PraiseNum, house.LuangNum, house.GivePraise));
+        Push(new house_visit_s2c.Data { dresslist = new List<herodress> { new herodress(2, 7) } });
+        Push(new house_visit_s2c.Data { dresslist = new List<herodress> { new herodress(3, 9) } });
+        Assert.Equal(new List<int> { 3, 1, 2, 4 }, house.HerosId);
+        Assert.Equal(new List<int> { 9, 0, 0, 0 }, house.DresssId);
     }
 }
