@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Text;
 using msg_class;
 using UnityEngine;
@@ -52,7 +51,7 @@ public class ManagerTests
     }
 
     // The game as the start builds it, with no server: the managers Global creates (System Data), Lua, the UI
-    // root; the given table rows and a blank panelWaiting in the CommonUI bundle go in after the data is installed.
+    // root; the given table rows go in after the data is installed.
     static void Game(params (string table, string rows)[] tables)
     {
         Host.Reset();
@@ -60,11 +59,6 @@ public class ManagerTests
         while (!Directory.Exists(Path.Combine(data, "data", "DataTabel"))) data = Path.GetDirectoryName(data);
         StartGame.Install(Path.Combine(data, "data"));
         foreach (var t in tables) UnitFsmTests.Table(t.table, t.rows);
-        string ui = ResourceManager.path + "/CommonUI/prefab/CommonUI.u3d";
-        var zip = new MemoryStream();
-        zip.Write(EncryptionCode.deCode(File.ReadAllBytes(ui), 47));
-        using (var z = new ZipArchive(zip, ZipArchiveMode.Update, true)) z.CreateEntry("panelWaiting.prefab");
-        File.WriteAllBytes(ui, EncryptionCode.enCode(zip.ToArray(), 47));
         StartGame.Scene();
         for (int i = 0; i < 2000 && GameObject.Find("System Data") == null; i++) Host.Frame();
         Host.Run(2);   // the managers' Start: their listeners
