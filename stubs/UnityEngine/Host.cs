@@ -72,7 +72,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (var g in objects) g.dead = true;
+            foreach (var g in objects) { g.dead = true; foreach (var c in g.comps) c.dead = true; }
             objects.Clear(); behaviours.Clear(); ticks.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear();
             while (posted.TryDequeue(out _)) { }
             Time.t = Time.ut = Time.fixedAcc = 0; Time.frames = 0; Time.timeScale = 1f; levelStart = 0;
