@@ -155,6 +155,7 @@ public class ArenaFightManager : MonoBehaviour
             // is created.
             second = aiData.gameOverTime;
             timer = second;
+            CreatePlayer();
             if (onIniti != null) onIniti();
             initialize = true;
         }
@@ -244,6 +245,16 @@ public class ArenaFightManager : MonoBehaviour
             // Fighters in winCampID get no fetched HeroData. Only the other camp is looked up from
             // the received hero list.
             heroData = campIDs[i] == winCampID ? null : GetHeroData(ids[i], ref itemID, ref itemLevel);
+            GameObject obj = (GameObject)Instantiate(Resources.Load("Prefab/MainPlayerRoot"));
+            obj.transform.position = pos[i];
+            obj.transform.forward = forwards[i];
+            PlayerController player = obj.AddComponent<PlayerController>();
+            player.init(heroData == null ? ioo.roleAttrManager.cur_select_hero_id[ids[i]] : 0, 0);
+            player.Profession = ids[i];
+            player.campID = campIDs[i];
+            if (heroData != null) player.heroData = heroData;
+            aiController = obj.AddComponent<ArenaFightController>();
+            aiController.selfController = player;
 
             allController.Add(aiController);
 

@@ -274,6 +274,7 @@ public class ArenaManager : Singleton<ArenaManager>, IManagerBase
 	{
 		// The join data is kept so the arena scene can read it after loading.
 		_data = (msg_class.arena_joinpk_s2c.Data)data;
+		PKRankNo = _data.rankno;
 		
 		// These UI flags are set before the transition panel is shown, so the scene change does
 		// not go back to level select or the main panel.

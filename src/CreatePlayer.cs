@@ -17,9 +17,9 @@ public class CreatePlayer : MonoBehaviour
         {
             if (Singleton<VersionUpdate>.instance.GetVersionDwonState() == VERSION_STATE.VERSION_IS_NEWEST)
             {
-                // Online, the join request goes to the server instead of a local spawn; locally,
-                // the player spawns at this object's pose and the camera follows it.
-                if (Singleton<NetworkManager>.instance.NetType == NET_TYPE.TCP)
+                // Logged in, the room join opens TCP to the gate and goes to the server instead of a
+                // local spawn; otherwise the player spawns at this object's pose and the camera follows it.
+                if (ioo.LoginClass.bEnterGame)
                 {
                     ulong roleid = ioo.roleAttrManager.roleid;
                     Singleton<TeamFightManager>.instance.send_jjc_join_room_c2s(roleid);

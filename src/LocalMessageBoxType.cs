@@ -1580,7 +1580,7 @@ public static class Config
 	public static readonly bool   NEED_UPDATE = false;				//强制更新
 	public static readonly bool   USE_SDK_LOGIN = false;			//使用SDK登入
 	public static readonly string CENTER_SERVER_TcpIP = new System.Uri(At("http://192.168.2.48")).Host;          // 中央管理服务器IP/域名
-    public static readonly int CENTER_SERVER_IPPort = 9481;//中央管理服务器IP端口
+    public static int CENTER_SERVER_IPPort = 9481;//中央管理服务器IP端口
 
     /// <summary>
     /// This is the local resource root. PROTO_DATA_PATH, LOCAL_RES_URL and LOCAL_RES_PATH are all

@@ -136,6 +136,14 @@ public class GameServer
         }
         else if (id == heart_beat_c2s.MSGID)
             yield return new heart_beat_s2c.Data(Now);
+        else if (id == jjc_join_room_c2s.MSGID)   // real-time room (TCP): the joiner starts at the origin
+            yield return new jjc_join_room_s2c.Data(new jjcpos(Read<jjc_join_room_c2s.Data>(body).roleid, 0, 0, 0));
+        else if (id == jjc_position_c2s.MSGID)    // a position is echoed to the room (msgid, auth, position, roomid)
+        {
+            var os = new OctetsStream(new Octets(body)); os.Unmarshal_ushort(); new http_auth().Unmarshal(os);
+            var p = new jjcpos(); p.Unmarshal(os);
+            yield return new jjc_position_s2c.Data(new List<jjcpos> { p });
+        }
     }
 
     static ulong RoleId(string account) { ulong h = 1469598103; foreach (char ch in account) h = h * 31 + ch; return h % 1000000 + 1; }
