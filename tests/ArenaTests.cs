@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
@@ -38,14 +39,17 @@ public class ArenaTests
         server.Start();
         StartGame.Install(data);
         UnitFsmTests.Table("hero_create", UnitFsmTests.Row(81, (0, "1")) + "\n" + UnitFsmTests.Row(81, (0, "2")));
-        var zip = new MemoryStream();
-        new ZipArchive(zip, ZipArchiveMode.Create, true).Dispose();   // the effect index, with no effects listed
-        Directory.CreateDirectory(ResourceManager.path + "/Effect/txt");
-        File.WriteAllBytes(ResourceManager.path + "/Effect/txt/EffectInfo.u3d", EncryptionCode.enCode(zip.ToArray(), 47));
+        Bundle("Effect/txt/EffectInfo");                 // the effect index, no effects listed
+        Bundle("FightUi/prefab/FightUi");                // fight UI views: blank placeholders
+        Bundle("CommonUI/prefab/CommonUI", "Coroutine", "", "Font_Purple", "UIFont", "Font_Green", "UIFont");
         File.WriteAllText(Path.Combine(Host.DataPath, "Resources", "Prefab", "Main Camera.prefab"), "Camera\nCameraController");
+        UnitFsmTests.Table("instance_arena", "31401\tarena\t[{0,0,0},{0,0,4}]\t[{0,0,1},{0,0,-1}]\t[1,2]\t[1,1]\t[1,2]\t31401\t1\t[camp_1,camp_2]");
+        UnitFsmTests.Table("ArenaAI", "1\t10\t2\t[1,2]\t[5,10]\t100\t0.5");
+        UnitFsmTests.Table("instance_level", UnitFsmTests.Row(71, (0, "31401"), (25, "[31401]")));
         UnitFsmTests.Table("ItemInfo", string.Join("\t", new string[40]).Replace("\t", "0\t") + "0");   // item 0 (no clothes): no model
+        var last = Login.instance;   // a singleton outlives Host.Reset: wait for the new one
         StartGame.Scene();
-        Until(() => Login.instance != null && Login.instance.bGetServersList);
+        Until(() => Login.instance != last && Login.instance.bGetServersList);
         ioo.LoginClass.send_role_login_c2s(1, "arena");
         Until(() => ioo.LoginClass.bEnterGame);
         // The role's heroes and lineup, handed on as SocketBuffer.Dispatch_Msg does: hero 11 (hp 100) leads class 1.
@@ -56,6 +60,17 @@ public class ArenaTests
         Directory.CreateDirectory(prefab);
         File.WriteAllText(Path.Combine(prefab, "MainPlayerRoot.prefab"), "Animator\nSkinnedMeshRenderer");
         return server;
+    }
+
+    // A bundle where the game reads it: a zip of placeholder prefabs (name, component lines).
+    static void Bundle(string name, params string[] prefabs)
+    {
+        var zip = new MemoryStream();
+        using (var z = new ZipArchive(zip, ZipArchiveMode.Create, true))
+            for (int i = 0; i < prefabs.Length; i += 2)
+                using (var w = new StreamWriter(z.CreateEntry(prefabs[i] + ".prefab").Open())) w.Write(prefabs[i + 1]);
+        Directory.CreateDirectory(Path.GetDirectoryName(ResourceManager.path + "/" + name));
+        File.WriteAllBytes(ResourceManager.path + "/" + name + ".u3d", EncryptionCode.enCode(zip.ToArray(), 47));
     }
 
     static void Hand(ushort id, IMarshal data)
@@ -78,6 +93,47 @@ public class ArenaTests
             Until(() => ioo.unitManager.mainPlayer != null);
             Assert.Contains(jjc_join_room_c2s.MSGID, server.Received);
             Assert.Equal(Vector3.zero, ioo.unitManager.mainPlayer.transform.position);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+
+    [Fact]
+    public void ArenaFightFromTheJoinReplyEndsWithAResultSentToLua()
+    {
+        var server = LoggedIn();
+        try
+        {
+            LuaManager._instance.uluaMgr.DoString("panelArena = panelArena or {} function panelArena.SendCmd_arena_pkover_c2s(r) ArenaResult = r end");   // the test's probe
+            Hand(arena_get_list_s2c.MSGID, new arena_get_list_s2c.Data(new List<arena_list> { new arena_list(7, 5, 900, "foe", 10, 0, 0) }));
+            var foe = new view_hero(2, 900, 10, 0, new List<view_hero_skill>(), new List<view_hero_equip>(), new List<kv> { new kv((short)MSG_KEY_VALUE.KEY_HPMAX, 100) });
+            Hand(arena_joinpk_s2c.MSGID, new arena_joinpk_s2c.Data(900, 5, new List<view_hero> { foe }));
+            Assert.Equal("arean", ioo.mainSceneManager.LastChunkName);
+            // What the arena scene holds: its camera path and the fight panel with its manager.
+            var path = new GameObject("CameraPath") { tag = "CameraPath" };
+            new GameObject("path").AddComponent<CameraPathBezierAnimator>().transform.parent = path.transform;
+            File.WriteAllText(Path.Combine(Host.DataPath, "Resources", "Prefab", "panelPKFight.prefab"), "ArenaFightManager\npanelPKFight");
+            File.WriteAllText(Path.Combine(Host.DataPath, "Resources", "Prefab", "ArenaIcon.prefab"), "ArenaIconController");
+            var panel = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/panelPKFight"))).GetComponent<panelPKFight>();
+            UnityEngine.Object.Destroy(panel.fight.gameObject);   // the placeholder's blank child; Start takes the panel's own manager
+            Func<GameObject> icon = () =>
+            {
+                var c = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/ArenaIcon"))).GetComponent<ArenaIconController>();
+                c.playerSkillEffectName = c.petSkillEffectName = "";
+                return c.gameObject;
+            };
+            panel.heroItem = icon();
+            panel.equipItem = icon();
+            panel.EffectGameStart.name = "Effect_UI_GameStart";
+            Host.Frame();
+            // The arena scene (not shipped) loaded, as SceneManager.BeginLoadScene ends: its id current, then the create event.
+            ioo.sceneManager.currentSceneId = ioo.ArenaManager.arenaScene.instanceid;
+            SceneManager.onSceneCreate(31401, 31401);
+            panel.UIEffectEnd(panel.EffectGameStart);   // the start effect's end
+            Until(() => panel.fight.gameOver);
+            Assert.Equal("foe", panel.otherTeamNameLab.text);   // the opponent found by the rank the join reply carries
+            Assert.Equal(new[] { 1, 2 }, new[] { panel.fight[1], panel.fight[2] }.Select(c => Assert.Single(c).selfController.Profession));
+            Assert.Equal(2, ioo.ArenaManager.ResultValue);
+            Assert.Equal(2L, Convert.ToInt64(LuaManager._instance.uluaMgr.DoString("return ArenaResult")[0]));
         }
         finally { server.Stop(); Host.Reset(); }
     }
