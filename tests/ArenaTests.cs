@@ -105,8 +105,8 @@ public class ArenaTests
         {
             LuaManager._instance.uluaMgr.DoString("panelArena = panelArena or {} function panelArena.SendCmd_arena_pkover_c2s(r) ArenaResult = r end");   // the test's probe
             Hand(arena_get_list_s2c.MSGID, new arena_get_list_s2c.Data(new List<arena_list> { new arena_list(7, 5, 900, "foe", 10, 0, 0) }));
-            var foe = new view_hero(2, 900, 10, 0, new List<view_hero_skill>(), new List<view_hero_equip>(), new List<kv> { new kv((short)MSG_KEY_VALUE.KEY_HPMAX, 100) });
-            Hand(arena_joinpk_s2c.MSGID, new arena_joinpk_s2c.Data(900, 5, new List<view_hero> { foe }));
+            NetworkManager.instance.Send(arena_joinpk_c2s.MSGID, new arena_joinpk_c2s.Data(7, 7, 0, 5));   // as panelArena sends it
+            Until(() => ioo.ArenaManager._data != null);
             Assert.Equal("arean", ioo.mainSceneManager.LastChunkName);
             // What the arena scene holds: its camera path and the fight panel with its manager.
             var path = new GameObject("CameraPath") { tag = "CameraPath" };
