@@ -93,6 +93,9 @@ public class ArenaTests
             Until(() => ioo.unitManager.mainPlayer != null);
             Assert.Contains(jjc_join_room_c2s.MSGID, server.Received);
             Assert.Equal(Vector3.zero, ioo.unitManager.mainPlayer.transform.position);
+            ioo.unitManager.mainPlayer.transform.position = new Vector3(3, 0, 0);   // a step: its position goes to the room
+            Until(() => server.Received.Contains(jjc_position_c2s.MSGID));
+            Assert.Contains(jjc_position_c2s.MSGID, server.Received);
         }
         finally { server.Stop(); Host.Reset(); }
     }
