@@ -206,7 +206,7 @@ public class DataManager : Singleton<DataManager>, IManagerBase
         sendData.skillid = skillID;
 
         Singleton<NetworkManager>.instance.Send(msg_class.kb_study_skill_c2s.MSGID, sendData);
-        // The mask stays up until a reply clears it. handle_kb_study_skill_s2c does not clear it.
+        // The mask stays up until handle_kb_study_skill_s2c clears it.
         ioo.uiManager.SetMask(0.5f, true);
     }
 
@@ -447,6 +447,7 @@ public class DataManager : Singleton<DataManager>, IManagerBase
         try
         {
             InitLua();
+            InitLocalPlayerDataInfo();
             playerAttr.skillOpenIdList.Clear();
             playerAttr.skillIdValue.Clear();
             playerAttr.cageInfoList.Clear();
@@ -559,6 +560,7 @@ public class DataManager : Singleton<DataManager>, IManagerBase
         SetServerBoxStr(ReorganizitionBoxStr);
         SetServerReleicStr(reliceStr);
         SetServerDoorStr(safeDoorStr);
+        Singleton<NetworkManager>.instance.Send(msg_class.kb_save_game_c2s.MSGID, new msg_class.kb_save_game_c2s.Data(equipStr, ReorganizitionBoxStr, reliceStr, safeDoorStr));
 
         // The mask is raised here and cleared by handle_kb_save_game_s2c.
         ioo.uiManager.SetMask(0f, true);
@@ -616,6 +618,7 @@ public class DataManager : Singleton<DataManager>, IManagerBase
 
     private void handle_kb_study_skill_s2c(object data)
     {
+        ioo.uiManager.SetMask(0f, false);
     }
 
     //玩家地牢Hp变化
@@ -775,8 +778,6 @@ public class DataManager : Singleton<DataManager>, IManagerBase
     /// </summary>
     private void GetAllOpenedSceneId()
     {
-        ioo.unitManager.openID.Clear();
-
         //刷新地图指示器图片
         for (int i = 0; i < KB_OpenScenIdList.Count; i++)
         {
@@ -2019,6 +2020,7 @@ public class DataManager : Singleton<DataManager>, IManagerBase
         sendData.mp = e_mp == 0 ? (ushort)(Mathf.Min(playerAttr.mpMax * maxMp, allMp + newTime)) : e_mp;
 
         Debug.LogWarning("Send MP ：" + sendData.mp);
+        Singleton<NetworkManager>.instance.Send(msg_class.kb_updatemp_c2s.MSGID, sendData);
         // The timestamp is reset after each computation so the same interval is not counted twice.
         SetRecoverTime(2);
 

@@ -46,6 +46,7 @@ public class NewComergulide : BaseLua
         NewcomerGuideAnimation.END_EVENT += End_Eevent;
         ioo.LuaNanager.LuaEventSystem.RegisterLuaEvent(LUA_FIRST_STORY_PLAYOVER);
         ioo.LuaNanager.LuaEventSystem.RegisterLuaEvent(LUA_PLAY_ANIMATION);
+        ioo.LuaNanager.LuaEventSystem.RegisterLuaEvent(LUA_END);
     }
 
     void OnDestroy()

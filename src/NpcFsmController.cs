@@ -39,6 +39,7 @@ public class NpcFsmController : MonoBehaviour
 
     void Start()
     {
+        BeginAI();
     }
 
     /// <summary>

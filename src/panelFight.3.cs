@@ -99,6 +99,7 @@ public partial class panelFight : Singleton<panelFight>
         SetAttackSkillBtn(false);
         FindObj();
         GetCondition();
+        ShowPropInit();
         expen = ioo.uiManager.GetEffectUIResource(_EFFECT_UI_EXPENSE);
         bSkillPress = false;
         initHeroSpecialSkill();

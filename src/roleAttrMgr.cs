@@ -695,6 +695,7 @@ public class RoleAtrrMgr : Singleton<RoleAtrrMgr>, IManagerBase
                 #region add
             case (int)nAttrType.emigold: //角色体拥有金币
                 {
+                    if (MojingChange != null) MojingChange();
                     break;
                 }
             case (int)nAttrType.emiHeroid: //角色当前英雄

@@ -136,6 +136,27 @@ public class GameServer
         }
         else if (id == heart_beat_c2s.MSGID)
             yield return new heart_beat_s2c.Data(Now);
+        else if (id == join_instance_level_c2s.MSGID)   // a level joined: one attempt used, random group 1, no drops
+            yield return new join_instance_level_s2c.Data(Read<join_instance_level_c2s.Data>(body).levelid, 1, 1, new List<ulong>(), new List<items>(), Now, 0);
+        else if (id == kb_save_game_c2s.MSGID)          // the four snapshot strings are taken as saved
+            yield return new kb_save_game_s2c.Data();
+        else if (id == kb_study_skill_c2s.MSGID)
+            yield return new kb_study_skill_s2c.Data(new List<uint> { Read<kb_study_skill_c2s.Data>(body).skillid });
+        else if (id == kb_buy_c2s.MSGID)
+        {
+            var q = Read<kb_buy_c2s.Data>(body);
+            yield return new kb_buy_s2c.Data(q.heroid, (byte)q.itemid, 1);
+        }
+        else if (id == kb_updatehp_c2s.MSGID)
+        {
+            var q = Read<kb_updatehp_c2s.Data>(body);
+            yield return new kb_updatehp_s2c.Data(q.heroid, q.hp);
+        }
+        else if (id == kb_updatemp_c2s.MSGID)
+        {
+            var q = Read<kb_updatemp_c2s.Data>(body);
+            yield return new kb_updatemp_s2c.Data(q.heroid, q.mp);
+        }
     }
 
     static ulong RoleId(string account) { ulong h = 1469598103; foreach (char ch in account) h = h * 31 + ch; return h % 1000000 + 1; }

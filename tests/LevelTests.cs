@@ -1,0 +1,102 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using msg_class;
+using UnityEngine;
+using Xunit;
+using static UnitFsmTests;
+
+// The KB jobs of the hub and the levels: the managers as Global creates them, messages handed on as
+// SocketBuffer.Dispatch_Msg does, the game server stand-in on loopback.
+[Collection("Unity")]
+public class LevelTests
+{
+    // Role 1: base hp 120 (column 17), bag 30 (9), mp 10 a cell (6), 3 cells (7, 18); products 3 and 5 add 5 a purchase.
+    static GameServer Managers()
+    {
+        Host.Reset();
+        PlayerPrefs.DeleteAll();
+        Table("PlayerInfo", Row(19, (0, "1"), (6, "10"), (7, "3"), (9, "30"), (17, "120"), (18, "3")));
+        Table("kbProductInfo", Row(25, (0, "3"), (18, "5")) + "\n" + Row(25, (0, "5"), (18, "5")));
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start(); int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+        var server = new GameServer(port, 0, ".");
+        server.Start();
+        var ui = new GameObject("__UI Root");
+        ui.AddComponent<UIRoot>();
+        var uim = ui.AddComponent<UIManager>();
+        uim._GlobalPanel = new GameObject("GlobalPanel");
+        uim.black_mask = new GameObject("mask").AddComponent<UISprite>();
+        new GameObject("wating").transform.parent = uim.black_mask.transform;
+        new GameObject("Message Container").AddComponent<MessageManager>();
+        new GameObject("Network Container").AddComponent<NetworkManager>().InitHttpUrl("http://127.0.0.1:" + port + "/");
+        new GameObject("MainGame").AddComponent<MainGame>().enabled = false;   // awake (the device address), not started
+        new GameObject("System Data").AddComponent<RoleAtrrMgr>();
+        var lua = new GameObject("LuaManager").AddComponent<LuaManager>();
+        Boot.Create();
+        lua.uluaMgr.DoString(File.ReadAllText(Shipped("Shard/txt/Shard/lua/LuaFunctions.lua")));   // the auth's MD5 string
+        var mgr = new GameObject("Manager Container");
+        mgr.AddComponent<SceneManager>();
+        mgr.AddComponent<ProtoManager>();
+        mgr.AddComponent<UnitManager>().roleTypeId = 1;
+        mgr.AddComponent<EventSystemManager>();
+        mgr.AddComponent<DataManager>();
+        mgr.AddComponent<BagManager>();
+        Host.Frame();   // Start: DataManager registers its listeners
+        return server;
+    }
+
+    class Boot : BaseLua { public static void Create() { CreateLua(); } }
+
+    static string Shipped(string file)
+    {
+        string d = System.AppContext.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(d, "data", "DataTabel"))) d = Path.GetDirectoryName(d);
+        return Path.Combine(d, "data", file);
+    }
+
+    static void Dispatch(IMarshal data, ushort id)
+    {
+        IProtocol p;
+        MessageManager.instance.GetMsg(id, out p);
+        p.Process(p.Unmarshal(p.Marshal(data)));
+    }
+
+    static bool Waiting { get { return UIManager.instance.black_mask.transform.Find("wating").gameObject.activeSelf; } }
+
+    static void Until(System.Func<bool> done)
+    {
+        for (int i = 0; i < 500 && !done(); i++) { Host.Frame(); Thread.Sleep(10); }
+    }
+
+    [Fact]
+    public void KbInitLoadsHpAndBagWeightFromTheRoleRow()
+    {
+        var server = Managers();
+        try
+        {
+            Dispatch(new kb_send_init_s2c.Data(), kb_send_init_s2c.MSGID);
+            Assert.Equal(120, DataManager.instance.playerAttr.hpValue);
+            Assert.Equal(120, DataManager.instance.playerAttr.hpMax);
+            Assert.Equal(30, DataManager.instance.playerAttr.b_weight);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+
+    [Fact]
+    public void StudySkillReplyClearsTheMask()
+    {
+        var server = Managers();
+        try
+        {
+            DataManager.instance.Send_kb_study_skill_c2s(7);
+            Assert.True(Waiting);
+            Until(() => !Waiting);
+            Assert.False(Waiting);
+            Assert.Contains(kb_study_skill_c2s.MSGID, server.Received);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+}
