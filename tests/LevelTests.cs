@@ -57,6 +57,30 @@ public class LevelTests
         return Path.Combine(d, "data", file);
     }
 
+    // The fight panel as its prefab brings it (widgets as blank children), awake and not started.
+    internal static panelFight FightPanel()
+    {
+        string dir = Path.Combine(Host.DataPath, "Resources", "Test");
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "panelFight.prefab"), "panelFight");
+        var panel = ((GameObject)Object.Instantiate(Resources.Load("Test/panelFight"))).GetComponent<panelFight>();
+        panel.enabled = false;
+        panel.curHPLabel.gameObject.AddComponent<TweenScale>();
+        panel.deliriousSlider.thumb = new GameObject().transform;
+        panel.thumbScale = new AnimationCurve();
+        return panel;
+    }
+
+    internal static Player Player()
+    {
+        var go = new GameObject("player");
+        go.SetActive(false);
+        var player = go.AddComponent<Player>();
+        player.protoID = 1;
+        go.SetActive(true);
+        return player;
+    }
+
     static void Dispatch(IMarshal data, ushort id)
     {
         IProtocol p;
@@ -96,6 +120,32 @@ public class LevelTests
             Until(() => !Waiting);
             Assert.False(Waiting);
             Assert.Contains(kb_study_skill_c2s.MSGID, server.Received);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+
+    [Fact]
+    public void LevelFinishSendsTheSaveAndItsReplyClearsTheMask()
+    {
+        var server = Managers();
+        try
+        {
+            Table("instance_level", Row(71, (0, "101011")));
+            ProtoManager.instance.Protoinstance_levelMgrTable.get();
+            new GameObject("Login").AddComponent<Login>().enabled = false;
+            new GameObject("fight").AddComponent<PlayerAnimController>();
+            FightPanel();
+            Player();
+            var end = new GameObject("panelFightResulte").AddComponent<panelFightResulte>();
+            end.enabled = false;
+            SceneManager.instance.currentSceneId = 101011;
+            SceneManager.instance.nextSceneId = 101099;   // not opened by this finish: no scene load follows
+
+            end.OnClickPassBtn();
+            Assert.True(Waiting);
+            Until(() => !Waiting);
+            Assert.False(Waiting);
+            Assert.Contains(kb_save_game_c2s.MSGID, server.Received);
         }
         finally { server.Stop(); Host.Reset(); }
     }
