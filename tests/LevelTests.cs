@@ -16,7 +16,6 @@ public class LevelTests
     // Role 1: base hp 120 (column 17), bag 30 (9), mp 10 a cell (6), 3 cells (7, 18); products 3 and 5 add 5 a purchase.
     static GameServer Managers()
     {
-        Host.Reset();
         PlayerPrefs.DeleteAll();
         Table("PlayerInfo", Row(19, (0, "1"), (6, "10"), (7, "3"), (9, "30"), (17, "120"), (18, "3")));
         Table("kbProductInfo", Row(25, (0, "3"), (18, "5")) + "\n" + Row(25, (0, "5"), (18, "5")));
@@ -41,6 +40,8 @@ public class LevelTests
         mgr.AddComponent<SceneManager>();
         mgr.AddComponent<ProtoManager>();
         mgr.AddComponent<UnitManager>().roleTypeId = 1;
+        mgr.AddComponent<ResourceManager>();
+        mgr.AddComponent<AudioManager>();
         mgr.AddComponent<EventSystemManager>();
         mgr.AddComponent<DataManager>();
         mgr.AddComponent<BagManager>();
@@ -75,8 +76,11 @@ public class LevelTests
     {
         var go = new GameObject("player");
         go.SetActive(false);
+        go.AddComponent<CapsuleCollider>();
+        go.AddComponent<Animator>();
         var player = go.AddComponent<Player>();
         player.protoID = 1;
+        go.AddComponent<PlayerAiController>();
         go.SetActive(true);
         return player;
     }
@@ -98,6 +102,7 @@ public class LevelTests
     [Fact]
     public void KbInitLoadsHpAndBagWeightFromTheRoleRow()
     {
+        Host.Reset();
         var server = Managers();
         try
         {
@@ -112,6 +117,7 @@ public class LevelTests
     [Fact]
     public void StudySkillReplyClearsTheMask()
     {
+        Host.Reset();
         var server = Managers();
         try
         {
@@ -127,11 +133,11 @@ public class LevelTests
     [Fact]
     public void LevelFinishSendsTheSaveAndItsReplyClearsTheMask()
     {
+        Host.Reset();
+        Table("instance_level", Row(71, (0, "101011")));
         var server = Managers();
         try
         {
-            Table("instance_level", Row(71, (0, "101011")));
-            ProtoManager.instance.Protoinstance_levelMgrTable.get();
             new GameObject("Login").AddComponent<Login>().enabled = false;
             new GameObject("fight").AddComponent<PlayerAnimController>();
             FightPanel();
@@ -146,6 +152,44 @@ public class LevelTests
             Until(() => !Waiting);
             Assert.False(Waiting);
             Assert.Contains(kb_save_game_c2s.MSGID, server.Received);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+
+    [Fact]
+    public void MonsterWhoseAiHasBegunLeavesBornAndItsHitCostsThePlayerHp()
+    {
+        Host.Reset();
+        Table("monstorInfo", Row(53, (0, "101"), (2, "100"), (28, "[201]"), (50, "2"), (52, "1")));   // attack 201, reach 1
+        Table("monstorAttackInfo", Row(16, (0, "201"), (2, "[3,2]"), (15, "20")));                    // a round 3 wide, 20 hp
+        var server = Managers();
+        try
+        {
+            Dispatch(new kb_send_init_s2c.Data(), kb_send_init_s2c.MSGID);   // the role's hp
+            UIManager.instance.mainCamera.gameObject.AddComponent<CameraEffect>();   // the hurt effects on the camera
+            UIManager.instance.mainCamera.gameObject.AddComponent<ViewColor>();
+            new GameObject("fight").AddComponent<PlayerAnimController>();
+            FightPanel();
+            var player = Player();
+            player.transform.position = new Vector3(0, 0, 1);
+            player.SelfData.CurrentWeapon = new ProtoitemMessage { release_effect = new List<int>() };   // bare hands (no weapon rows)
+            var go = new GameObject("npc");
+            go.SetActive(false);
+            go.AddComponent<Animator>();
+            go.AddComponent<NPC>().protoID = 101;
+            var ctl = go.AddComponent<NpcFsmController>();
+            ctl.aiInfo.Add(new AiProbabilityInfo());   // it attacks
+            var range = new GameObject("range");
+            range.AddComponent<BoxCollider>().size = Vector3.one * 4;
+            range.AddComponent<MonsterRangeTrigger>().npc = ctl;
+            go.SetActive(true);
+            Host.Frame();   // Start: the AI begins
+            Assert.Equal((int)NpcFightState.NpcFightState_Born, ctl.fsm.CurrentState);
+            go.GetComponent<Animator>().Play("idle");   // the born clip over, as its controller goes on
+            int hp = player.SelfData.currentHp;
+            for (int i = 0; i < 30 && player.SelfData.currentHp == hp; i++) Host.Frame();
+            Assert.NotEqual((int)NpcFightState.NpcFightState_Born, ctl.fsm.CurrentState);
+            Assert.Equal(hp - 20, player.SelfData.currentHp);
         }
         finally { server.Stop(); Host.Reset(); }
     }
