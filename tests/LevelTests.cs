@@ -14,11 +14,13 @@ using static UnitFsmTests;
 public class LevelTests
 {
     // Role 1: base hp 120 (column 17), bag 30 (9), mp 10 a cell (6), 3 cells (7, 18); products 3 and 5 add 5 a purchase.
-    static GameServer Managers()
+    static GameServer Managers(params (string name, string row)[] tables)
     {
         PlayerPrefs.DeleteAll();
+        StartGame.Install(Shipped(""));   // the shipped tables; the rows below are this job's own
         Table("PlayerInfo", Row(19, (0, "1"), (6, "10"), (7, "3"), (9, "30"), (17, "120"), (18, "3")));
         Table("kbProductInfo", Row(25, (0, "3"), (18, "5")) + "\n" + Row(25, (0, "5"), (18, "5")));
+        foreach (var (name, row) in tables) Table(name, row);
         var l = new TcpListener(IPAddress.Loopback, 0);
         l.Start(); int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
         var server = new GameServer(port, 0, ".");
@@ -134,8 +136,7 @@ public class LevelTests
     public void LevelFinishSendsTheSaveAndItsReplyClearsTheMask()
     {
         Host.Reset();
-        Table("instance_level", Row(71, (0, "101011")));
-        var server = Managers();
+        var server = Managers(("instance_level", Row(71, (0, "101011"))));
         try
         {
             new GameObject("Login").AddComponent<Login>().enabled = false;
@@ -160,9 +161,8 @@ public class LevelTests
     public void MonsterWhoseAiHasBegunLeavesBornAndItsHitCostsThePlayerHp()
     {
         Host.Reset();
-        Table("monstorInfo", Row(53, (0, "101"), (2, "100"), (28, "[201]"), (50, "2"), (52, "1")));   // attack 201, reach 1
-        Table("monstorAttackInfo", Row(16, (0, "201"), (2, "[3,2]"), (15, "20")));                    // a round 3 wide, 20 hp
-        var server = Managers();
+        var server = Managers(("monstorInfo", Row(53, (0, "101"), (2, "100"), (28, "[201]"), (50, "2"), (52, "1"))),   // attack 201, reach 1
+                              ("monstorAttackInfo", Row(16, (0, "201"), (2, "[3,2]"), (15, "20"))));                    // a round 3 wide, 20 hp
         try
         {
             Dispatch(new kb_send_init_s2c.Data(), kb_send_init_s2c.MSGID);   // the role's hp
