@@ -398,6 +398,7 @@ public partial class panelFight : Singleton<panelFight>
 		{
 			EnterItemButton.SetActive( false );
 		}
+		initBuff_LevelStart();
 	}
 
 	void OnEnabel()

@@ -193,4 +193,33 @@ public class LevelTests
         }
         finally { server.Stop(); Host.Reset(); }
     }
+
+    [Fact]
+    public void LevelStartAddsTheBuffsOfTheHeroesEquipment()
+    {
+        Host.Reset();
+        var server = Managers(("ItemInfo", Row(53, (0, "5001"), (39, "7"))),           // item 5001 carries buff group 7
+                              ("buff_group", Row(6, (0, "7"), (3, "[70]"))),
+                              ("buff", Row(14, (0, "70"), (13, "1"))),
+                              ("buff_asset", Row(10, (0, "1"))));
+        try
+        {
+            var sys = GameObject.Find("System Data");
+            sys.AddComponent<HeroAttrMgr>();
+            sys.AddComponent<ItemManager>();
+            sys.AddComponent<BuffManager>();
+            new GameObject("panelFightFunction").AddComponent<panelFightFunction>().enabled = false;
+            var hero = new GameObject("hero");
+            hero.SetActive(false);
+            UnitManager.instance.mainPlayer = hero.AddComponent<PlayerController>();   // the hero-mode main player the buffs go to
+            Host.Frame();   // Start: the managers' listeners
+            Dispatch(new init_heros_s2c.Data(new List<hero> { new hero(0, new List<kv>()) }, new List<hero_skill>(), new List<hero_giftnum>()), init_heros_s2c.MSGID);
+            Dispatch(new init_package_s2c.Data(new List<itemdata> { new itemdata { itemid = 1, protoid = 5001, num = 1 } }), init_package_s2c.MSGID);
+
+            FightPanel();   // the level's fight panel comes up
+
+            Assert.Contains(ioo.BuffManager.DictHeroBuffData[0], b => b.ProtoBuffData.id == 70);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
 }
