@@ -75,7 +75,7 @@ public class UnitFsmTests
         npc.protoID = 101;
         var ctl = go.AddComponent<NpcFsmController>();
         go.SetActive(true);   // NPC.OnEnable: its data from row 101
-        ctl.Initialize(npc);
+        Host.Frame();         // Start: BeginAI builds the machine
         int born = (int)NpcFightState.NpcFightState_Born, attack = (int)NpcFightState.NpcFightState_Attack;
         var group = new AttackGroupInfo { group = new List<int>() };
         ctl.fsm.ChangeState(born);
