@@ -23,7 +23,7 @@ public class LevelTests
         foreach (var (name, row) in tables) Table(name, row);
         var l = new TcpListener(IPAddress.Loopback, 0);
         l.Start(); int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-        var server = new GameServer(port, 0, ".");
+        var server = new GameServer(port, 0, Shipped(""));
         server.Start();
         var ui = new GameObject("__UI Root");
         ui.AddComponent<UIRoot>();
@@ -209,9 +209,9 @@ public class LevelTests
             sys.AddComponent<ItemManager>();
             sys.AddComponent<BuffManager>();
             new GameObject("panelFightFunction").AddComponent<panelFightFunction>().enabled = false;
-            var hero = new GameObject("hero");
-            hero.SetActive(false);
-            UnitManager.instance.mainPlayer = hero.AddComponent<PlayerController>();   // the hero-mode main player the buffs go to
+            var main = new GameObject("hero");
+            main.SetActive(false);
+            UnitManager.instance.mainPlayer = main.AddComponent<PlayerController>();   // the hero-mode main player the buffs go to
             Host.Frame();   // Start: the managers' listeners
             Dispatch(new init_heros_s2c.Data(new List<hero> { new hero(0, new List<kv>()) }, new List<hero_skill>(), new List<hero_giftnum>()), init_heros_s2c.MSGID);
             Dispatch(new init_package_s2c.Data(new List<itemdata> { new itemdata { itemid = 1, protoid = 5001, num = 1 } }), init_package_s2c.MSGID);
