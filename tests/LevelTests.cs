@@ -1,0 +1,225 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using msg_class;
+using UnityEngine;
+using Xunit;
+using static UnitFsmTests;
+
+// The KB jobs of the hub and the levels: the managers as Global creates them, messages handed on as
+// SocketBuffer.Dispatch_Msg does, the game server stand-in on loopback.
+[Collection("Unity")]
+public class LevelTests
+{
+    // Role 1: base hp 120 (column 17), bag 30 (9), mp 10 a cell (6), 3 cells (7, 18); products 3 and 5 add 5 a purchase.
+    static GameServer Managers(params (string name, string row)[] tables)
+    {
+        PlayerPrefs.DeleteAll();
+        StartGame.Install(Shipped(""));   // the shipped tables; the rows below are this job's own
+        Table("PlayerInfo", Row(19, (0, "1"), (6, "10"), (7, "3"), (9, "30"), (17, "120"), (18, "3")));
+        Table("kbProductInfo", Row(25, (0, "3"), (18, "5")) + "\n" + Row(25, (0, "5"), (18, "5")));
+        foreach (var (name, row) in tables) Table(name, row);
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start(); int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+        var server = new GameServer(port, 0, Shipped(""));
+        server.Start();
+        var ui = new GameObject("__UI Root");
+        ui.AddComponent<UIRoot>();
+        var uim = ui.AddComponent<UIManager>();
+        uim._GlobalPanel = new GameObject("GlobalPanel");
+        uim.black_mask = new GameObject("mask").AddComponent<UISprite>();
+        new GameObject("wating").transform.parent = uim.black_mask.transform;
+        new GameObject("Message Container").AddComponent<MessageManager>();
+        new GameObject("Network Container").AddComponent<NetworkManager>().InitHttpUrl("http://127.0.0.1:" + port + "/");
+        new GameObject("MainGame").AddComponent<MainGame>().enabled = false;   // awake (the device address), not started
+        new GameObject("System Data").AddComponent<RoleAtrrMgr>();
+        var lua = new GameObject("LuaManager").AddComponent<LuaManager>();
+        Boot.Create();
+        lua.uluaMgr.DoString(File.ReadAllText(Shipped("Shard/txt/Shard/lua/LuaFunctions.lua")));   // the auth's MD5 string
+        var mgr = new GameObject("Manager Container");
+        mgr.AddComponent<SceneManager>();
+        mgr.AddComponent<ProtoManager>();
+        mgr.AddComponent<UnitManager>().roleTypeId = 1;
+        mgr.AddComponent<ResourceManager>();
+        mgr.AddComponent<AudioManager>();
+        mgr.AddComponent<EventSystemManager>();
+        mgr.AddComponent<DataManager>();
+        mgr.AddComponent<BagManager>();
+        Host.Frame();   // Start: DataManager registers its listeners
+        return server;
+    }
+
+    class Boot : BaseLua { public static void Create() { CreateLua(); } }
+
+    static string Shipped(string file)
+    {
+        string d = System.AppContext.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(d, "data", "DataTabel"))) d = Path.GetDirectoryName(d);
+        return Path.Combine(d, "data", file);
+    }
+
+    // The fight panel as its prefab brings it (widgets as blank children), awake and not started.
+    internal static panelFight FightPanel()
+    {
+        string dir = Path.Combine(Host.DataPath, "Resources", "Test");
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "panelFight.prefab"), "panelFight");
+        var panel = ((GameObject)Object.Instantiate(Resources.Load("Test/panelFight"))).GetComponent<panelFight>();
+        panel.enabled = false;
+        panel.curHPLabel.gameObject.AddComponent<TweenScale>();
+        panel.deliriousSlider.thumb = new GameObject().transform;
+        panel.thumbScale = new AnimationCurve();
+        return panel;
+    }
+
+    internal static Player Player()
+    {
+        var go = new GameObject("player");
+        go.SetActive(false);
+        go.AddComponent<CapsuleCollider>();
+        go.AddComponent<Animator>();
+        var player = go.AddComponent<Player>();
+        player.protoID = 1;
+        go.AddComponent<PlayerAiController>();
+        go.SetActive(true);
+        return player;
+    }
+
+    static void Dispatch(IMarshal data, ushort id)
+    {
+        IProtocol p;
+        MessageManager.instance.GetMsg(id, out p);
+        p.Process(p.Unmarshal(p.Marshal(data)));
+    }
+
+    static bool Waiting { get { return UIManager.instance.black_mask.transform.Find("wating").gameObject.activeSelf; } }
+
+    static void Until(System.Func<bool> done)
+    {
+        for (int i = 0; i < 500 && !done(); i++) { Host.Frame(); Thread.Sleep(10); }
+    }
+
+    [Fact]
+    public void KbInitLoadsHpAndBagWeightFromTheRoleRow()
+    {
+        Host.Reset();
+        var server = Managers();
+        try
+        {
+            Dispatch(new kb_send_init_s2c.Data(), kb_send_init_s2c.MSGID);
+            Assert.Equal(120, DataManager.instance.playerAttr.hpValue);
+            Assert.Equal(120, DataManager.instance.playerAttr.hpMax);
+            Assert.Equal(30, DataManager.instance.playerAttr.b_weight);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+
+    [Fact]
+    public void StudySkillReplyClearsTheMask()
+    {
+        Host.Reset();
+        var server = Managers();
+        try
+        {
+            DataManager.instance.Send_kb_study_skill_c2s(7);
+            Assert.True(Waiting);
+            Until(() => !Waiting);
+            Assert.False(Waiting);
+            Assert.Contains(kb_study_skill_c2s.MSGID, server.Received);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+
+    [Fact]
+    public void LevelFinishSendsTheSaveAndItsReplyClearsTheMask()
+    {
+        Host.Reset();
+        var server = Managers(("instance_level", Row(71, (0, "101011"))));
+        try
+        {
+            new GameObject("Login").AddComponent<Login>().enabled = false;
+            new GameObject("fight").AddComponent<PlayerAnimController>();
+            FightPanel();
+            Player();
+            var end = new GameObject("panelFightResulte").AddComponent<panelFightResulte>();
+            end.enabled = false;
+            SceneManager.instance.currentSceneId = 101011;
+            SceneManager.instance.nextSceneId = 101099;   // not opened by this finish: no scene load follows
+
+            end.OnClickPassBtn();
+            Assert.True(Waiting);
+            Until(() => !Waiting);
+            Assert.False(Waiting);
+            Assert.Contains(kb_save_game_c2s.MSGID, server.Received);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+
+    [Fact]
+    public void MonsterWhoseAiHasBegunLeavesBornAndItsHitCostsThePlayerHp()
+    {
+        Host.Reset();
+        var server = Managers(("monstorInfo", Row(53, (0, "101"), (2, "100"), (28, "[201]"), (50, "2"), (52, "1"))),   // attack 201, reach 1
+                              ("monstorAttackInfo", Row(16, (0, "201"), (2, "[3,2]"), (15, "20"))));                    // a round 3 wide, 20 hp
+        try
+        {
+            Dispatch(new kb_send_init_s2c.Data(), kb_send_init_s2c.MSGID);   // the role's hp
+            UIManager.instance.mainCamera.gameObject.AddComponent<CameraEffect>();   // the hurt effects on the camera
+            UIManager.instance.mainCamera.gameObject.AddComponent<ViewColor>();
+            new GameObject("fight").AddComponent<PlayerAnimController>();
+            FightPanel();
+            var player = Player();
+            player.transform.position = new Vector3(0, 0, 1);
+            player.SelfData.CurrentWeapon = new ProtoitemMessage { release_effect = new List<int>() };   // bare hands (no weapon rows)
+            var go = new GameObject("npc");
+            go.SetActive(false);
+            go.AddComponent<Animator>();
+            go.AddComponent<NPC>().protoID = 101;
+            var ctl = go.AddComponent<NpcFsmController>();
+            ctl.aiInfo.Add(new AiProbabilityInfo());   // it attacks
+            var range = new GameObject("range");
+            range.AddComponent<BoxCollider>().size = Vector3.one * 4;
+            range.AddComponent<MonsterRangeTrigger>().npc = ctl;
+            go.SetActive(true);
+            Host.Frame();   // Start: the AI begins
+            Assert.Equal((int)NpcFightState.NpcFightState_Born, ctl.fsm.CurrentState);
+            go.GetComponent<Animator>().Play("idle");   // the born clip over, as its controller goes on
+            int hp = player.SelfData.currentHp;
+            for (int i = 0; i < 30 && player.SelfData.currentHp == hp; i++) Host.Frame();
+            Assert.NotEqual((int)NpcFightState.NpcFightState_Born, ctl.fsm.CurrentState);
+            Assert.Equal(hp - 20, player.SelfData.currentHp);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+
+    [Fact]
+    public void LevelStartAddsTheBuffsOfTheHeroesEquipment()
+    {
+        Host.Reset();
+        var server = Managers(("ItemInfo", Row(53, (0, "5001"), (39, "7"))),           // item 5001 carries buff group 7
+                              ("buff_group", Row(6, (0, "7"), (3, "[70]"))),
+                              ("buff", Row(14, (0, "70"), (13, "1"))),
+                              ("buff_asset", Row(10, (0, "1"))));
+        try
+        {
+            var sys = GameObject.Find("System Data");
+            sys.AddComponent<HeroAttrMgr>();
+            sys.AddComponent<ItemManager>();
+            sys.AddComponent<BuffManager>();
+            new GameObject("panelFightFunction").AddComponent<panelFightFunction>().enabled = false;
+            var main = new GameObject("hero");
+            main.SetActive(false);
+            UnitManager.instance.mainPlayer = main.AddComponent<PlayerController>();   // the hero-mode main player the buffs go to
+            Host.Frame();   // Start: the managers' listeners
+            Dispatch(new init_heros_s2c.Data(new List<hero> { new hero(0, new List<kv>()) }, new List<hero_skill>(), new List<hero_giftnum>()), init_heros_s2c.MSGID);
+            Dispatch(new init_package_s2c.Data(new List<itemdata> { new itemdata { itemid = 1, protoid = 5001, num = 1 } }), init_package_s2c.MSGID);
+
+            FightPanel();   // the level's fight panel comes up
+
+            Assert.Contains(ioo.BuffManager.DictHeroBuffData[0], b => b.ProtoBuffData.id == 70);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+}
