@@ -30,7 +30,7 @@ public static class StartGame
     /// <summary>
     /// Puts the data where the game reads it, encoded as the game expects: each DataTabel/&lt;table&gt;.txt as a
     /// one-asset bundle, each folder &lt;Type&gt;/&lt;ext&gt;/&lt;Name&gt;/ as the bundle &lt;Type&gt;/&lt;ext&gt;/&lt;Name&gt;.u3d
-    /// (a zip of its files), and the local version file.
+    /// (a zip of its files), the blank scene bundles under Scene/ as they are, and the local version file.
     /// </summary>
     public static void Install(string data)
     {
@@ -40,13 +40,15 @@ public static class StartGame
         foreach (string dir in Directory.GetDirectories(data, "*", SearchOption.AllDirectories))
         {
             string name = Path.GetRelativePath(data, dir).Replace('\\', '/');
-            if (name.Split('/').Length != 3 || name.StartsWith("Resources/")) continue;
+            if (name.Split('/').Length != 3 || name.StartsWith("Resources/") || name.StartsWith("Scene/")) continue;
             var zip = new MemoryStream();
             using (var z = new ZipArchive(zip, ZipArchiveMode.Create, true))
                 foreach (string f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
                     z.CreateEntryFromFile(f, Path.GetRelativePath(dir, f).Replace('\\', '/'));
             Put(root + name + ".u3d", zip.ToArray());
         }
+        foreach (string f in Directory.GetFiles(Path.Combine(data, "Scene"), "*.u3d", SearchOption.AllDirectories))   // blank scene bundles
+            Put(root + Path.GetRelativePath(data, f).Replace('\\', '/'), File.ReadAllBytes(f));
         File.Copy(Path.Combine(data, "version.txt"), Config.LOCAL_RES_PATH + Config.VERSION_FILE, true);
         foreach (string f in Directory.GetFiles(Path.Combine(data, "Resources"), "*", SearchOption.AllDirectories))
         {
