@@ -86,8 +86,12 @@ public static class StartGame
         main.SetActive(false);
         main.AddComponent<AudioSource>();
         main.AddComponent<MainGame>()._mUIRoot = root;
-        new GameObject("_GlobalInstance").AddComponent<AudioSource>();
-        new GameObject("SdkManagers").AddComponent<SdkManagers>();
+        var global = new GameObject("_GlobalInstance");
+        global.AddComponent<AudioSource>();
+        global.AddComponent<dontThisObj>();   // kept across level loads, as LoadScene needs it
+        var sdk = new GameObject("SdkManagers");
+        sdk.AddComponent<SdkManagers>();
+        sdk.AddComponent<dontThisObj>();      // the SDK root, kept across level loads
         root.SetActive(true);
         main.SetActive(true);
     }
