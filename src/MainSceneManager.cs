@@ -63,7 +63,6 @@ public class MainSceneManager : Singleton<MainSceneManager>, IManagerBase
     {
         foreach (GameObject chunk in chunks.Values) Destroy(chunk);
         chunks.Clear();
-        lastChunkName = null;
     }
 
     public void OnNetReConnectSuccess()
