@@ -4,7 +4,10 @@
 // An entry named *.prefab loads as a blank GameObject named after it, with the components whose type names
 // its text lists one per line (their public object fields get blank children, Material fields a blank material);
 // a line "field [n] Type..." gives the object field of the component listed above it the listed components on its
-// blank child, or its List<> field n blank children named 0..n-1 carrying them as entries. Any other entry loads as a TextAsset.
+// blank child, or its List<> field n blank children named 0..n-1 carrying them as entries (a type the child has already
+// gets blank children for its own fields); "field ./a/b Type..." puts them on the child at path a/b under the field's child
+// (or under each list entry), made blank as needed; "field -" leaves the field empty;
+// a line "./a/b Type..." puts them on the prefab's own child a/b. Any other entry loads as a TextAsset.
 // A GameObject (or component) asked for and not present is a blank placeholder GameObject named after it.
 // Resources.Load reads <Host.DataPath>/Resources/<path>.<any extension> if present.
 using System;
@@ -49,22 +52,44 @@ namespace UnityEngine
                 }
         }
 
-        // "field [n] Type...": the components go on the field's blank child, or on n new blank children added to its list.
+        // "field [n] Type...": the components go on the field's blank child, or on n new blank children added to its list;
+        // a type the child already has gets blank children for its own object fields.
+        // "field ./a/b Type...": they go on the child a/b (made blank as needed) of the field's child or of each list entry.
         static void Fill(Component c, string[] w)
         {
             var f = c?.GetType().GetField(w[0]);
             if (f == null) return;
+            if (w[1] == "-") { var b = f.GetValue(c) as Component; f.SetValue(c, null); if (b) b.transform.parent = null; return; }
+            if (w[1].StartsWith("./"))
+            {
+                var v = f.GetValue(c);
+                foreach (var e in v is System.Collections.IList es ? es.Cast<object>() : new[] { v })
+                    Child((e as GameObject ?? ((Component)e).gameObject).transform, w[1], w.Skip(2));
+                return;
+            }
             bool list = int.TryParse(w[1], out int n);
             for (int i = 0; i < (list ? n : 1); i++)
             {
                 var o = f.GetValue(c);
                 var g = list ? new GameObject(i.ToString(), true) : o as GameObject ?? ((Component)o).gameObject;
-                foreach (var t in w.Skip(list ? 2 : 1)) g.AddComponent(t);
+                foreach (var t in w.Skip(list ? 2 : 1)) if (!list && g.GetComponent(t) != null) Blank(g.GetComponent(t)); else g.AddComponent(t);
                 if (!list) continue;
                 g.transform.parent = c.transform;
                 var et = f.FieldType.GetGenericArguments()[0];
                 ((System.Collections.IList)o).Add(et == typeof(GameObject) ? (object)g : et == typeof(Transform) ? g.transform : g.GetComponent(et) ?? g.AddComponent(et));
             }
+        }
+
+        // The child at path "./a/b" under t, made blank as needed, given the components.
+        static void Child(Transform t, string path, IEnumerable<string> types)
+        {
+            foreach (var s in path.Substring(2).Split('/'))
+            {
+                var ch = t.Find(s);
+                if (ch == null) { ch = new GameObject(s, true).transform; ch.parent = t; }
+                t = ch;
+            }
+            foreach (var ty in types) t.gameObject.AddComponent(ty);
         }
 
         internal static Object Make(string name, string ext, byte[] data, Type t)
@@ -79,7 +104,8 @@ namespace UnityEngine
                 if (data != null) foreach (var l in TextAsset.Decode(data).Split('\n'))
                     {
                         var w = l.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-                        if (w.Length == 1) Blank(last = go.AddComponent(w[0])); else if (w.Length > 1) Fill(last, w);
+                        if (w.Length > 0 && w[0].StartsWith("./")) Child(go.transform, w[0], w.Skip(1));
+                        else if (w.Length == 1) Blank(last = go.AddComponent(w[0])); else if (w.Length > 1) Fill(last, w);
                     }
                 return go;
             }
