@@ -880,6 +880,7 @@ public partial class NpcController : UnitController
     public override void init(ulong nEntityId, int protoID = 0)
     {
         this.npcProtoID = (int)protoID;
+        this.npcEntityId = (long)nEntityId;
         this.characterCtrl = this.GetComponent<CharacterController>();
         _presenter.init();
         _fighter.init();

@@ -25,6 +25,8 @@ public class UICamera : MonoBehaviour
     public static Vector2 lastTouchPosition;
     public static Vector3 lastWorldPosition;
     public static bool isOverUI;
+
+    void Update() { currentCamera = GetComponent<Camera>(); }   // the camera of the frame's events, as NGUI sets it processing input
 }
 
 public class UIEventListener : MonoBehaviour
