@@ -39,6 +39,9 @@ public class ArenaTests
         server.Start();
         StartGame.Install(data);
         UnitFsmTests.Table("defaultdata", "3001\t[]\t[]\t[1]\n3002\t[]\t[]\t[0.5]");   // a fighter's break-defence factor and crit cap
+        // The heroes' ground combo (skill 1, type 1): six steps of action 1, one hit 0.2 s in, a sector (radius 3, all round, height 3).
+        UnitFsmTests.Table("skill", UnitFsmTests.Row(27, (0, "1"), (10, "[1,1,1,1,1,1]"), (14, "1")));
+        UnitFsmTests.Table("skill_action", UnitFsmTests.Row(20, (0, "1"), (2, "[0.2]"), (5, "{0,0,0}"), (6, "[3,360,3]"), (7, "[1]"), (8, "[0]"), (9, "[1]"), (10, "[1]"), (11, "[0]"), (12, "[0]"), (13, "[0]")));
         UnitFsmTests.Table("ItemInfo", string.Join("\t", new string[40]).Replace("\t", "0\t") + "0");   // item 0 (no clothes): no model
         var last = Login.instance;   // a singleton outlives Host.Reset: wait for the new one
         StartGame.Scene();
@@ -51,7 +54,7 @@ public class ArenaTests
         Until(() => ioo.LoginClass.bEnterGame);
         // The role's heroes and lineup, handed on as SocketBuffer.Dispatch_Msg does: hero 11 (hp 100) leads class 1.
         var attrs = new List<kv> { new kv((short)MSG_KEY_VALUE.KEY_HERO_PROTOID, 1), new kv((short)MSG_KEY_VALUE.KEY_HPMAX, 100) };
-        Hand(init_heros_s2c.MSGID, new init_heros_s2c.Data(new List<hero> { new hero(11, attrs) }, new List<hero_skill>(), new List<hero_giftnum>()));
+        Hand(init_heros_s2c.MSGID, new init_heros_s2c.Data(new List<hero> { new hero(11, attrs) }, new List<hero_skill> { new hero_skill(11, 1, 1) }, new List<hero_giftnum>()));
         Hand(role_battlepos_s2c.MSGID, new role_battlepos_s2c.Data(new List<battlepos> { new battlepos(1, 11) }));
         return server;
     }
@@ -86,6 +89,9 @@ public class ArenaTests
     [Fact]
     public void ArenaFightFromTheJoinReplyEndsWithAResultSentToLua()
     {
+        var errors = new List<string>();
+        Application.LogCallback cb = (m, st, t) => { if (t == LogType.Exception) errors.Add(m + "\n" + st); };
+        Application.logMessageReceived += cb;
         // What the arena scene (a blank bundle) holds: its camera path.
         Host.LevelLoaded = n => { if (n == "31401") new GameObject("path").AddComponent<CameraPathBezierAnimator>().transform.parent = new GameObject("CameraPath") { tag = "CameraPath" }.transform; };
         var server = LoggedIn();
@@ -117,10 +123,13 @@ public class ArenaTests
             panel.UIEffectEnd(panel.EffectGameStart);   // the start effect's end
             Until(() => panel.fight.gameOver);
             Assert.Equal("foe", panel.otherTeamNameLab.text);   // the opponent found by the rank the join reply carries
-            Assert.Equal(new[] { 1, 2 }, new[] { panel.fight[1], panel.fight[2] }.Select(c => Assert.Single(c).selfController.Profession));
+            var fighters = new[] { panel.fight[1], panel.fight[2] }.Select(c => Assert.Single(c)).ToArray();
+            Assert.Equal(new[] { 1, 2 }, fighters.Select(f => f.selfController.Profession));
+            Assert.All(fighters, f => Assert.NotNull(f.fsm));   // their AI begun
             Assert.Contains(ioo.ArenaManager.ResultValue, new[] { 1, 2, 3 });
             Assert.Equal((long)ioo.ArenaManager.ResultValue, Convert.ToInt64(lua.DoString("return ArenaResult")[0]));
+            Assert.Empty(errors);
         }
-        finally { Host.LevelLoaded = null; server.Stop(); Host.Reset(); }
+        finally { Application.logMessageReceived -= cb; Host.LevelLoaded = null; server.Stop(); Host.Reset(); }
     }
 }
