@@ -38,7 +38,6 @@ public class ArenaTests
         var server = new GameServer(new Uri("http://" + Environment.GetEnvironmentVariable("GAME_HOST")).Port, Config.CENTER_SERVER_IPPort, data) { Activated = true };
         server.Start();
         StartGame.Install(data);
-        UnitFsmTests.Table("defaultdata", "3001\t[]\t[]\t[1]\n3002\t[]\t[]\t[0.5]");   // a fighter's break-defence factor and crit cap
         // The heroes' ground combo (skill 1, type 1): six steps of action 1, one hit 0.2 s in, a sector (radius 3, all round, height 3).
         UnitFsmTests.Table("skill", UnitFsmTests.Row(27, (0, "1"), (10, "[1,1,1,1,1,1]"), (14, "1")));
         UnitFsmTests.Table("skill_action", UnitFsmTests.Row(20, (0, "1"), (2, "[0.2]"), (5, "{0,0,0}"), (6, "[3,360,3]"), (7, "[1]"), (8, "[0]"), (9, "[1]"), (10, "[1]"), (11, "[0]"), (12, "[0]"), (13, "[0]")));
@@ -105,19 +104,10 @@ public class ArenaTests
             Until(() => ioo.ArenaManager._data != null);
             Assert.Equal("arean", ioo.mainSceneManager.LastChunkName);
             lua.DoString("luanet.import_type('SceneManager').instance:LoadScene(luanet.import_type('ArenaManager').instance.arenaScene.instanceid) luanet.import_type('UIManager').instance:showUIPanel('panelPKFight', 1, 9)");
-            // What the placeholder panel lacks: its own manager only (not the blank child), the icon templates with
-            // their effect names, the start effect's name.
+            // What the placeholder panel lacks: its icon templates' effect names (none), the start effect's name.
             var panel = UnityEngine.Object.FindObjectOfType<panelPKFight>();
-            UnityEngine.Object.Destroy(panel.fight.gameObject);
-            Func<GameObject> icon = () =>
-            {
-                var c = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/ArenaIcon"))).GetComponent<ArenaIconController>();
+            foreach (var c in new[] { panel.heroItem, panel.equipItem }.Select(g => g.GetComponent<ArenaIconController>()))
                 c.playerSkillEffectName = c.petSkillEffectName = "";
-                c.transform.parent = panel.transform;
-                return c.gameObject;
-            };
-            panel.heroItem = icon();
-            panel.equipItem = icon();
             panel.EffectGameStart.name = "Effect_UI_GameStart";
             Until(() => panel.GetComponent<ArenaFightManager>()[1] != null);   // the arena scene created: its fighters made
             panel.UIEffectEnd(panel.EffectGameStart);   // the start effect's end
