@@ -115,7 +115,7 @@ public class ArenaTests
             Assert.Equal("foe", panel.otherTeamNameLab.text);   // the opponent found by the rank the join reply carries
             var fighters = new[] { panel.fight[1], panel.fight[2] }.Select(c => Assert.Single(c)).ToArray();
             Assert.Equal(new[] { 1, 2 }, fighters.Select(f => f.selfController.Profession));
-            Assert.All(fighters, f => Assert.NotNull(f.fsm));   // their AI begun
+            Assert.All(fighters, f => Assert.NotNull(f.targetController));   // their AI begun: each found its foe
             Assert.Contains(ioo.ArenaManager.ResultValue, new[] { 1, 2, 3 });
             Assert.Equal((long)ioo.ArenaManager.ResultValue, Convert.ToInt64(lua.DoString("return ArenaResult")[0]));
             Assert.Empty(errors);
