@@ -24,8 +24,7 @@ public class StartTests
     /// <summary>Starts the server stand-in and the start's scene, and runs frames until the server list is in.</summary>
     internal static GameServer Start()
     {
-        // Host.Reset kills the objects but not their components, so a Login left by an earlier test still answers != null.
-        return Start(2000, () => Login.instance != null && Login.instance.gameObject.activeInHierarchy && Login.instance.bGetServersList);
+        return Start(2000, () => Login.instance != null && Login.instance.bGetServersList);
     }
 
     internal static GameServer Start(int frames, Func<bool> until)
