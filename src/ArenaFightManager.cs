@@ -252,7 +252,7 @@ public class ArenaFightManager : MonoBehaviour
             player.init(heroData == null ? ioo.roleAttrManager.cur_select_hero_id[ids[i]] : 0, 0);
             player.Profession = ids[i];
             player.campID = campIDs[i];
-            if (heroData != null) player.heroData = heroData;
+            if (heroData != null) { player.heroData = heroData; player.fighter.init(); }   // the fight part reads the opponent's combos
             aiController = obj.AddComponent<ArenaFightController>();
             aiController.selfController = player;
 

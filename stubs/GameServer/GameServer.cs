@@ -147,8 +147,8 @@ public class GameServer
             lock (ClientLogSteps) ClientLogSteps.Add(step);
             Console.WriteLine("server: client log step " + step);
         }
-        else if (id == arena_joinpk_c2s.MSGID)    // arena: the challenged rank's team, one profession-2 hero (hp 100)
-            yield return new arena_joinpk_s2c.Data(100, Read<arena_joinpk_c2s.Data>(body).targetno, new List<view_hero> { new view_hero(2, 100, 1, 0, new List<view_hero_skill>(), new List<view_hero_equip>(), new List<kv> { new kv((short)MSG_KEY_VALUE.KEY_HPMAX, 100) }) });
+        else if (id == arena_joinpk_c2s.MSGID)    // arena: the challenged rank's team, one profession-2 hero (hp 100, skill 1)
+            yield return new arena_joinpk_s2c.Data(100, Read<arena_joinpk_c2s.Data>(body).targetno, new List<view_hero> { new view_hero(2, 100, 1, 0, new List<view_hero_skill> { new view_hero_skill(1, 1) }, new List<view_hero_equip>(), new List<kv> { new kv((short)MSG_KEY_VALUE.KEY_HPMAX, 100) }) });
         else if (id == jjc_join_room_c2s.MSGID)   // real-time room (TCP): the joiner starts at the origin
             yield return new jjc_join_room_s2c.Data(new jjcpos(Read<jjc_join_room_c2s.Data>(body).roleid, 0, 0, 0));
         else if (id == jjc_position_c2s.MSGID)    // a position is echoed to the room (msgid, auth, position, roomid)
