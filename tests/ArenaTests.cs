@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using msg_class;
 using UnityEngine;
@@ -14,13 +11,6 @@ using Xunit;
 [Collection("Unity")]
 public class ArenaTests
 {
-    static int FreePort()
-    {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-        return p;
-    }
-
     static void Until(Func<bool> done)
     {
         for (int i = 0; i < 2000 && !done(); i++) { Host.Frame(); Thread.Sleep(5); }
@@ -31,10 +21,8 @@ public class ArenaTests
     static GameServer LoggedIn()
     {
         Host.Reset();
-        string data = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(data, "data", "DataTabel"))) data = Path.GetDirectoryName(data);
-        data = Path.Combine(data, "data");
-        Config.CENTER_SERVER_IPPort = FreePort();
+        string data = StartTests.Shipped("");
+        Config.CENTER_SERVER_IPPort = StartTests.FreePort();
         var server = new GameServer(new Uri("http://" + Environment.GetEnvironmentVariable("GAME_HOST")).Port, Config.CENTER_SERVER_IPPort, data) { Activated = true };
         server.Start();
         StartGame.Install(data);

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using msg_class;
 using UnityEngine;
@@ -17,13 +15,12 @@ public class LevelTests
     static GameServer Managers(params (string name, string row)[] tables)
     {
         PlayerPrefs.DeleteAll();
-        StartGame.Install(Shipped(""));   // the shipped tables; the rows below are this job's own
+        StartGame.Install(StartTests.Shipped(""));   // the shipped tables; the rows below are this job's own
         Table("PlayerInfo", Row(19, (0, "1"), (6, "10"), (7, "3"), (9, "30"), (17, "120"), (18, "3")));
         Table("kbProductInfo", Row(25, (0, "3"), (18, "5")) + "\n" + Row(25, (0, "5"), (18, "5")));
         foreach (var (name, row) in tables) Table(name, row);
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start(); int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-        var server = new GameServer(port, 0, Shipped(""));
+        int port = StartTests.FreePort();
+        var server = new GameServer(port, 0, StartTests.Shipped(""));
         server.Start();
         var ui = new GameObject("__UI Root");
         ui.AddComponent<UIRoot>();
@@ -37,7 +34,7 @@ public class LevelTests
         new GameObject("System Data").AddComponent<RoleAtrrMgr>();
         var lua = new GameObject("LuaManager").AddComponent<LuaManager>();
         Boot.Create();
-        lua.uluaMgr.DoString(File.ReadAllText(Shipped("Shard/txt/Shard/lua/LuaFunctions.lua")));   // the auth's MD5 string
+        lua.uluaMgr.DoString(File.ReadAllText(StartTests.Shipped("Shard/txt/Shard/lua/LuaFunctions.lua")));   // the auth's MD5 string
         var mgr = new GameObject("Manager Container");
         mgr.AddComponent<SceneManager>();
         mgr.AddComponent<ProtoManager>();
@@ -52,13 +49,6 @@ public class LevelTests
     }
 
     class Boot : BaseLua { public static void Create() { CreateLua(); } }
-
-    static string Shipped(string file)
-    {
-        string d = System.AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(d, "data", "DataTabel"))) d = Path.GetDirectoryName(d);
-        return Path.Combine(d, "data", file);
-    }
 
     // The fight panel as its prefab brings it (widgets as blank children), awake and not started.
     internal static panelFight FightPanel()

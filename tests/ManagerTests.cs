@@ -55,9 +55,7 @@ public class ManagerTests
     static void Game(params (string table, string rows)[] tables)
     {
         Host.Reset();
-        string data = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(data, "data", "DataTabel"))) data = Path.GetDirectoryName(data);
-        StartGame.Install(Path.Combine(data, "data"));
+        StartGame.Install(StartTests.Shipped(""));
         foreach (var t in tables) UnitFsmTests.Table(t.table, t.rows);
         StartGame.Scene();
         for (int i = 0; i < 2000 && GameObject.Find("System Data") == null; i++) Host.Frame();

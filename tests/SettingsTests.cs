@@ -30,9 +30,7 @@ public class SettingsTests
     [Fact]
     public void StartPostsTheClientLogToLogUrl()
     {
-        string data = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(data, "data", "DataTabel"))) data = Path.GetDirectoryName(data);
-        data = Path.Combine(data, "data");
+        string data = StartTests.Shipped("");
         var server = new GameServer(new Uri(Config.LOG_URL).Port, 0, data);
         server.Start();
         try

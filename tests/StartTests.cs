@@ -16,9 +16,15 @@ public class StartTests
     [ModuleInitializer]
     internal static void PointAtLoopback()
     {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start(); port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+        port = FreePort();
         Environment.SetEnvironmentVariable("GAME_HOST", "127.0.0.1:" + port);
+    }
+
+    internal static int FreePort()
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+        return p;
     }
 
     /// <summary>Starts the server stand-in and the start's scene, and runs frames until the server list is in.</summary>
@@ -30,15 +36,21 @@ public class StartTests
     internal static GameServer Start(int frames, Func<bool> until)
     {
         Host.Reset();
-        string data = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(data, "data", "DataTabel"))) data = Path.GetDirectoryName(data);
-        data = Path.Combine(data, "data");
+        string data = Shipped("");
         var server = new GameServer(port, 0, data);
         server.Start();
         StartGame.Install(data);
         StartGame.Scene();
         Run(frames, until);
         return server;
+    }
+
+    /// <summary>The shipped data folder (data/ at the root), or a file in it.</summary>
+    internal static string Shipped(string file)
+    {
+        string d = AppContext.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(d, "data", "DataTabel"))) d = Path.GetDirectoryName(d);
+        return Path.Combine(d, "data", file);
     }
 
     /// <summary>Runs up to n frames (1/30 s of game time each), giving the loopback replies time to come in.</summary>

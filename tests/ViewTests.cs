@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -20,9 +19,7 @@ public class ViewTests
     public void LocalBoxesRunTheirOkAndTheWaitingPanelTimesOutIntoBox15()
     {
         Host.Reset();
-        string data = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(data, "data", "DataTabel"))) data = Path.GetDirectoryName(data);
-        data = Path.Combine(data, "data");
+        string data = StartTests.Shipped("");
         int port = int.Parse(Environment.GetEnvironmentVariable("GAME_HOST").Split(':')[1]);
         var server = new GameServer(port, 0, data);
         try
