@@ -62,7 +62,7 @@ namespace UnityEngine
             var f = c?.GetType().GetField(w[0]);
             if (f == null) return;
             if (w[1] == "=") { f.SetValue(c, Convert.ChangeType(w[2], f.FieldType, System.Globalization.CultureInfo.InvariantCulture)); return; }
-            if (w[1] == "-") { var b = f.GetValue(c); f.SetValue(c, null); if (b is GameObject || b is Component) (b as GameObject ?? ((Component)b).gameObject).transform.parent = null; return; }
+            if (w[1] == "-") { var b = f.GetValue(c); f.SetValue(c, null); if (b is GameObject || b is Component) Object.DestroyImmediate(b as GameObject ?? ((Component)b).gameObject); return; }
             if (w[1].StartsWith("./"))
             {
                 var v = f.GetValue(c);
