@@ -720,16 +720,17 @@ public partial class panelFight : Singleton<panelFight>
     }
     void initBuff_LevelStart()
     {
-        initBuff_Equipment(_heroID_1);
-        initBuff_Equipment(_heroID_2);
-        initBuff_Equipment(_heroID_3);
-        initBuff_Equipment(_heroID_4);
-        // Triggers HP change handling for all four heroes after equipment buffs are added, so HP
+        // The level fights with the role's lineup; a role with none adds no buffs.
+        foreach (ulong heroid in ioo.roleAttrManager.cur_select_hero_id.Values)
+        {
+            initBuff_Equipment(heroid);
+        }
+        // Triggers HP change handling for the lineup's heroes after equipment buffs are added, so HP
         // displays pick up the buffed values.
-        HeroAttrMgr.OnHeroHPChange(ioo.heroAttrManager.AllHeroData[_heroID_1]);
-        HeroAttrMgr.OnHeroHPChange(ioo.heroAttrManager.AllHeroData[_heroID_2]);
-        HeroAttrMgr.OnHeroHPChange(ioo.heroAttrManager.AllHeroData[_heroID_3]);
-        HeroAttrMgr.OnHeroHPChange(ioo.heroAttrManager.AllHeroData[_heroID_4]);
+        foreach (ulong heroid in ioo.roleAttrManager.cur_select_hero_id.Values)
+        {
+            HeroAttrMgr.OnHeroHPChange(ioo.heroAttrManager.AllHeroData[heroid]);
+        }
     }
     void initBuff_Equipment(ulong heroid)
     {

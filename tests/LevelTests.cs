@@ -205,6 +205,7 @@ public class LevelTests
             Host.Frame();   // Start: the managers' listeners
             Dispatch(new init_heros_s2c.Data(new List<hero> { new hero(0, new List<kv>()) }, new List<hero_skill>(), new List<hero_giftnum>()), init_heros_s2c.MSGID);
             Dispatch(new init_package_s2c.Data(new List<itemdata> { new itemdata { itemid = 1, protoid = 5001, num = 1 } }), init_package_s2c.MSGID);
+            Dispatch(new role_battlepos_s2c.Data(new List<battlepos> { new battlepos(1, 0) }), role_battlepos_s2c.MSGID);   // hero 0 in the lineup
 
             FightPanel();   // the level's fight panel comes up
 
