@@ -63,9 +63,8 @@ public class JourneyTests
             Assert.NotNull(monster.fsm);
             Assert.Contains(kb_save_game_c2s.MSGID, server.Received);
             Assert.False(mask.transform.Find("wating").gameObject.activeSelf);
-            // Known, not mended here: initBuff_LevelStart reads hero 0, which KB mode never loads (issue 18 item 7);
-            // initPartner calls the Lua helper LuaFunctions.FightPartnerCDTime, which the shipped Lua lacks.
-            Assert.Empty(errors.Where(e => !e.Contains("panelFight.initBuff_LevelStart") && !e.Contains("panelFight.initPartner")));
+            Assert.NotNull(UIEventListener.Get(Object.FindObjectOfType<panelFight>().shopButton).onClick);   // Init ran to its end
+            Assert.Empty(errors);
         }
         finally { Application.logMessageReceived -= cb; Host.LevelLoaded = null; server.Stop(); Host.Reset(); }
     }
