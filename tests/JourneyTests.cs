@@ -28,7 +28,7 @@ public class JourneyTests
         var errors = new List<string>();
         Application.LogCallback cb = (m, st, t) => { if (t == LogType.Exception) errors.Add(m + "\n" + st); };
         Application.logMessageReceived += cb;
-        Host.LevelLoaded = name => { if (name == "101011") Scene(); };
+        Host.LevelLoaded = name => { if (name == "101011" || name == "90101") Scene(); };
         var server = StartTests.Start();
         try
         {
@@ -48,6 +48,9 @@ public class JourneyTests
             StartTests.Run(300, () => ioo.LoginClass.bEnterGame);
             lua.DoString("GameLevelManager.instance:NewLoadSecen(90101)");
             StartTests.Run(200);
+            lua.DoString("local d = msg_class.join_instance_level_c2s_Data.New(999999, 0, 0) Net.instance:Send(d.msgid, d)");
+            StartTests.Run(60);
+            Assert.Equal(90101, ioo.gameLevelMgr.CurrentGameLevelID);   // a level with no row: the join refused, the hub kept
             lua.DoString("GameLevelManager.instance:NewLoadSecen(101011)");
             StartTests.Run(200);
 
@@ -64,6 +67,11 @@ public class JourneyTests
             Assert.Contains(kb_save_game_c2s.MSGID, server.Received);
             Assert.False(mask.transform.Find("wating").gameObject.activeSelf);
             Assert.NotNull(UIEventListener.Get(Object.FindObjectOfType<panelFight>().shopButton).onClick);   // Init ran to its end
+            lua.DoString("Net.instance:SDKLogout()");
+            StartTests.Run(60, () => server.Received.Contains(role_logout_c2s.MSGID));
+            LevelTests.Dispatch(new role_logout_s2c.Data(), role_logout_s2c.MSGID);   // the server's answer
+            StartTests.Run(200);
+            Assert.True(ioo.uiManager.getUIPanelState("panelLogin") && ioo.sceneManager.currentSceneId == 90101 && !Host.QuitRequested);
             Assert.Empty(errors);
         }
         finally { Application.logMessageReceived -= cb; Host.LevelLoaded = null; server.Stop(); Host.Reset(); }

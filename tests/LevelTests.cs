@@ -77,7 +77,7 @@ public class LevelTests
         return player;
     }
 
-    static void Dispatch(IMarshal data, ushort id)
+    internal static void Dispatch(IMarshal data, ushort id)
     {
         IProtocol p;
         MessageManager.instance.GetMsg(id, out p);

@@ -22,12 +22,14 @@ public class GameServer
     readonly HttpListener http = new HttpListener();
     readonly TcpListener tcp;
     readonly string www;
+    readonly string levels;                                  // the shipped instance_level table: the levels a join may enter
 
     public GameServer(int port, int tcpPort, string dataDir)
     {
         http.Prefixes.Add("http://127.0.0.1:" + port + "/");
         if (tcpPort > 0) tcp = new TcpListener(IPAddress.Loopback, tcpPort);
         www = Path.Combine(dataDir, "www");
+        levels = Path.Combine(dataDir, "DataTabel", "instance_level.txt");
     }
 
     public void Start()
@@ -157,8 +159,12 @@ public class GameServer
             var p = new jjcpos(); p.Unmarshal(os);
             yield return new jjc_position_s2c.Data(new List<jjcpos> { p });
         }
-        else if (id == join_instance_level_c2s.MSGID)   // a level joined: one attempt used, random group 1, no drops
-            yield return new join_instance_level_s2c.Data(Read<join_instance_level_c2s.Data>(body).levelid, 1, 1, new List<ulong>(), new List<items>(), Now, 0);
+        else if (id == join_instance_level_c2s.MSGID)   // a level joined: one attempt used, random group 1, no drops;
+        {                                               // a level instance_level does not hold is refused (no answer)
+            uint level = Read<join_instance_level_c2s.Data>(body).levelid;
+            if (File.ReadLines(levels).Any(l => l.Split('\t')[0] == level.ToString()))
+                yield return new join_instance_level_s2c.Data(level, 1, 1, new List<ulong>(), new List<items>(), Now, 0);
+        }
         else if (id == kb_save_game_c2s.MSGID)          // the four snapshot strings are taken as saved
             yield return new kb_save_game_s2c.Data();
         else if (id == kb_study_skill_c2s.MSGID)
