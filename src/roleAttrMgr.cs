@@ -696,6 +696,7 @@ public class RoleAtrrMgr : Singleton<RoleAtrrMgr>, IManagerBase
                 #region add
             case (int)nAttrType.emigold: //角色体拥有金币
                 {
+                    _gold = kvdata._value_long;
                     if (MojingChange != null) MojingChange();
                     break;
                 }
