@@ -34,6 +34,7 @@ public class TaskManager : Singleton<TaskManager>, IManagerBase
         Singleton<MessageManager>.instance.RegisterListener(msg_class.init_quest_s2c.MSGID, handle_init_quest_s2c);
         Singleton<MessageManager>.instance.RegisterListener(msg_class.update_quest_s2c.MSGID, hanle_update_quest_s2c);
         Singleton<MessageManager>.instance.RegisterListener(msg_class.add_quest_s2c.MSGID, handle_Add_mail_s2c);
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.get_quest_reward_s2c.MSGID, handle_get_quest_reward_s2c);
     }
 
     void handle_init_quest_s2c(object obj)
@@ -151,6 +152,15 @@ public class TaskManager : Singleton<TaskManager>, IManagerBase
         if (Singleton<UIManager>.instance.getUIPanelState("panelMain"))
         {
             LuaManager._instance.CallMethodLua("MynewFont", "panelMain");
+        }
+    }
+
+    void handle_get_quest_reward_s2c(object obj)
+    {
+        ioo.uiManager.DestroyUIPanel("panelWaiting");
+        if (Singleton<UIManager>.instance.getUIPanelState("PanelTask"))
+        {
+            LuaManager._instance.CallMethodLua("MynowingTag", "PanelTask");
         }
     }
 
