@@ -485,6 +485,8 @@ public class MallManager : Singleton<MallManager>, IManagerBase {
 
         //魹ｽ魹ｽ魹ｽﾗｴ魮ｽ魹ｽ魹ｽﾊｾ
         Singleton<MessageManager>.instance.RegisterListener(msg_class.fund_init_s2c.MSGID, new ProtocolDelegate(this.Hand_fund_init_s2c));
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.fund_buy_fund_s2c.MSGID, new ProtocolDelegate(this.Hand_fund_buy_fund_s2c));
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.fund_state_update_s2c.MSGID, new ProtocolDelegate(this.Hand_fund_state_update_s2c));
         Singleton<MessageManager>.instance.RegisterListener(msg_class.fresh_shopitem_s2c.MSGID, new ProtocolDelegate(this.Hand_fresh_shopitem_s2c));
         //魹ｽ魹ｽﾖｹ魹ｽ魹ｽﾎｻ
         Singleton<MessageManager>.instance.RegisterListener(msg_class.actchapt_init_s2c.MSGID, new ProtocolDelegate(this.Hand_actchapt_init_s2c));
@@ -675,6 +677,25 @@ public class MallManager : Singleton<MallManager>, IManagerBase {
             LuaManager._instance.CallMethodLua("WalfareGet", "panelMain");
         }
         
+    }
+    void Hand_fund_buy_fund_s2c(object obj)
+    {
+        Grow_buyAward = 1;
+        ioo.uiManager.DestroyUIPanel("panelWaiting");
+        if (ioo.uiManager.getUIPanelState("panelMain"))
+        {
+            LuaManager._instance.CallMethodLua("WalfareGet", "panelMain");
+        }
+    }
+    void Hand_fund_state_update_s2c(object obj)
+    {
+        msg_class.fund_state_update_s2c.Data data = (msg_class.fund_state_update_s2c.Data)(obj);
+        Grow_buyAward = data.fundid;
+        Get_GrowMoney = data.statelist;
+        if (ioo.uiManager.getUIPanelState("panelMain"))
+        {
+            LuaManager._instance.CallMethodLua("WalfareGet", "panelMain");
+        }
     }
     void Hand_fresh_shopitem_s2c(object obj)
     {
