@@ -130,6 +130,8 @@ public class ManagerTests
         Host.Run(31);   // a second of frames
         Assert.Equal(9, ioo.mallmanger[7].lasttime);
         Assert.Equal(19, ioo.mallmanger[8].lasttime);
+        Push(new activity_state_update_s2c.Data(new List<statelist> { new statelist(8, 0, 0) }));
+        Assert.Equal(0, ioo.mallmanger[8].state);
         var holiday = new holiday_init_s2c.Data(new List<holiday_info> { new holiday_info(7, new List<giftstate>()) });
         Push(holiday);
         Push(holiday);
@@ -147,5 +149,35 @@ public class ManagerTests
         Push(new house_visit_s2c.Data { dresslist = new List<herodress> { new herodress(3, 9) } });
         Assert.Equal(new List<int> { 3, 1, 2, 4 }, house.HerosId);
         Assert.Equal(new List<int> { 9, 0, 0, 0 }, house.DresssId);
+    }
+
+    [Fact]
+    public void RoleUpdateSetsTheGold()
+    {
+        Game();
+        Push(new role_object_up_s2c.Data(new List<kv> { new kv((short)MSG_KEY_VALUE.KEY_GOLD, 500L) }));
+        Assert.Equal(500, ioo.roleAttrManager.gold);
+    }
+
+    [Fact]
+    public void QuestRewardReplyClosesTheWait()
+    {
+        Game();
+        ioo.uiManager.showUIPanel("panelWaiting", 6, 11);   // as PanelTask sends get_quest_reward_c2s
+        Assert.True(ioo.uiManager.getUIPanelState("panelWaiting"));
+        Push(new get_quest_reward_s2c.Data(1001));
+        Assert.False(ioo.uiManager.getUIPanelState("panelWaiting"));
+    }
+
+    [Fact]
+    public void BoughtFundShowsAsBought()
+    {
+        Game();
+        var mall = ioo.mallmanger;
+        Assert.True(mall.Grow_Top() <= 0);   // not bought
+        Push(new fund_buy_fund_s2c.Data());
+        Assert.True(mall.Grow_Top() > 0);
+        Push(new fund_state_update_s2c.Data(1, new List<ushort> { 1 }));
+        Assert.Equal(new List<ushort> { 1 }, mall.Get_GrowMoney);
     }
 }
