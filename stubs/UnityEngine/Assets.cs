@@ -5,8 +5,8 @@
 // its text lists one per line (their public object fields get blank children, Material fields a blank material,
 // AnimationCurve fields an empty curve, as Unity's serialization gives);
 // a line "field [n] Type..." gives the object field of the component listed above it the listed components on its
-// blank child, or its List<> field n blank children named 0..n-1 carrying them as entries (a type the child has already
-// gets blank children for its own fields); "field ./a/b Type..." puts them on the child at path a/b under the field's child
+// blank child, or its List<> field n blank children named 0..n-1 carrying them as entries (a type the child or entry has
+// already, or a type named twice, gets blank children for its own fields); "field ./a/b Type..." puts them on the child at path a/b under the field's child
 // (or under each list entry), made blank as needed; "field -" leaves the field empty, "field = v" sets a plain value;
 // a line "./a/b Type..." puts them on the prefab's own child a/b. Any other entry loads as a TextAsset.
 // A GameObject (or component) asked for and not present is a blank placeholder GameObject named after it.
@@ -71,11 +71,12 @@ namespace UnityEngine
                 return;
             }
             bool list = int.TryParse(w[1], out int n);
+            if (list && f.GetValue(c) == null) f.SetValue(c, Activator.CreateInstance(f.FieldType));   // Unity serializes a list empty, never null
             for (int i = 0; i < (list ? n : 1); i++)
             {
                 var o = f.GetValue(c);
                 var g = list ? new GameObject(i.ToString(), true) : o as GameObject ?? ((Component)o).gameObject;
-                foreach (var t in w.Skip(list ? 2 : 1)) if (!list && g.GetComponent(t) != null) Blank(g.GetComponent(t)); else g.AddComponent(t);
+                foreach (var t in w.Skip(list ? 2 : 1)) if (g.GetComponent(t) != null) Blank(g.GetComponent(t)); else g.AddComponent(t);
                 if (!list) continue;
                 g.transform.parent = c.transform;
                 var et = f.FieldType.GetGenericArguments()[0];

@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using System.Linq;
+using msg_class;
+using UnityEngine;
+using Xunit;
+
+// Level 101011 from the start (as JourneyTests), then what its Lua panels call, called from Lua: the hold on
+// panelReborn's button, the level's end (OnClickOverBtn) and the results' pass.
+[Collection("Unity")]
+public class LevelEndTests
+{
+    [Fact]
+    public void RevivingBringsHpBackAndTheResultsPassSavesAndOpensTheNextLevel()
+    {
+        var errors = new List<string>();
+        Application.LogCallback cb = (m, st, t) => { if (t == LogType.Exception) errors.Add(m + "\n" + st); };
+        Application.logMessageReceived += cb;
+        Host.LevelLoaded = name => { if (name == "101011") JourneyScene(); };
+        var server = StartTests.Start();
+        try
+        {
+            var mask = new GameObject("mask");
+            mask.transform.parent = UIManager.instance.transform;
+            UIManager.instance.black_mask = mask.AddComponent<UISprite>();
+            new GameObject("wating").transform.parent = mask.transform;
+            server.Activated = true;
+            var lua = LuaManager._instance.uluaMgr;
+            lua.DoString("luanet.load_assembly('Game') Login = luanet.import_type('Login') Fight = luanet.import_type('panelFight') Result = luanet.import_type('panelFightResulte')");
+            lua.DoString("Login.instance:send_role_login_c2s(1, 'tester')");
+            StartTests.Run(300, () => ioo.LoginClass.bEnterGame);
+            lua.DoString("GameLevelManager.instance:NewLoadSecen(90101)");
+            StartTests.Run(200);
+            lua.DoString("GameLevelManager.instance:NewLoadSecen(101011)");
+            StartTests.Run(200);
+            lua.DoString("PlayerAnimController.instance:InitializePanelFight()");   // the level's opening camera path over: the joystick
+            var player = UnitManager.instance._mainPlayer;
+
+            player.GetComponent<PlayerAiController>().HurtPlayer(5000, null, null, 0, 0);   // a monster's killing hit
+            StartTests.Run(400, () => UIManager.instance.getUIPanelState("panelReborn"));
+            Assert.Equal(0, player.SelfData.currentHp);
+            lua.DoString("Fight.instance.isBuyHpReborn = true luanet.import_type('UIManager').instance:DestroyUIPanel('panelReborn')");   // its button held to the end
+            StartTests.Run(400, () => player.SelfData.currentHp > 0);
+            Assert.False(UIManager.instance.getUIPanelState("panelReborn"));
+            Assert.Equal(player.SelfData.selfData.maxHp, player.SelfData.currentHp);
+
+            lua.DoString("Fight.instance:OnClickOverBtn()");
+            var result = panelFightResulte._instance;
+            StartTests.Run(400, () => result.passLevel.activeSelf);
+            Assert.True(result.passLevel.activeSelf);
+            Assert.True(result.handInfo[0].gameObject.activeSelf);   // monster 101, the level's heroList
+            int saves = server.Received.Count(id => id == kb_save_game_c2s.MSGID);
+            lua.DoString("Result._instance:OnClickPassBtn()");
+            Assert.True(mask.transform.Find("wating").gameObject.activeSelf);
+            StartTests.Run(200, () => !mask.transform.Find("wating").gameObject.activeSelf);
+            Assert.False(mask.transform.Find("wating").gameObject.activeSelf);   // 9042 in
+            Assert.Equal(saves + 1, server.Received.Count(id => id == kb_save_game_c2s.MSGID));
+            Assert.Contains(101012, UnitManager.instance.openID);
+            Assert.Empty(errors.Where(e => !e.Contains("panelFight.initBuff_LevelStart") && !e.Contains("panelFight.initPartner")));
+        }
+        finally { Application.logMessageReceived -= cb; Host.LevelLoaded = null; server.Stop(); Host.Reset(); }
+    }
+
+    // What the level scene holds, as in JourneyTests.
+    static void JourneyScene()
+    {
+        var player = LevelTests.Player();
+        player.gameObject.tag = "Player";
+        new GameObject("Object01").AddComponent<SkinnedMeshRenderer>().transform.parent = player.transform;
+        var bone = player.transform;
+        foreach (var n in new[] { "Bip01", "Bip01 Pelvis", "Bip01 Spine", "Bip01 Spine1", "Bip01 Spine2", "Bip01 Neck", "Bip01 Head" })
+        { var b = new GameObject(n).transform; b.parent = bone; bone = b; }
+        new GameObject("fight").AddComponent<PlayerAnimController>().mainPlayer = player.gameObject;
+    }
+}
