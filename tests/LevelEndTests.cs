@@ -55,7 +55,7 @@ public class LevelEndTests
             Assert.False(mask.transform.Find("wating").gameObject.activeSelf);   // 9042 in
             Assert.Equal(saves + 1, server.Received.Count(id => id == kb_save_game_c2s.MSGID));
             Assert.Contains(101012, UnitManager.instance.openID);
-            Assert.Empty(errors.Where(e => !e.Contains("panelFight.initBuff_LevelStart") && !e.Contains("panelFight.initPartner")));
+            Assert.Empty(errors);
         }
         finally { Application.logMessageReceived -= cb; Host.LevelLoaded = null; server.Stop(); Host.Reset(); }
     }
