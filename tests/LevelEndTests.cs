@@ -5,12 +5,12 @@ using UnityEngine;
 using Xunit;
 
 // Level 101011 from the start (as JourneyTests), then what its Lua panels call, called from Lua: the hold on
-// panelReborn's button, the level's end (OnClickOverBtn) and the results' pass.
+// panelReborn's button, the level's end (OnClickOverBtn) and the results' pass; the user's taps on the shop and quick buy.
 [Collection("Unity")]
 public class LevelEndTests
 {
     [Fact]
-    public void RevivingBringsHpBackAndTheResultsPassSavesAndOpensTheNextLevel()
+    public void ShopAndQuickBuyOpenRevivingBringsHpBackAndTheResultsPassSaves()
     {
         var errors = new List<string>();
         Application.LogCallback cb = (m, st, t) => { if (t == LogType.Exception) errors.Add(m + "\n" + st); };
@@ -34,6 +34,16 @@ public class LevelEndTests
             StartTests.Run(200);
             lua.DoString("PlayerAnimController.instance:InitializePanelFight()");   // the level's opening camera path over: the joystick
             var player = UnitManager.instance._mainPlayer;
+
+            var fight = Object.FindObjectOfType<panelFight>();
+            fight.shopButton.SendMessage("OnClick");   // the shop button tapped
+            StartTests.Run(60, () => UIManager.instance.getUIPanelState("panelShop"));
+            Assert.True(UIManager.instance.getUIPanelState("panelShop"));
+            lua.DoString("luanet.import_type('UIManager').instance:DestroyUIPanel('panelShop') Fight.instance:CloseShopPanel()");
+            var quickBuy = GameObject.Find("PropItem_1").GetComponent<PropItem>();   // shortcut 1 on the bar, open at role level 1
+            quickBuy.transform.Find("Item").SendMessage("OnClick");
+            Assert.True(quickBuy.BtnBuy.activeSelf);
+            Assert.Equal("HP full", quickBuy.BtnBuy.transform.Find("Songti_").GetComponent<UILabel>().text);   // open (closed: function 113's text), HP bar full
 
             player.GetComponent<PlayerAiController>().HurtPlayer(5000, null, null, 0, 0);   // a monster's killing hit
             StartTests.Run(400, () => UIManager.instance.getUIPanelState("panelReborn"));

@@ -129,7 +129,7 @@ public class GameServer
         {
             var q = Read<role_join_game_c2s.Data>(body);
             yield return new role_join_game_s2c.Data();
-            yield return new init_role_s2c.Data(q.auth.roleid, new List<kv>());
+            yield return new init_role_s2c.Data(q.auth.roleid, new List<kv> { new kv((short)MSG_KEY_VALUE.KEY_LEVEL, (short)1) });   // a new role: level 1
             yield return new init_heros_s2c.Data();
             yield return new init_package_s2c.Data();
             yield return new init_instance_level_s2c.Data();

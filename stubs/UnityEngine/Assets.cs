@@ -7,7 +7,8 @@
 // a line "field [n] Type..." gives the object field of the component listed above it the listed components on its
 // blank child, or its List<> field n blank children named 0..n-1 carrying them as entries (a type the child or entry has
 // already, or a type named twice, gets blank children for its own fields); "field ./a/b Type..." puts them on the child at path a/b under the field's child
-// (or under each list entry), made blank as needed; "field -" leaves the field empty, "field = v" sets a plain value;
+// (or under each list entry), made blank as needed; "field ^ ./a/b" moves the field's child under the prefab's own child
+// a/b (made blank as needed); "field -" leaves the field empty, "field = v" sets a plain value;
 // a line "./a/b Type..." puts them on the prefab's own child a/b. Any other entry loads as a TextAsset.
 // A GameObject (or component) asked for and not present is a blank placeholder GameObject named after it.
 // Resources.Load reads <Host.DataPath>/Resources/<path>.<any extension> if present.
@@ -62,6 +63,7 @@ namespace UnityEngine
             var f = c?.GetType().GetField(w[0]);
             if (f == null) return;
             if (w[1] == "=") { f.SetValue(c, Convert.ChangeType(w[2], f.FieldType, System.Globalization.CultureInfo.InvariantCulture)); return; }
+            if (w[1] == "^") { var m = f.GetValue(c); (m as GameObject ?? ((Component)m).gameObject).transform.parent = Child(c.transform, w[2], new string[0]); return; }
             if (w[1] == "-") { var b = f.GetValue(c); f.SetValue(c, null); if (b is GameObject || b is Component) Object.DestroyImmediate(b as GameObject ?? ((Component)b).gameObject); return; }
             if (w[1].StartsWith("./"))
             {
@@ -85,7 +87,7 @@ namespace UnityEngine
         }
 
         // The child at path "./a/b" under t, made blank as needed, given the components.
-        static void Child(Transform t, string path, IEnumerable<string> types)
+        static Transform Child(Transform t, string path, IEnumerable<string> types)
         {
             foreach (var s in path.Substring(2).Split('/'))
             {
@@ -94,6 +96,7 @@ namespace UnityEngine
                 t = ch;
             }
             foreach (var ty in types) t.gameObject.AddComponent(ty);
+            return t;
         }
 
         internal static Object Make(string name, string ext, byte[] data, Type t)
