@@ -6,9 +6,10 @@
 // AnimationCurve fields an empty curve, as Unity's serialization gives);
 // a line "field [n] Type..." gives the object field of the component listed above it the listed components on its
 // blank child, or its List<> field n blank children named 0..n-1 carrying them as entries (a type the child or entry has
-// already, or a type named twice, gets blank children for its own fields); "field ./a/b Type..." puts them on the child at path a/b under the field's child
-// (or under each list entry), made blank as needed; "field ^ ./a/b" moves the field's child under the prefab's own child
-// a/b (made blank as needed); "field -" leaves the field empty, "field = v" sets a plain value;
+// already, or a type named twice, gets blank children for its own fields); "field ./a/b Type..." puts them on the child
+// at path a/b under the field's child (or under each list entry), made blank as needed; "field ^ ./a/b" moves the
+// field's child under the prefab's own child a/b (made blank as needed); "field -" leaves the field empty, "field = v"
+// sets a plain value;
 // a line "./a/b Type..." puts them on the prefab's own child a/b. Any other entry loads as a TextAsset.
 // A GameObject (or component) asked for and not present is a blank placeholder GameObject named after it.
 // Resources.Load reads <Host.DataPath>/Resources/<path>.<any extension> if present.
