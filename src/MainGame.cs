@@ -171,8 +171,9 @@ public class MainGame : MonoBehaviour {
         GetCurretUIScale();
 
         // Global (and with it the managers a local box needs) comes up at once; CDNFinish, and so the
-        // version request, waits for the channel list.
-        if (_global == null) { _global = new GameObject("__Global"); _global.AddComponent<Global>(); }
+        // version request, waits for the channel list. The big-bundle build has its tables only once the
+        // package is copied: getVersion makes Global then.
+        if (_global == null && !isBigBundle) { _global = new GameObject("__Global"); _global.AddComponent<Global>(); }
 		AndroidCDNUpdate.instance.channelUpdate ();
     }
 

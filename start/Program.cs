@@ -5,6 +5,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
+using System.Text;
+using System.Globalization;
 using System.Threading;
 using UnityEngine;
 
@@ -16,6 +18,8 @@ public static class StartGame
         string limit = args.Length > 0 ? args[0] : "20s";
         Install(args.Length > 1 ? args[1] : "data");
         Scene();
+        int shown = -1;   // the screen's part: panelResLoading's bar as the first-run copy moves it, a line each tenth
+        BigBundleCheckVersion.OnUncompressOver += p => { if ((int)(p * 10) != shown) Console.WriteLine("panelResLoading: " + (shown = (int)(p * 10)) * 10 + "%"); };
         var clock = Stopwatch.StartNew();
         for (int n = 0; !Host.QuitRequested; n++)
         {
@@ -28,15 +32,22 @@ public static class StartGame
     }
 
     /// <summary>
-    /// Puts the data where the game reads it, encoded as the game expects: each DataTabel/&lt;table&gt;.txt as a
-    /// one-asset bundle, each folder &lt;Type&gt;/&lt;ext&gt;/&lt;Name&gt;/ as the bundle &lt;Type&gt;/&lt;ext&gt;/&lt;Name&gt;.u3d
-    /// (a zip of its files), the blank scene bundles under Scene/ as they are, and the local version file.
+    /// Installs the package as the big-bundle build ships it: under {dataPath}!/assets/ (what the game reads as
+    /// jar:file://{dataPath}!/assets) each DataTabel/&lt;table&gt;.txt as a one-asset bundle, each folder
+    /// &lt;Type&gt;/&lt;ext&gt;/&lt;Name&gt;/ as the bundle &lt;Type&gt;/&lt;ext&gt;/&lt;Name&gt;.u3d (a zip of its files) and the blank
+    /// scene bundles under Scene/ as they are, all under Android/, with their index version.txt: the local version
+    /// file's version line (its small version the package's stamp), then a line a bundle: its path under
+    /// StreamingAssets/, md5, size and version. The game's first-run copy (BigBundleCheckVersion) puts them in the
+    /// data folder. Resources go where Resources.Load reads them.
     /// </summary>
     public static void Install(string data)
     {
-        string root = ResourceManager.path + "/";
+        string pkg = Application.dataPath + "!/assets/", android = GlobalAssetBundlePath.GetPlatform(RuntimePlatform.Android) + "/";
+        if (Directory.Exists(pkg)) Directory.Delete(pkg, true);
+        string[] head = File.ReadAllLines(Path.Combine(data, "version.txt"))[0].Split(',');
+        var index = new StringBuilder();
         foreach (string f in Directory.GetFiles(Path.Combine(data, "DataTabel")))
-            Put(root + "DataTabel/txt/" + Path.GetFileNameWithoutExtension(f) + ".u3d", File.ReadAllBytes(f));
+            Put(pkg, android + "DataTabel/txt/" + Path.GetFileNameWithoutExtension(f) + ".u3d", File.ReadAllBytes(f), index, head[2]);
         foreach (string dir in Directory.GetDirectories(data, "*", SearchOption.AllDirectories))
         {
             string name = Path.GetRelativePath(data, dir).Replace('\\', '/');
@@ -45,11 +56,12 @@ public static class StartGame
             using (var z = new ZipArchive(zip, ZipArchiveMode.Create, true))
                 foreach (string f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
                     z.CreateEntryFromFile(f, Path.GetRelativePath(dir, f).Replace('\\', '/'));
-            Put(root + name + ".u3d", zip.ToArray());
+            Put(pkg, android + name + ".u3d", zip.ToArray(), index, head[2]);
         }
         foreach (string f in Directory.GetFiles(Path.Combine(data, "Scene"), "*.u3d", SearchOption.AllDirectories))   // blank scene bundles
-            Put(root + Path.GetRelativePath(data, f).Replace('\\', '/'), File.ReadAllBytes(f));
-        File.Copy(Path.Combine(data, "version.txt"), Config.LOCAL_RES_PATH + Config.VERSION_FILE, true);
+            Put(pkg, android + Path.GetRelativePath(data, f).Replace('\\', '/'), File.ReadAllBytes(f), index, head[2]);
+        head[2] = ulong.Parse(Util.md5(index.ToString()).Substring(0, 15), NumberStyles.HexNumber).ToString();   // a changed package copies again
+        File.WriteAllText(pkg + Config.VERSION_FILE, string.Join(",", head) + "\r\n" + index);
         foreach (string f in Directory.GetFiles(Path.Combine(data, "Resources"), "*", SearchOption.AllDirectories))
         {
             string to = Path.Combine(Host.DataPath, Path.GetRelativePath(data, f));
@@ -58,10 +70,12 @@ public static class StartGame
         }
     }
 
-    static void Put(string path, byte[] b)
+    static void Put(string pkg, string file, byte[] b, StringBuilder index, string version)
     {
-        Directory.CreateDirectory(Path.GetDirectoryName(path));
-        File.WriteAllBytes(path, Config.isEncryption ? EncryptionCode.enCode(b, 47) : b);
+        if (Config.isEncryption) b = EncryptionCode.enCode(b, 47);
+        Directory.CreateDirectory(Path.GetDirectoryName(pkg + file));
+        File.WriteAllBytes(pkg + file, b);
+        index.Append("StreamingAssets/" + file + "," + Util.md5(b) + "," + b.Length + "," + version + "\r\n");
     }
 
     /// <summary>The first scene: the UI root with UIRoot and UIManager and its panel roots and StoryMask, MainGame, _GlobalInstance, SdkManagers.</summary>
@@ -85,7 +99,8 @@ public static class StartGame
         var main = new GameObject("MainGame");
         main.SetActive(false);
         main.AddComponent<AudioSource>();
-        main.AddComponent<MainGame>()._mUIRoot = root;
+        var game = main.AddComponent<MainGame>();
+        game._mUIRoot = root; game.isBigBundle = true;   // the big-bundle build: its first run copies the package
         var global = new GameObject("_GlobalInstance");
         global.AddComponent<AudioSource>();
         global.AddComponent<dontThisObj>();   // kept across level loads, as LoadScene needs it

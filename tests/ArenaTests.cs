@@ -20,12 +20,11 @@ public class ArenaTests
     // through the Lua host, as the Lua login panel does.
     static GameServer LoggedIn()
     {
-        Host.Reset();
+        StartTests.Installed();   // the rows below go in after the first run's copy
         string data = StartTests.Shipped("");
         Config.CENTER_SERVER_IPPort = StartTests.FreePort();
         var server = new GameServer(new Uri("http://" + Environment.GetEnvironmentVariable("GAME_HOST")).Port, Config.CENTER_SERVER_IPPort, data) { Activated = true };
         server.Start();
-        StartGame.Install(data);
         // The heroes' ground combo (skill 1, type 1): six steps of action 1, one hit 0.2 s in, a sector (radius 3, all round, height 3).
         UnitFsmTests.Table("skill", UnitFsmTests.Row(27, (0, "1"), (10, "[1,1,1,1,1,1]"), (14, "1")));
         UnitFsmTests.Table("skill_action", UnitFsmTests.Row(20, (0, "1"), (2, "[0.2]"), (5, "{0,0,0}"), (6, "[3,360,3]"), (7, "[1]"), (8, "[0]"), (9, "[1]"), (10, "[1]"), (11, "[0]"), (12, "[0]"), (13, "[0]")));

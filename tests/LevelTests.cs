@@ -14,8 +14,8 @@ public class LevelTests
     // Role 1: base hp 120 (column 17), bag 30 (9), mp 10 a cell (6), 3 cells (7, 18); products 3 and 5 add 5 a purchase.
     static GameServer Managers(params (string name, string row)[] tables)
     {
+        StartTests.Installed();   // the shipped tables; the rows below are this job's own
         PlayerPrefs.DeleteAll();
-        StartGame.Install(StartTests.Shipped(""));   // the shipped tables; the rows below are this job's own
         Table("PlayerInfo", Row(19, (0, "1"), (6, "10"), (7, "3"), (9, "30"), (17, "120"), (18, "3")));
         Table("kbProductInfo", Row(25, (0, "3"), (18, "5")) + "\n" + Row(25, (0, "5"), (18, "5")));
         foreach (var (name, row) in tables) Table(name, row);

@@ -48,17 +48,16 @@ public class ManagerTests
         Assert.False(ioo.itemManager.IsBagFull(new List<int> { 101 }, new List<int> { 1 }));
         Assert.True(ioo.itemManager.IsBagFull(new List<int> { 101 }, new List<int> { 2 }));
         Assert.False(ioo.itemManager.IsBagFull(new List<int> { 201 }, new List<int> { 50 }));   // stacks on the one held
+        GlobalAssetBundlePath.resourceLoadPath = Config.LOCAL_RES_PATH + "StreamingAssets/";   // the data folder again
     }
 
-    // The game as the start builds it, with no server: the managers Global creates (System Data), Lua, the UI
-    // root; the given table rows go in after the data is installed.
+    // The game as the start builds it, the stand-in stopped once the server list is in: the managers Global creates
+    // (System Data), Lua, the UI root; the given table rows go in after the first run's copy.
     static void Game(params (string table, string rows)[] tables)
     {
-        Host.Reset();
-        StartGame.Install(StartTests.Shipped(""));
+        StartTests.Installed();
         foreach (var t in tables) UnitFsmTests.Table(t.table, t.rows);
-        StartGame.Scene();
-        for (int i = 0; i < 2000 && GameObject.Find("System Data") == null; i++) Host.Frame();
+        StartTests.Start(2000, () => GameObject.Find("System Data") != null && Login.instance.bGetServersList).Stop();
         Host.Run(2);   // the managers' Start: their listeners
     }
 

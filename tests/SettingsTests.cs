@@ -24,12 +24,13 @@ public class SettingsTests
             Assert.Equal(852, Screen.width);   // 1280x720 scaled to 2/3
             Assert.Equal(480, Screen.height);
         }
-        finally { Screen.SetResolution(1280, 720, true); Host.Reset(); }
+        finally { Screen.SetResolution(1280, 720, true); Host.Reset(); GlobalAssetBundlePath.resourceLoadPath = Config.LOCAL_RES_PATH + "StreamingAssets/"; }
     }
 
     [Fact]
     public void StartPostsTheClientLogToLogUrl()
     {
+        StartTests.Installed();
         string data = StartTests.Shipped("");
         var server = new GameServer(new Uri(Config.LOG_URL).Port, 0, data);
         server.Start();

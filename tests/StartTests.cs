@@ -27,15 +27,17 @@ public class StartTests
         return p;
     }
 
-    /// <summary>Starts the server stand-in and the start's scene, and runs frames until the server list is in.</summary>
+    /// <summary>Starts the server stand-in and the start's scene on the installed app, and runs frames until the server list is in.</summary>
     internal static GameServer Start()
     {
+        Installed();
         return Start(2000, () => Login.instance != null && Login.instance.bGetServersList);
     }
 
     internal static GameServer Start(int frames, Func<bool> until)
     {
         Host.Reset();
+        BigBundleCheckVersion.OnUncompressOver = null;   // a static outlives Host.Reset: the last start's handlers go
         string data = Shipped("");
         var server = new GameServer(port, 0, data);
         server.Start();
@@ -43,6 +45,22 @@ public class StartTests
         StartGame.Scene();
         Run(frames, until);
         return server;
+    }
+
+    /// <summary>
+    /// The app installed from the shipped data and its first run done on a fresh data folder: a start run with the
+    /// stand-in until the game's copy of the package is over, the prefs saved as the player quitting saves them.
+    /// </summary>
+    internal static void Installed()
+    {
+        if (Directory.Exists(Config.LOCAL_RES_PATH)) Directory.Delete(Config.LOCAL_RES_PATH, true);
+        var server = Start(0, null);
+        PlayerPrefs.DeleteKey(Config.VERSION_KEY);
+        for (int i = 0; i < 2000 && PlayerPrefs.GetString(Config.VERSION_KEY) == ""; i++) { Host.Frame(); Thread.Sleep(1); }
+        server.Stop();
+        PlayerPrefs.Save();
+        Host.Reset();
+        BigBundleCheckVersion.OnUncompressOver = null;
     }
 
     /// <summary>The shipped data folder (data/ at the root), or a file in it.</summary>
@@ -60,22 +78,39 @@ public class StartTests
     }
 
     [Fact]
-    public void StartAsksVersionOnceAfterTheChannelListAndOpensLoginOnce()
+    public void FirstStartCopiesThePackageThenAsksVersionOnceAndOpensLoginOnceAndASecondStartCopiesNothing()
     {
+        if (Directory.Exists(Config.LOCAL_RES_PATH)) Directory.Delete(Config.LOCAL_RES_PATH, true);   // a fresh data folder
         int logins = 0;
+        PanelResLoading bar = null;
         EventSystemManager events = null;
-        var server = Start(150, () =>
+        Func<bool> watch = () =>
         {
             if (events == null && (events = UnityEngine.Object.FindObjectOfType<EventSystemManager>()) != null)
                 events.RegesterEvent(EventSystemInfo.OnOpenlPanel, a => { if ((string)a[0] == "panelLogin") logins++; });
+            if (MainGame.instance != null && MainGame.instance.bigBundle != null) bar = MainGame.instance.bigBundle.progressSlider;
             return false;
-        });
+        };
+        var server = Start(350, watch);
+        string index = Config.LOCAL_RES_PATH + Config.VERSION_FILE;
         try
         {
+            Assert.Equal(1f, bar.slider.value);   // the copy's panel, at its end
+            Assert.True(File.Exists(ResourceManager.path + "/DataTabel/txt/languageKB.u3d"));   // the game's copy
             Assert.Equal(1, logins);
             Assert.True(Login.instance.bGetServersList);
             Assert.Equal(1, Login.instance.serverList[0].serverid);
             Assert.NotNull(AndroidCDNUpdate.instance.getCdnInfo(AndroidCDNUpdate.Android_Current_CID));
+            Assert.Equal(new[] { "/test_channel_update/update_version.json", new Uri(Config.VERSION_SMA_URL).AbsolutePath }, server.Gets);
+        }
+        finally { server.Stop(); Application.Quit(); }
+        var copied = File.GetLastWriteTimeUtc(index);
+        logins = 0; events = null;
+        server = Start(150, watch);
+        try
+        {
+            Assert.Equal(copied, File.GetLastWriteTimeUtc(index));   // the copy found current
+            Assert.Equal(1, logins);
             Assert.Equal(new[] { "/test_channel_update/update_version.json", new Uri(Config.VERSION_SMA_URL).AbsolutePath }, server.Gets);
         }
         finally { server.Stop(); Host.Reset(); }

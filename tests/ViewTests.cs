@@ -18,7 +18,7 @@ public class ViewTests
     [Fact]
     public void LocalBoxesRunTheirOkAndTheWaitingPanelTimesOutIntoBox15()
     {
-        Host.Reset();
+        StartTests.Installed();
         string data = StartTests.Shipped("");
         int port = int.Parse(Environment.GetEnvironmentVariable("GAME_HOST").Split(':')[1]);
         var server = new GameServer(port, 0, data);
@@ -26,6 +26,7 @@ public class ViewTests
         {
             StartGame.Install(data);
             StartGame.Scene();
+            MainGame.instance.isBigBundle = false;    // the build with no package copy: Login (and its server list) with the background
             Until(() => Box(18));                     // stand-in stopped: the CDN list fails (box 18), the server list too
             server.Start();
             PanelLocalBox.instance.ClickOKBtn();      // OK asks the CDN list again, now answered
