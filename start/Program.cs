@@ -19,7 +19,7 @@ public static class StartGame
         Install(args.Length > 1 ? args[1] : "data");
         Scene();
         int shown = -1;   // the screen's part: panelResLoading's bar as the first-run copy moves it, a line each tenth
-        BigBundleCheckVersion.OnUncompressOver += p => { if ((int)(p * 10) != shown) Console.WriteLine("panelResLoading: " + (shown = (int)(p * 10)) * 10 + "%"); };
+        BigBundleCheckVersion.OnUncompressOver += p => { if (MainGame.instance.bigBundle.progressSlider != null && (int)(p * 10) != shown) Console.WriteLine("panelResLoading: " + (shown = (int)(p * 10)) * 10 + "%"); };
         var clock = Stopwatch.StartNew();
         for (int n = 0; !Host.QuitRequested; n++)
         {
