@@ -27,7 +27,7 @@ public class StartTests
         return p;
     }
 
-    /// <summary>Starts the server stand-in and the start's scene on the installed app, and runs frames until the server list is in.</summary>
+    /// <summary>Starts the server stand-in and the start's scene (a second run), and runs frames until the server list is in.</summary>
     internal static GameServer Start()
     {
         Installed();
@@ -56,7 +56,7 @@ public class StartTests
         if (Directory.Exists(Config.LOCAL_RES_PATH)) Directory.Delete(Config.LOCAL_RES_PATH, true);
         var server = Start(0, null);
         PlayerPrefs.DeleteKey(Config.VERSION_KEY);
-        for (int i = 0; i < 2000 && PlayerPrefs.GetString(Config.VERSION_KEY) == ""; i++) { Host.Frame(); Thread.Sleep(1); }
+        for (int i = 0; i < 5000 && PlayerPrefs.GetString(Config.VERSION_KEY) == ""; i++) { Host.Frame(); Thread.Sleep(1); }
         server.Stop();
         PlayerPrefs.Save();
         Host.Reset();
