@@ -51,13 +51,13 @@ public class ManagerTests
         GlobalAssetBundlePath.resourceLoadPath = Config.LOCAL_RES_PATH + "StreamingAssets/";   // the data folder again
     }
 
-    // The game as the start builds it, the stand-in stopped once the server list is in: the managers Global creates
+    // The game as the start builds it, the stand-in stopped once the start is up: the managers Global creates
     // (System Data), Lua, the UI root; the given table rows go in after the first run's copy.
     static void Game(params (string table, string rows)[] tables)
     {
         StartTests.Installed();
         foreach (var t in tables) UnitFsmTests.Table(t.table, t.rows);
-        StartTests.Start(2000, () => GameObject.Find("System Data") != null && Login.instance.bGetServersList).Stop();
+        StartTests.Start(2000, StartTests.Up).Stop();
         Host.Run(2);   // the managers' Start: their listeners
     }
 

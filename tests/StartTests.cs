@@ -31,7 +31,13 @@ public class StartTests
     internal static GameServer Start()
     {
         Installed();
-        return Start(2000, () => Login.instance != null && Login.instance.bGetServersList);
+        return Start(2000, Up);
+    }
+
+    /// <summary>This start is up: its version answered, its own Login (a singleton outlives Host.Reset) with the server list.</summary>
+    internal static bool Up()
+    {
+        return MainGame.instance != null && MainGame.instance.bGetVersionSuccess && GameObject.Find("System Data") != null && Login.instance.bGetServersList;
     }
 
     internal static GameServer Start(int frames, Func<bool> until)
@@ -49,14 +55,14 @@ public class StartTests
 
     /// <summary>
     /// The app installed from the shipped data and its first run done on a fresh data folder: a start run with the
-    /// stand-in until the game's copy of the package is over, the prefs saved as the player quitting saves them.
+    /// stand-in until the game's copy of the package is over and the start is up (no request left to fail into a
+    /// later test), the prefs saved as the player quitting saves them.
     /// </summary>
     internal static void Installed()
     {
         if (Directory.Exists(Config.LOCAL_RES_PATH)) Directory.Delete(Config.LOCAL_RES_PATH, true);
         var server = Start(0, null);
-        PlayerPrefs.DeleteKey(Config.VERSION_KEY);
-        for (int i = 0; i < 5000 && PlayerPrefs.GetString(Config.VERSION_KEY) == ""; i++) { Host.Frame(); Thread.Sleep(1); }
+        for (int i = 0; i < 5000 && !Up(); i++) { Host.Frame(); Thread.Sleep(1); }
         server.Stop();
         PlayerPrefs.Save();
         Host.Reset();
