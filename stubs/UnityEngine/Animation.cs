@@ -3,6 +3,10 @@
 // true (set false, the state before it returns). Time advances by deltaTime*speed; normalizedTime =
 // time/length (clip length from the override controller's clip of the state's name, else 1 s); a clip's
 // AnimationEvents are sent to the GameObject by name as their time passes (each loop only for Loop clips).
+// A state loops if its clip's wrapMode is Loop, PingPong or ClampForever or its name says it is held (contains
+// idle, Idle, ide, walk, run, loop, death, dead or weak); any other state is one-shot: once its time reaches its
+// length the Animator goes back to its idle state, the last state with idle, Idle or ide in its name it played
+// ("idle" if none), as a controller's exit transition does.
 using System;
 using System.Collections.Generic;
 namespace UnityEngine
@@ -89,7 +93,7 @@ namespace UnityEngine
     public class Animator : Behaviour, ITick
     {
         readonly Dictionary<string, object> ps = new Dictionary<string, object>();
-        string state, before;
+        string state, before, idle = "idle";
         float t;
         public Animator() { Host.ticks.Add(this); }
         public float speed { get; set; } = 1f;
@@ -100,6 +104,17 @@ namespace UnityEngine
         public int layerCount { get { return 1; } }
         AnimationClip Clip { get { return state == null ? null : (runtimeAnimatorController as AnimatorOverrideController)?[state]; } }
         float Len { get { var c = Clip; return c != null && c.length > 0 ? c.length : 1f; } }
+        static bool Idle(string s) { return s.Contains("idle") || s.Contains("Idle") || s.Contains("ide"); }
+        bool Loops
+        {
+            get
+            {
+                var w = Clip?.wrapMode;
+                if (w == WrapMode.Loop || w == WrapMode.PingPong || w == WrapMode.ClampForever || Idle(state)) return true;
+                foreach (var k in new[] { "walk", "run", "loop", "death", "dead", "weak" }) if (state.Contains(k)) return true;
+                return false;
+            }
+        }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
@@ -111,6 +126,7 @@ namespace UnityEngine
         {
             if (stateName != state) before = state;
             state = stateName;
+            if (Idle(stateName)) idle = stateName;
             t = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime * Len;
         }
         public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity) { Play(stateName, layer, normalizedTime); }
@@ -139,6 +155,7 @@ namespace UnityEngine
             float old = t;
             t += dt * speed;
             AnimationEvent.Fire(go, Clip, old, t);
+            if (t >= Len && !Loops) Play(idle);
         }
     }
 
