@@ -5,8 +5,9 @@
 // AnimationEvents are sent to the GameObject by name as their time passes (each loop only for Loop clips).
 // A state loops if its clip's wrapMode is Loop, PingPong or ClampForever or its name says it is held (contains
 // idle, Idle, ide, walk, run, loop, death, dead or weak); any other state is one-shot: once its time reaches its
-// length the Animator goes back to its idle state, the last state with idle, Idle or ide in its name it played
-// ("idle" if none), as a controller's exit transition does.
+// length the Animator goes back, as a controller's exit transition does, to the state it came from if that state's bool
+// is still set (walk, death...), else to its idle state: the last state with idle, Idle or ide in its name entered by
+// Play, CrossFade or a bool ("idle" if none; a trigger's state does not count). A trigger is used up as it is set.
 using System;
 using System.Collections.Generic;
 namespace UnityEngine
@@ -124,13 +125,18 @@ namespace UnityEngine
         public bool IsInTransition(int layerIndex) { return false; }
         public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
         {
-            if (stateName != state) before = state;
-            state = stateName;
+            Enter(stateName);
             if (Idle(stateName)) idle = stateName;
             t = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime * Len;
         }
+        void Enter(string stateName)
+        {
+            if (stateName != state) before = state;
+            state = stateName;
+            t = 0f;
+        }
         public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity) { Play(stateName, layer, normalizedTime); }
-        public void SetTrigger(string name) { ps[name] = true; Play(name); }
+        public void SetTrigger(string name) { Enter(name); }
         public void ResetTrigger(string name) { ps[name] = false; }
         public void SetBool(string name, bool value)
         {
@@ -155,7 +161,7 @@ namespace UnityEngine
             float old = t;
             t += dt * speed;
             AnimationEvent.Fire(go, Clip, old, t);
-            if (t >= Len && !Loops) Play(idle);
+            if (t >= Len && !Loops) Enter(before != null && GetBool(before) ? before : idle);
         }
     }
 
