@@ -36,7 +36,7 @@ public class NpcFightState_Attack : IGFSMState<NpcFsmController>
         AttackGroupInfo group = GFSM<NpcFsmController>.GetArgs<AttackGroupInfo>(args, 0);
         attackList = group != null ? group.group : entity.selfController.SelfData.selfData.attackData;
         entity.selfController.count = 0;
-        entity.selfController.PlayAnimationByTrigger(NpcAnimationInfo.zombie_attack);
+        entity.selfController.PlayAnimationByTrigger(NpcAnimationInfo.zombie_attack, true);
     }
     public void Exit(NpcFsmController entity, params object[] args)
     {

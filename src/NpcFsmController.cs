@@ -241,6 +241,7 @@ public class NpcFsmController : MonoBehaviour
         }
 
         Initialize(gameObject.GetComponent<NPC>());
+        Singleton<UnitManager>.instance.AddNpc(selfController.protoID, selfController);
 
         isActive = true;
         ChangeState((int)NpcFightState.NpcFightState_Born);

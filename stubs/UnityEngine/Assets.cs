@@ -8,7 +8,10 @@
 // blank child, or its List<> field n blank children named 0..n-1 carrying them as entries (a type the child has already
 // gets blank children for its own fields); "field ./a/b Type..." puts them on the child at path a/b under the field's child
 // (or under each list entry), made blank as needed; "field -" leaves the field empty, "field = v" sets a plain value;
-// a line "./a/b Type..." puts them on the prefab's own child a/b. Any other entry loads as a TextAsset.
+// a line "./a/b Type..." puts them on the prefab's own child a/b, "@./a/b Type..." too, as listed types whose last the
+// field lines after it serve; "field @./a/b" ("field @." the prefab itself) wires the field to that object or its
+// component of the field's type; "field n" on a List<> of a plain class adds n entries made by its constructor.
+// Any other entry loads as a TextAsset.
 // A GameObject (or component) asked for and not present is a blank placeholder GameObject named after it.
 // Resources.Load reads <Host.DataPath>/Resources/<path>.<any extension> if present.
 using System;
@@ -62,6 +65,13 @@ namespace UnityEngine
             var f = c?.GetType().GetField(w[0]);
             if (f == null) return;
             if (w[1] == "=") { f.SetValue(c, Convert.ChangeType(w[2], f.FieldType, System.Globalization.CultureInfo.InvariantCulture)); return; }
+            if (w[1].StartsWith("@"))
+            {
+                Fill(c, new[] { w[0], "-" });
+                var r = w[1] == "@." ? c.transform.root : c.transform.root.Find(w[1].Substring(3));
+                f.SetValue(c, f.FieldType == typeof(GameObject) ? r.gameObject : f.FieldType == typeof(Transform) ? r : (object)r.GetComponent(f.FieldType));
+                return;
+            }
             if (w[1] == "-") { var b = f.GetValue(c); f.SetValue(c, null); if (b is GameObject || b is Component) Object.DestroyImmediate(b as GameObject ?? ((Component)b).gameObject); return; }
             if (w[1].StartsWith("./"))
             {
@@ -74,6 +84,8 @@ namespace UnityEngine
             for (int i = 0; i < (list ? n : 1); i++)
             {
                 var o = f.GetValue(c);
+                if (list && !typeof(Object).IsAssignableFrom(f.FieldType.GetGenericArguments()[0]))
+                { ((System.Collections.IList)o).Add(Activator.CreateInstance(f.FieldType.GetGenericArguments()[0])); continue; }
                 var g = list ? new GameObject(i.ToString(), true) : o as GameObject ?? ((Component)o).gameObject;
                 foreach (var t in w.Skip(list ? 2 : 1)) if (!list && g.GetComponent(t) != null) Blank(g.GetComponent(t)); else g.AddComponent(t);
                 if (!list) continue;
@@ -84,7 +96,7 @@ namespace UnityEngine
         }
 
         // The child at path "./a/b" under t, made blank as needed, given the components.
-        static void Child(Transform t, string path, IEnumerable<string> types)
+        static Transform Child(Transform t, string path, IEnumerable<string> types)
         {
             foreach (var s in path.Substring(2).Split('/'))
             {
@@ -93,6 +105,7 @@ namespace UnityEngine
                 t = ch;
             }
             foreach (var ty in types) t.gameObject.AddComponent(ty);
+            return t;
         }
 
         internal static Object Make(string name, string ext, byte[] data, Type t)
@@ -108,6 +121,7 @@ namespace UnityEngine
                     {
                         var w = l.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                         if (w.Length > 0 && w[0].StartsWith("./")) Child(go.transform, w[0], w.Skip(1));
+                        else if (w.Length > 0 && w[0].StartsWith("@./")) { var ch = Child(go.transform, w[0].Substring(1), w.Skip(1)); foreach (var ty in w.Skip(1)) Blank(last = ch.GetComponent(ty)); }
                         else if (w.Length == 1) Blank(last = go.AddComponent(w[0])); else if (w.Length > 1) Fill(last, w);
                     }
                 return go;
