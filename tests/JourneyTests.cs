@@ -9,8 +9,8 @@ using Xunit;
 [Collection("Unity")]
 public class JourneyTests
 {
-    // What the level scene holds: the player (tagged, its skinned mesh and head bone on children) and the fight
-    // controller that names it.
+    // What the level scene holds: the player (tagged, its skinned mesh, head and hand bones on children, its Animator in
+    // its controller's default state) and the fight controller that names it.
     static void Scene()
     {
         var player = LevelTests.Player();
@@ -19,6 +19,8 @@ public class JourneyTests
         var bone = player.transform;
         foreach (var n in new[] { "Bip01", "Bip01 Pelvis", "Bip01 Spine", "Bip01 Spine1", "Bip01 Spine2", "Bip01 Neck", "Bip01 Head" })
         { var b = new GameObject(n).transform; b.parent = bone; bone = b; }
+        new GameObject("P_R_hand").transform.parent = bone;
+        player.GetComponent<Animator>().Play("idle_normal");   // its controller's default state
         new GameObject("fight").AddComponent<PlayerAnimController>().mainPlayer = player.gameObject;
     }
 
@@ -49,11 +51,19 @@ public class JourneyTests
             lua.DoString("GameLevelManager.instance:NewLoadSecen(90101)");
             StartTests.Run(200);
             lua.DoString("GameLevelManager.instance:NewLoadSecen(101011)");
+            // The role's start items (PlayerInfo column 14): the level's start empties the bag and IsPassLevel gives them
+            // back only to role 2, a bought role; role 0's are given here through the Lua host.
+            lua.DoString("luanet.import_type('DataManager').instance:InitRoleItem()");
             StartTests.Run(200);
 
             var player = UnitManager.instance._mainPlayer;
             Assert.Equal(1000, player.SelfData.selfData.maxHp);   // PlayerInfo role 0
             Assert.True(player.SelfData.currentHp > 0);
+            // The level's opening camera path ends (the scene's path calls this): the joystick shows. The bag's use puts
+            // the role's start weapon in hand as the Lua bag does.
+            PlayerAnimController.instance.InitializePanelFight();
+            lua.DoString("PlayerAnimController.instance:SetItemInPlayerHand(3001, 3001, luanet.import_type('ProtoManager').instance.ProtoItemMessageMgr:get(3001))");
+            Assert.Equal(3001, player.SelfData.CurrentWeapon.id);
             var box = GameObject.Find("MonsterRefreshBox_101011_1");
             player.transform.position = box.transform.position;
             box.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());   // the physics engine's part: the stand-in has none
@@ -63,6 +73,22 @@ public class JourneyTests
             Assert.NotNull(monster.fsm);
             Assert.Contains(kb_save_game_c2s.MSGID, server.Received);
             Assert.False(mask.transform.Find("wating").gameObject.activeSelf);
+            // Monster 101 leaves Born by itself, chases the player and hits him.
+            StartTests.Run(400, () => player.SelfData.currentHp < 1000);
+            Assert.True(player.SelfData.currentHp < 1000);
+            // Joystick taps (touch down and up, no move) swing the sword until the monster dies.
+            var npc = monster.selfController;
+            for (int i = 0; i < 50 && npc.SelfData.currentHp > 0; i++)
+            { EasyJoystick.On_JoystickTouchStart(null); EasyJoystick.On_JoystickTouchUp(null); StartTests.Run(20); }
+            Assert.True(npc.SelfData.currentHp <= 0);
+            // Its gold: the player steps on the body (the physics engine's part) and takes the loot (the button's click).
+            StartTests.Run(200, () => npc.GetDieCollider);
+            monster.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+            StartTests.Run(5);
+            Assert.True(panelFight.instance.dieSurveyBtn.activeSelf);
+            int gold = ioo.dataManager.GetLocalGold();
+            panelFight.instance.SetDieMonstorSurvey();
+            Assert.True(ioo.dataManager.GetLocalGold() > gold);
             // Known, not mended here: initBuff_LevelStart reads hero 0, which KB mode never loads (issue 18 item 7);
             // initPartner calls the Lua helper LuaFunctions.FightPartnerCDTime, which the shipped Lua lacks.
             Assert.Empty(errors.Where(e => !e.Contains("panelFight.initBuff_LevelStart") && !e.Contains("panelFight.initPartner")));
