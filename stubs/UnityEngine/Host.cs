@@ -1,8 +1,9 @@
 // Stand-in for the Unity player loop (UnityEngine): the registry of live objects and the frame that the
 // start program and tests drive. Frame(): posted actions, Start, FixedUpdate (+FixedStep), Update, Invoke,
 // coroutines, animation, LateUpdate, WaitForEndOfFrame, level load, destroys. Run(n) stops on QuitRequested
-// (Application.Quit); Post(a) queues a from any thread for the next frame; Reset() clears everything (tests);
-// DeltaTime (1/30 s) and DataPath (UNITY_DATA_PATH, else ./run/data) are settings.
+// (Application.Quit); Post(a) queues a from any thread for the next frame; Reset() clears everything (tests),
+// the live objects destroyed first as at the player's quit (OnDisable, OnDestroy); DeltaTime (1/30 s) and
+// DataPath (UNITY_DATA_PATH, else ./run/data) are settings.
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -72,6 +73,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
+            foreach (var g in objects.ToArray()) if (!g.dead && g.transform.GetParent() == null) Kill(g);   // as the player's quit: OnDisable, OnDestroy
             foreach (var g in objects) { g.dead = true; foreach (var c in g.comps) c.dead = true; }
             objects.Clear(); behaviours.Clear(); ticks.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear();
             while (posted.TryDequeue(out _)) { }
