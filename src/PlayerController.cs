@@ -369,11 +369,6 @@ public partial class PlayerController: UnitController
 		
        _fighter = _obj.AddComponent<PlayerCompFight>();
        _fighter.controller = this;
-
-		// A second PlayerCompMovement is added here and replaces the reference from above. The
-		// first one stays on the object but is no longer referenced.
-		_mover = _obj.AddComponent<PlayerCompMovement>();
-        _mover.controller = this;
 	    
 		_equipment = _obj.AddComponent<PlayerCompEquipment>();
 		equipment.controller = this;
