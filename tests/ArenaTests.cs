@@ -26,10 +26,6 @@ public class ArenaTests
         var server = new GameServer(new Uri("http://" + Environment.GetEnvironmentVariable("GAME_HOST")).Port, Config.CENTER_SERVER_IPPort, data) { Activated = true };
         server.Start();
         StartGame.Install(data);
-        // The heroes' ground combo (skill 1, type 1): six steps of action 1, one hit 0.2 s in, a sector (radius 3, all round, height 3).
-        UnitFsmTests.Table("skill", UnitFsmTests.Row(27, (0, "1"), (10, "[1,1,1,1,1,1]"), (14, "1")));
-        UnitFsmTests.Table("skill_action", UnitFsmTests.Row(20, (0, "1"), (2, "[0.2]"), (5, "{0,0,0}"), (6, "[3,360,3]"), (7, "[1]"), (8, "[0]"), (9, "[1]"), (10, "[1]"), (11, "[0]"), (12, "[0]"), (13, "[0]")));
-        UnitFsmTests.Table("ItemInfo", string.Join("\t", new string[40]).Replace("\t", "0\t") + "0");   // item 0 (no clothes): no model
         var last = Login.instance;   // a singleton outlives Host.Reset: wait for the new one
         StartGame.Scene();
         Until(() => Login.instance != last && Login.instance.bGetServersList);
@@ -92,11 +88,7 @@ public class ArenaTests
             Until(() => ioo.ArenaManager._data != null);
             Assert.Equal("arean", ioo.mainSceneManager.LastChunkName);
             lua.DoString("luanet.import_type('SceneManager').instance:LoadScene(luanet.import_type('ArenaManager').instance.arenaScene.instanceid) luanet.import_type('UIManager').instance:showUIPanel('panelPKFight', 1, 9)");
-            // What the placeholder panel lacks: its icon templates' effect names (none), the start effect's name.
             var panel = UnityEngine.Object.FindObjectOfType<panelPKFight>();
-            foreach (var c in new[] { panel.heroItem, panel.equipItem }.Select(g => g.GetComponent<ArenaIconController>()))
-                c.playerSkillEffectName = c.petSkillEffectName = "";
-            panel.EffectGameStart.name = "Effect_UI_GameStart";
             Until(() => panel.GetComponent<ArenaFightManager>()[1] != null);   // the arena scene created: its fighters made
             panel.UIEffectEnd(panel.EffectGameStart);   // the start effect's end
             Until(() => panel.fight.gameOver);

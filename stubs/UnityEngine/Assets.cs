@@ -3,11 +3,12 @@
 // assets by name (mainAsset = first entry), or, if not a zip, one TextAsset holding the whole file as mainAsset.
 // An entry named *.prefab loads as a blank GameObject named after it, with the components whose type names
 // its text lists one per line (their public object fields get blank children, Material fields a blank material,
-// AnimationCurve fields an empty curve, as Unity's serialization gives);
+// AnimationCurve fields an empty curve, string fields "", as Unity's serialization gives);
 // a line "field [n] Type..." gives the object field of the component listed above it the listed components on its
 // blank child, or its List<> field n blank children named 0..n-1 carrying them as entries (a type the child has already
 // gets blank children for its own fields); "field ./a/b Type..." puts them on the child at path a/b under the field's child
-// (or under each list entry), made blank as needed; "field -" leaves the field empty, "field = v" sets a plain value;
+// (or under each list entry), made blank as needed; "field -" leaves the field empty, "field = v" sets a plain value,
+// "field : name" names the field's blank child;
 // a line "./a/b Type..." puts them on the prefab's own child a/b. Any other entry loads as a TextAsset.
 // A GameObject (or component) asked for and not present is a blank placeholder GameObject named after it.
 // Resources.Load reads <Host.DataPath>/Resources/<path>.<any extension> if present.
@@ -46,6 +47,7 @@ namespace UnityEngine
             foreach (var f in c.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
                 if (f.FieldType == typeof(Material) && f.GetValue(c) == null) f.SetValue(c, new Material(new Shader { name = f.Name }));
                 else if (f.FieldType == typeof(AnimationCurve) && f.GetValue(c) == null) f.SetValue(c, new AnimationCurve());
+                else if (f.FieldType == typeof(string) && f.GetValue(c) == null) f.SetValue(c, "");
                 else if (f.GetValue(c) == null && (f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract))
                 {
                     var g = new GameObject(f.Name, true);
@@ -62,6 +64,7 @@ namespace UnityEngine
             var f = c?.GetType().GetField(w[0]);
             if (f == null) return;
             if (w[1] == "=") { f.SetValue(c, Convert.ChangeType(w[2], f.FieldType, System.Globalization.CultureInfo.InvariantCulture)); return; }
+            if (w[1] == ":") { var o = f.GetValue(c); (o as GameObject ?? ((Component)o).gameObject).name = w[2]; return; }
             if (w[1] == "-") { var b = f.GetValue(c); f.SetValue(c, null); if (b is GameObject || b is Component) Object.DestroyImmediate(b as GameObject ?? ((Component)b).gameObject); return; }
             if (w[1].StartsWith("./"))
             {
