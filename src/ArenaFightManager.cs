@@ -146,6 +146,7 @@ public class ArenaFightManager : MonoBehaviour
         if (ioo.mainSceneManager.LastChunkName == "arean")
         {
             Protoinstance_level proto = Singleton<ProtoManager>.instance.Protoinstance_levelMgrTable.get(sceneID);
+            ioo.gameLevelMgr.CurrentGameLevelID = sceneID;   // the level fought, as the hero hurt formula reads it
             isBegin = false;
             if (proto.bgm_list.Count > 0)
                 Singleton<AudioManager>.instance.PlayBackGround(proto.bgm_list[0], true);
@@ -366,6 +367,20 @@ public class ArenaFightManager : MonoBehaviour
         }
 
         return targetControl;
+    }
+
+    /// <summary>
+    /// The living fighters of the other camps, keyed by their index, as a hit test takes its units.
+    /// </summary>
+    public Dictionary<long, UnitController> GetEnemies(ArenaFightController self)
+    {
+        Dictionary<long, UnitController> enemies = new Dictionary<long, UnitController>();
+        for (int i = 0; i < allController.Count; i++)
+        {
+            if (allController[i].selfController.campID == self.selfController.campID || allController[i].selfController.state == (int)StateMachine.State.Die) continue;
+            enemies.Add(i, allController[i].selfController);
+        }
+        return enemies;
     }
 
     /// <summary>

@@ -149,6 +149,8 @@ public class BuffManager : Singleton<BuffManager>, IManagerBase
 
     void PlayerController_OnDEAD()
     {
+        // An arena fighter dies with no main player: there are no hero buffs to end.
+        if (ioo.unitManager.mainPlayer == null) return;
         var activeData = new BuffActiveCondition(BuffConditionActive.CurHeroDead);
         // The profession of the current main player is sent as the parameter of SomeHeroDead.
         var activeData_1 = new BuffActiveCondition(BuffConditionActive.SomeHeroDead, null, null, null, null, ioo.unitManager.mainPlayer.Profession);

@@ -1084,7 +1084,7 @@ public class CompFightRoot : MonoBehaviour
         float currentActionWeight = skillData.weight[index] / sumWeight;
 
         float tempValue = (skillFixAttValue + randomAttackValue * skillData.attackHurt_HurtPlayer / 10000f) * currentActionWeight;
-        float nowDefence = (ioo.unitManager.mainPlayer.heroData.defence + ioo.unitManager.mainPlayer.heroData.buff_player_defence) * ioo.unitManager.mainPlayer.heroData.buff_player_defence_percent;
+        float nowDefence = (hurtHero.defence + hurtHero.buff_player_defence) * hurtHero.buff_player_defence_percent;
         // Normal case: subtract defence. When the attack times the factor falls below defence,
         // damage follows t²·(1-k)·k/def instead. Example: t 50, k 0.8, def 100 gives
         // 2500·0.2·0.8/100 = 4.
@@ -1102,7 +1102,7 @@ public class CompFightRoot : MonoBehaviour
 
         // Rates stored as parts per 10000 become fractions here. The buff terms are already
         // fractions.
-        damageReduceValue = ioo.unitManager.mainPlayer.heroData.damage_reduce / 10000f + ioo.unitManager.mainPlayer.heroData.buff_player_getHurt_minus_percent - ioo.unitManager.mainPlayer.heroData.buff_player_getHurt_add_percent;
+        damageReduceValue = hurtHero.damage_reduce / 10000f + hurtHero.buff_player_getHurt_minus_percent - hurtHero.buff_player_getHurt_add_percent;
         float tmpCriticalRate = 0; // 暴击概率
         if (controller != null)
         {
@@ -1173,7 +1173,7 @@ public class CompFightRoot : MonoBehaviour
 
 
         // 含伤害提升的公式  伤害提升得用伤害减免系数打折扣
-        hurtValue = hurtValue * (1 + damageAddValue) * (1 - damageReduceValue) * criticalValue * hpmaxNoNeedPercent + (skillData.hurtPercent_hurtPlayer / 10000f) * (ioo.unitManager.mainPlayer.heroData.hpmax + ioo.unitManager.mainPlayer.heroData.buff_player_hp_max) * ioo.unitManager.mainPlayer.heroData.buff_player_hp_max_percent * currentActionWeight;
+        hurtValue = hurtValue * (1 + damageAddValue) * (1 - damageReduceValue) * criticalValue * hpmaxNoNeedPercent + (skillData.hurtPercent_hurtPlayer / 10000f) * (hurtHero.hpmax + hurtHero.buff_player_hp_max) * hurtHero.buff_player_hp_max_percent * currentActionWeight;
         // 最低伤害值为1
         if (hurtValue > 0 && hurtValue < 1)
         {

@@ -1066,6 +1066,15 @@ public partial class PlayerCompFight : CompFightRoot
                 SceneItemController tempNPC2 = item as SceneItemController;
                 tempNPC2.loseItemHp(curSkillActionData.Effect[i], controller.heroData, controller);
             }
+            else if (item is PlayerController)
+            {
+                // An arena fighter of the other camp takes the hero formula and dies at 0 HP.
+                PlayerController target = (PlayerController)item;
+                int hurtValue = (int)HurtPlayerValue_New(i, curSkillActionData, null, dictPlayerSkillActionData[type].skillProtoData, target.heroData, controller.heroData);
+                target.heroData.curHp = Mathf.Max(target.heroData.curHp - hurtValue, 0);
+                if (target.heroData.curHp == 0)
+                    target.state = (int)StateMachine.State.Die;
+            }
         }
     }
 
@@ -1140,6 +1149,7 @@ public partial class PlayerCompFight : CompFightRoot
                 int curPointType = curSkillAction.attackPointType[i];
                 var controllerList_NPC = new List<UnitController>();
                 var controllerList_Scene = new List<UnitController>();
+                List<UnitController> controllerList_Arena = null;
                 // Point type 1 tests a sector, 2 a rectangle, and 3 spawns an item or bullet
                 // instead of hitting directly, so for type 3 both target lists stay empty and no
                 // damage or buff is applied here.
@@ -1147,6 +1157,10 @@ public partial class PlayerCompFight : CompFightRoot
                 {
                     controllerList_NPC = checkSectorUnitController(controller, curSkillAction.range, curSkillAction.offset, Singleton<UnitManager>.instance.NpcEntityList, type, false);
                     controllerList_Scene = checkSectorUnitController(controller, curSkillAction.range, curSkillAction.offset, Singleton<UnitManager>.instance.SceneItemList, type, true);
+                    // An arena fighter's sector takes the other camp's fighters too.
+                    ArenaFightController arena = GetComponent<ArenaFightController>();
+                    if (arena != null)
+                        controllerList_Arena = checkSectorUnitController(controller, curSkillAction.range, curSkillAction.offset, arena.manager.GetEnemies(arena), type, false);
                 }
                 else if (curPointType == 2)
                 {
@@ -1171,6 +1185,11 @@ public partial class PlayerCompFight : CompFightRoot
                 if (controllerList_Scene != null && controllerList_Scene.Count != 0)
                 {
                     hurtTargetUnitControl(controllerList_Scene, i, curSkillAction, type);
+                    bHitEnemy = true;
+                }
+                if (controllerList_Arena != null && controllerList_Arena.Count != 0)
+                {
+                    hurtTargetUnitControl(controllerList_Arena, i, curSkillAction, type);
                     bHitEnemy = true;
                 }
 

@@ -35,8 +35,8 @@ public class ArenaTests
         Until(() => { lock (server.Received) return server.Received.Contains(check_role_acted_c2s.MSGID); });
         lua.DoString("Login.instance:send_role_login_c2s(1, 'arena')");
         Until(() => ioo.LoginClass.bEnterGame);
-        // The role's heroes and lineup, handed on as SocketBuffer.Dispatch_Msg does: hero 11 (hp 100) leads class 1.
-        var attrs = new List<kv> { new kv((short)MSG_KEY_VALUE.KEY_HERO_PROTOID, 1), new kv((short)MSG_KEY_VALUE.KEY_HPMAX, 100) };
+        // The role's heroes and lineup, handed on as SocketBuffer.Dispatch_Msg does: hero 11 (hp 200) leads class 1.
+        var attrs = new List<kv> { new kv((short)MSG_KEY_VALUE.KEY_HERO_PROTOID, 1), new kv((short)MSG_KEY_VALUE.KEY_HPMAX, 200) };
         Hand(init_heros_s2c.MSGID, new init_heros_s2c.Data(new List<hero> { new hero(11, attrs) }, new List<hero_skill> { new hero_skill(11, 1, 1) }, new List<hero_giftnum>()));
         Hand(role_battlepos_s2c.MSGID, new role_battlepos_s2c.Data(new List<battlepos> { new battlepos(1, 11) }));
         return server;
@@ -95,8 +95,11 @@ public class ArenaTests
             Assert.Equal("foe", panel.otherTeamNameLab.text);   // the opponent found by the rank the join reply carries
             var fighters = new[] { panel.fight[1], panel.fight[2] }.Select(c => Assert.Single(c)).ToArray();
             Assert.Equal(new[] { 1, 2 }, fighters.Select(f => f.selfController.Profession));
-            Assert.All(fighters, f => Assert.NotNull(f.targetController));   // their AI begun: each found its foe
-            Assert.Contains(ioo.ArenaManager.ResultValue, new[] { 1, 2, 3 });
+            Assert.All(fighters, f => Assert.InRange(f.selfController.heroData.curHp, 0, f.selfController.heroData.hpmax - 1));   // both struck
+            Assert.Equal(0, fighters[1].selfController.heroData.curHp);   // the opponent (hp 100) died before the time-out
+            Assert.Equal((int)StateMachine.State.Die, fighters[1].selfController.state);
+            Assert.True(panel.fight.timer > 0);
+            Assert.Contains(ioo.ArenaManager.ResultValue, new[] { 1, 3 });
             Assert.Equal((long)ioo.ArenaManager.ResultValue, Convert.ToInt64(lua.DoString("return ArenaResult")[0]));
             Assert.Empty(errors);
         }
