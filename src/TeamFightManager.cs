@@ -8,6 +8,10 @@ using UnityEngine;
 /// </summary>
 public class TeamFightManager : Singleton<TeamFightManager>, IManagerBase
 {
+    public msg_class.jjc_apply_s2c.Data applyData;       // 报名：双方成员
+    public msg_class.jjc_team_s2c.Data teamData;         // 队伍：队长和成员
+    public msg_class.jjc_confirm_s2c.Data confirmData;   // 确认：各成员状态
+
     public TeamFightManager()
     {
     }
@@ -32,9 +36,39 @@ public class TeamFightManager : Singleton<TeamFightManager>, IManagerBase
         Singleton<MessageManager>.instance.RegisterListener(msg_class.jjc_position_s2c.MSGID, handle_jjc_position_s2c);
         Singleton<MessageManager>.instance.RegisterListener(msg_class.jjc_other_player_s2c.MSGID, handle_jjc_other_player_s2c);
         Singleton<MessageManager>.instance.RegisterListener(msg_class.jjc_out_room_s2c.MSGID, handle_jjc_out_room_s2c);
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.jjc_apply_s2c.MSGID, handle_jjc_apply_s2c);
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.jjc_team_s2c.MSGID, handle_jjc_team_s2c);
+        Singleton<MessageManager>.instance.RegisterListener(msg_class.jjc_confirm_s2c.MSGID, handle_jjc_confirm_s2c);
 
 
     }
+    /// <summary>
+    /// 报名结果：保存双方成员，交给Lua面板显示。
+    /// </summary>
+    void handle_jjc_apply_s2c(System.Object data)
+    {
+        applyData = (msg_class.jjc_apply_s2c.Data)data;
+        LuaManager._instance.CallMethodLua("RefreshApply", "panelArena");
+    }
+
+    /// <summary>
+    /// 队伍信息：保存队长和成员，交给Lua面板显示。
+    /// </summary>
+    void handle_jjc_team_s2c(System.Object data)
+    {
+        teamData = (msg_class.jjc_team_s2c.Data)data;
+        LuaManager._instance.CallMethodLua("RefreshTeam", "panelArena");
+    }
+
+    /// <summary>
+    /// 确认状态：保存各成员状态，交给Lua面板显示。
+    /// </summary>
+    void handle_jjc_confirm_s2c(System.Object data)
+    {
+        confirmData = (msg_class.jjc_confirm_s2c.Data)data;
+        LuaManager._instance.CallMethodLua("RefreshConfirm", "panelArena");
+    }
+
     /// <summary>
     /// 退出房间 ,不销毁主角，只销毁其他角色
     /// </summary>

@@ -52,7 +52,11 @@ public class ArenaTests
     [Fact]
     public void EnteringTheRoomOpensTcpToTheGateAndItsJoinReplyPlacesThePlayer()
     {
+        var errors = new List<string>();
+        Application.LogCallback cb = (m, st, t) => { if (t == LogType.Exception) errors.Add(m + "\n" + st); };
+        Application.logMessageReceived += cb;
         var server = LoggedIn();
+        Func<int> sent = () => { lock (server.Received) return server.Received.Count(m => m == jjc_position_c2s.MSGID); };
         try
         {
             Assert.True(ioo.LoginClass.bEnterGame);
@@ -60,13 +64,36 @@ public class ArenaTests
             room.transform.position = new Vector3(5, 0, 0);
             room.AddComponent<CreatePlayer>();
             Until(() => ioo.unitManager.mainPlayer != null);
+            var me = ioo.unitManager.mainPlayer;
             Assert.Contains(jjc_join_room_c2s.MSGID, server.Received);
-            Assert.Equal(Vector3.zero, ioo.unitManager.mainPlayer.transform.position);
-            ioo.unitManager.mainPlayer.transform.position = new Vector3(3, 0, 0);   // a step: its position goes to the room
-            Until(() => server.Received.Contains(jjc_position_c2s.MSGID));
-            Assert.Contains(jjc_position_c2s.MSGID, server.Received);
+            Assert.Equal(Vector3.zero, me.transform.position);
+            Assert.Equal(1, me.Profession);
+            Assert.Same(me.transform, UIManager.instance.mainCamera.GetComponent<CameraController>().target);
+            me.transform.position = new Vector3(3, 0, 0);   // a step: its position goes to the room, once
+            Until(() => sent() > 0);
+            // Another player (role 99) enters, moves to (2,0,0) and leaves, as the room pushes them.
+            Hand(jjc_other_player_s2c.MSGID, new jjc_other_player_s2c.Data(new List<jjcpos> { new jjcpos(99, 1, 0, 0) }));
+            var other = ioo.unitManager.getOtherPlayCtlByRoleId(99);
+            Hand(jjc_position_s2c.MSGID, new jjc_position_s2c.Data(new List<jjcpos> { new jjcpos(99, 2, 0, 0) }));
+            Until(() => Vector3.Distance(other.transform.position, new Vector3(2, 0, 0)) < 0.11f);
+            Assert.Equal(1, sent());   // his moves are not sent as ours
+            Hand(jjc_out_room_s2c.MSGID, new jjc_out_room_s2c.Data(99));
+            Host.Frame();
+            Assert.True(other == null);
+            // The room's apply, team and confirm replies, kept on the manager and handed to the Lua panel.
+            var lua = LuaManager._instance.uluaMgr;
+            lua.DoString("local T = luanet.import_type('TeamFightManager') panelArena = {} Room = ''" +
+                " function panelArena.RefreshApply() Room = Room .. 'apply ' .. T.instance.applyData.side2.Count end" +
+                " function panelArena.RefreshTeam() Room = Room .. ' team ' .. T.instance.teamData.leaderid end" +
+                " function panelArena.RefreshConfirm() Room = Room .. ' confirm ' .. T.instance.confirmData.statelist.Count end");
+            var members = new List<jjcmember> { new jjcmember(11, 1, 100), new jjcmember(99, 1, 100) };
+            Hand(jjc_apply_s2c.MSGID, new jjc_apply_s2c.Data(members.Take(1).ToList(), members.Skip(1).ToList()));
+            Hand(jjc_team_s2c.MSGID, new jjc_team_s2c.Data(11, members));
+            Hand(jjc_confirm_s2c.MSGID, new jjc_confirm_s2c.Data(new List<byte> { 1, 1 }));
+            Assert.Equal("apply 1 team 11 confirm 2", lua.DoString("return Room")[0]);
+            Assert.Empty(errors);
         }
-        finally { server.Stop(); Host.Reset(); }
+        finally { Application.logMessageReceived -= cb; server.Stop(); Host.Reset(); }
     }
 
     [Fact]
