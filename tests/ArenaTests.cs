@@ -20,15 +20,11 @@ public class ArenaTests
     // through the Lua host, as the Lua login panel does.
     static GameServer LoggedIn()
     {
-        StartTests.Installed();   // the rows below go in after the first run's copy
+        StartTests.Installed();
         string data = StartTests.Shipped("");
         Config.CENTER_SERVER_IPPort = StartTests.FreePort();
         var server = new GameServer(new Uri("http://" + Environment.GetEnvironmentVariable("GAME_HOST")).Port, Config.CENTER_SERVER_IPPort, data) { Activated = true };
         server.Start();
-        // The heroes' ground combo (skill 1, type 1): six steps of action 1, one hit 0.2 s in, a sector (radius 3, all round, height 3).
-        UnitFsmTests.Table("skill", UnitFsmTests.Row(27, (0, "1"), (10, "[1,1,1,1,1,1]"), (14, "1")));
-        UnitFsmTests.Table("skill_action", UnitFsmTests.Row(20, (0, "1"), (2, "[0.2]"), (5, "{0,0,0}"), (6, "[3,360,3]"), (7, "[1]"), (8, "[0]"), (9, "[1]"), (10, "[1]"), (11, "[0]"), (12, "[0]"), (13, "[0]")));
-        UnitFsmTests.Table("ItemInfo", string.Join("\t", new string[40]).Replace("\t", "0\t") + "0");   // item 0 (no clothes): no model
         var last = Login.instance;   // a singleton outlives Host.Reset: wait for the new one
         StartGame.Scene();
         Until(() => Login.instance != last && Login.instance.bGetServersList);
@@ -38,8 +34,8 @@ public class ArenaTests
         Until(() => { lock (server.Received) return server.Received.Contains(check_role_acted_c2s.MSGID); });
         lua.DoString("Login.instance:send_role_login_c2s(1, 'arena')");
         Until(() => ioo.LoginClass.bEnterGame);
-        // The role's heroes and lineup, handed on as SocketBuffer.Dispatch_Msg does: hero 11 (hp 100) leads class 1.
-        var attrs = new List<kv> { new kv((short)MSG_KEY_VALUE.KEY_HERO_PROTOID, 1), new kv((short)MSG_KEY_VALUE.KEY_HPMAX, 100) };
+        // The role's heroes and lineup, handed on as SocketBuffer.Dispatch_Msg does: hero 11 (hp 200) leads class 1.
+        var attrs = new List<kv> { new kv((short)MSG_KEY_VALUE.KEY_HERO_PROTOID, 1), new kv((short)MSG_KEY_VALUE.KEY_HPMAX, 200) };
         Hand(init_heros_s2c.MSGID, new init_heros_s2c.Data(new List<hero> { new hero(11, attrs) }, new List<hero_skill> { new hero_skill(11, 1, 1) }, new List<hero_giftnum>()));
         Hand(role_battlepos_s2c.MSGID, new role_battlepos_s2c.Data(new List<battlepos> { new battlepos(1, 11) }));
         return server;
@@ -55,7 +51,11 @@ public class ArenaTests
     [Fact]
     public void EnteringTheRoomOpensTcpToTheGateAndItsJoinReplyPlacesThePlayer()
     {
+        var errors = new List<string>();
+        Application.LogCallback cb = (m, st, t) => { if (t == LogType.Exception) errors.Add(m + "\n" + st); };
+        Application.logMessageReceived += cb;
         var server = LoggedIn();
+        Func<int> sent = () => { lock (server.Received) return server.Received.Count(m => m == jjc_position_c2s.MSGID); };
         try
         {
             Assert.True(ioo.LoginClass.bEnterGame);
@@ -63,13 +63,36 @@ public class ArenaTests
             room.transform.position = new Vector3(5, 0, 0);
             room.AddComponent<CreatePlayer>();
             Until(() => ioo.unitManager.mainPlayer != null);
+            var me = ioo.unitManager.mainPlayer;
             Assert.Contains(jjc_join_room_c2s.MSGID, server.Received);
-            Assert.Equal(Vector3.zero, ioo.unitManager.mainPlayer.transform.position);
-            ioo.unitManager.mainPlayer.transform.position = new Vector3(3, 0, 0);   // a step: its position goes to the room
-            Until(() => server.Received.Contains(jjc_position_c2s.MSGID));
-            Assert.Contains(jjc_position_c2s.MSGID, server.Received);
+            Assert.Equal(Vector3.zero, me.transform.position);
+            Assert.Equal(1, me.Profession);
+            Assert.Same(me.transform, UIManager.instance.mainCamera.GetComponent<CameraController>().target);
+            me.transform.position = new Vector3(3, 0, 0);   // a step: its position goes to the room, once
+            Until(() => sent() > 0);
+            // Another player (role 99) enters, moves to (2,0,0) and leaves, as the room pushes them.
+            Hand(jjc_other_player_s2c.MSGID, new jjc_other_player_s2c.Data(new List<jjcpos> { new jjcpos(99, 1, 0, 0) }));
+            var other = ioo.unitManager.getOtherPlayCtlByRoleId(99);
+            Hand(jjc_position_s2c.MSGID, new jjc_position_s2c.Data(new List<jjcpos> { new jjcpos(99, 2, 0, 0) }));
+            Until(() => Vector3.Distance(other.transform.position, new Vector3(2, 0, 0)) < 0.11f);
+            Assert.Equal(1, sent());   // his moves are not sent as ours
+            Hand(jjc_out_room_s2c.MSGID, new jjc_out_room_s2c.Data(99));
+            Host.Frame();
+            Assert.True(other == null);
+            // The room's apply, team and confirm replies, kept on the manager and handed to the Lua panel.
+            var lua = LuaManager._instance.uluaMgr;
+            lua.DoString("local T = luanet.import_type('TeamFightManager') panelArena = {} Room = ''" +
+                " function panelArena.RefreshApply() Room = Room .. 'apply ' .. T.instance.applyData.side2.Count end" +
+                " function panelArena.RefreshTeam() Room = Room .. ' team ' .. T.instance.teamData.leaderid end" +
+                " function panelArena.RefreshConfirm() Room = Room .. ' confirm ' .. T.instance.confirmData.statelist.Count end");
+            var members = new List<jjcmember> { new jjcmember(11, 1, 100), new jjcmember(99, 1, 100) };
+            Hand(jjc_apply_s2c.MSGID, new jjc_apply_s2c.Data(members.Take(1).ToList(), members.Skip(1).ToList()));
+            Hand(jjc_team_s2c.MSGID, new jjc_team_s2c.Data(11, members));
+            Hand(jjc_confirm_s2c.MSGID, new jjc_confirm_s2c.Data(new List<byte> { 1, 1 }));
+            Assert.Equal("apply 1 team 11 confirm 2", lua.DoString("return Room")[0]);
+            Assert.Empty(errors);
         }
-        finally { server.Stop(); Host.Reset(); }
+        finally { Application.logMessageReceived -= cb; server.Stop(); Host.Reset(); }
     }
 
     [Fact]
@@ -91,19 +114,18 @@ public class ArenaTests
             Until(() => ioo.ArenaManager._data != null);
             Assert.Equal("arean", ioo.mainSceneManager.LastChunkName);
             lua.DoString("luanet.import_type('SceneManager').instance:LoadScene(luanet.import_type('ArenaManager').instance.arenaScene.instanceid) luanet.import_type('UIManager').instance:showUIPanel('panelPKFight', 1, 9)");
-            // What the placeholder panel lacks: its icon templates' effect names (none), the start effect's name.
             var panel = UnityEngine.Object.FindObjectOfType<panelPKFight>();
-            foreach (var c in new[] { panel.heroItem, panel.equipItem }.Select(g => g.GetComponent<ArenaIconController>()))
-                c.playerSkillEffectName = c.petSkillEffectName = "";
-            panel.EffectGameStart.name = "Effect_UI_GameStart";
             Until(() => panel.GetComponent<ArenaFightManager>()[1] != null);   // the arena scene created: its fighters made
             panel.UIEffectEnd(panel.EffectGameStart);   // the start effect's end
             Until(() => panel.fight.gameOver);
             Assert.Equal("foe", panel.otherTeamNameLab.text);   // the opponent found by the rank the join reply carries
             var fighters = new[] { panel.fight[1], panel.fight[2] }.Select(c => Assert.Single(c)).ToArray();
             Assert.Equal(new[] { 1, 2 }, fighters.Select(f => f.selfController.Profession));
-            Assert.All(fighters, f => Assert.NotNull(f.targetController));   // their AI begun: each found its foe
-            Assert.Contains(ioo.ArenaManager.ResultValue, new[] { 1, 2, 3 });
+            Assert.All(fighters, f => Assert.InRange(f.selfController.heroData.curHp, 0, f.selfController.heroData.hpmax - 1));   // both struck
+            Assert.Equal(0, fighters[1].selfController.heroData.curHp);   // the opponent (hp 100) died before the time-out
+            Assert.Equal((int)StateMachine.State.Die, fighters[1].selfController.state);
+            Assert.True(panel.fight.timer > 0);
+            Assert.Contains(ioo.ArenaManager.ResultValue, new[] { 1, 3 });
             Assert.Equal((long)ioo.ArenaManager.ResultValue, Convert.ToInt64(lua.DoString("return ArenaResult")[0]));
             Assert.Empty(errors);
         }
