@@ -517,7 +517,7 @@ public class DataManager : Singleton<DataManager>, IManagerBase
         {
             safeDoorStr = listOpenDoor[0].doorID + "_" + GetSafeHouseDoorState(listOpenDoor[0].doorID);
 
-            for (int i = 0; i < listOpenDoor.Count; i++)
+            for (int i = 1; i < listOpenDoor.Count; i++)
             {
                 safeDoorStr = safeDoorStr + "," + listOpenDoor[i].doorID + "_" + GetSafeHouseDoorState(listOpenDoor[i].doorID);
             }
@@ -619,7 +619,13 @@ public class DataManager : Singleton<DataManager>, IManagerBase
 
     private void handle_kb_study_skill_s2c(object data)
     {
+        msg_class.kb_study_skill_s2c.Data handleData = ((msg_class.kb_study_skill_s2c.Data)data);
         ioo.uiManager.SetMask(0f, false);
+        for (int i = 0; i < handleData.skilllist.Count; i++)
+        {
+            StudySkillLocal(handleData.skilllist[i]);
+        }
+        LuaManager._instance.LuaEventSystem.GetEvent(lua_handle_kb_study_skill_s2c).CallLuaFunc();
     }
 
     //玩家地牢Hp变化

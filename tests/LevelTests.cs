@@ -107,17 +107,44 @@ public class LevelTests
     }
 
     [Fact]
-    public void StudySkillReplyClearsTheMask()
+    public void StudySkillReplyOpensTheSkillRaisesItsLuaEventAndClearsTheMask()
     {
         Host.Reset();
         var server = Managers();
         try
         {
-            DataManager.instance.Send_kb_study_skill_c2s(7);
+            Dispatch(new kb_send_init_s2c.Data(), kb_send_init_s2c.MSGID);   // the KB init registers the Lua events
+            var lua = LuaManager._instance.uluaMgr;
+            lua.DoString("studied = 0 function OnStudied() studied = studied + 1 end");
+            LuaManager._instance.LuaEventSystem.GetEvent("lua_handle_kb_study_skill_s2c").RegisterLuaFunction("OnStudied");
+            DataManager.instance.Send_kb_study_skill_c2s(47);   // SkillInfo 47
             Assert.True(Waiting);
             Until(() => !Waiting);
             Assert.False(Waiting);
             Assert.Contains(kb_study_skill_c2s.MSGID, server.Received);
+            Assert.True(DataManager.instance.CurrentSkillIsOpen(47));
+            Assert.Equal(1L, System.Convert.ToInt64(lua.DoString("return studied")[0]));
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+
+    [Fact]
+    public void SaveWritesTheDoorAndTheCageOnceAndReadsThemBack()
+    {
+        Host.Reset();
+        var server = Managers();
+        try
+        {
+            var data = DataManager.instance;
+            data.SetSafeHouseDoorState(1, 1);               // OpenDoor 21: door 1
+            data.SetQiuLongMaterial(102, "8002", 1);        // laoLongInfo 102, 101011's cage
+            data.ClentToServer();
+            Assert.Equal("1_1,102_8002", PlayerPrefs.GetString("ServerDoorStr"));
+            data.SetSafeHouseDoorState(1, 0);
+            data.SetQiuLongMaterial(102, "", 0);
+            data.ServerToClent();
+            Assert.Equal(1, data.GetSafeHouseDoorState(1));
+            Assert.Equal("102_8002", data.GetQiuLongMaterial(102));
         }
         finally { server.Stop(); Host.Reset(); }
     }
