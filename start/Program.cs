@@ -64,7 +64,7 @@ public static class StartGame
         File.WriteAllBytes(path, Config.isEncryption ? EncryptionCode.enCode(b, 47) : b);
     }
 
-    /// <summary>The first scene: the UI root with UIRoot and UIManager and its panel roots and StoryMask, MainGame, _GlobalInstance, SdkManagers.</summary>
+    /// <summary>The first scene: the UI root with UIRoot and UIManager and its panel roots and StoryMask (its pictures blank), MainGame, _GlobalInstance, SdkManagers.</summary>
     public static void Scene()
     {
         var root = new GameObject("__UI Root");
@@ -82,6 +82,7 @@ public static class StartGame
         story.texture = part("Texture").AddComponent<UITexture>(); story.skipButton = part("Skip"); story.nextButton = part("Next");
         story.LableText = part("Label").AddComponent<UILabel>().gameObject; story.Lable1Text = part("Label1").AddComponent<UILabel>().gameObject;
         story.Lable2Text = part("Label2").AddComponent<UILabel>().gameObject;
+        for (int i = 0; i < 8; i++) story.storyPicture.Add(new StoryMask.StoryMaskModle { m_picture = new Texture2D(1, 1) });   // its pictures, one a caption (40893-40900), blank
         var main = new GameObject("MainGame");
         main.SetActive(false);
         main.AddComponent<AudioSource>();

@@ -28,7 +28,7 @@ public class JourneyTests
         var errors = new List<string>();
         Application.LogCallback cb = (m, st, t) => { if (t == LogType.Exception) errors.Add(m + "\n" + st); };
         Application.logMessageReceived += cb;
-        Host.LevelLoaded = name => { if (name == "101011") Scene(); };
+        Host.LevelLoaded = name => { if (name == "101011" || name == "90101") Scene(); };   // the hub holds them too
         var server = StartTests.Start();
         try
         {
@@ -48,6 +48,7 @@ public class JourneyTests
             StartTests.Run(300, () => ioo.LoginClass.bEnterGame);
             lua.DoString("GameLevelManager.instance:NewLoadSecen(90101)");
             StartTests.Run(200);
+            StartTests.IntroAndGuide();
             lua.DoString("GameLevelManager.instance:NewLoadSecen(101011)");
             StartTests.Run(200);
 
@@ -63,6 +64,7 @@ public class JourneyTests
             Assert.NotNull(monster.fsm);
             Assert.Contains(kb_save_game_c2s.MSGID, server.Received);
             Assert.False(mask.transform.Find("wating").gameObject.activeSelf);
+            LevelTests.CarryStudyAndCage();
             // Known, not mended here: initBuff_LevelStart reads hero 0, which KB mode never loads (issue 18 item 7);
             // initPartner calls the Lua helper LuaFunctions.FightPartnerCDTime, which the shipped Lua lacks.
             Assert.Empty(errors.Where(e => !e.Contains("panelFight.initBuff_LevelStart") && !e.Contains("panelFight.initPartner")));

@@ -91,6 +91,27 @@ public class LevelTests
         for (int i = 0; i < 500 && !done(); i++) { Host.Frame(); Thread.Sleep(10); }
     }
 
+    // Level 101011 in the run from the start (JourneyTests), what its Lua panels call, called from Lua: the survey's bag
+    // and two pickups of the outfit (30) against the bag's 50, a skill studied, a material put in the level's cage.
+    internal static void CarryStudyAndCage()
+    {
+        var lua = LuaManager._instance.uluaMgr;
+        lua.DoString("Fight = luanet.import_type('panelFight') BagPanel = luanet.import_type('PanelBagControll') Data = luanet.import_type('DataManager')");
+        lua.DoString("Fight.instance:OnClickSurveyBtn()");   // the survey opens panelBagKB
+        StartTests.Run(5);
+        int carried = PlayerAnimController.instance.bagSupportWeight;
+        lua.DoString("BagManager.instance:AddItemInBag(8002, false, -1) BagManager.instance:AddItemInBag(8002, false, -1)");
+        Assert.Equal(carried + 30, PlayerAnimController.instance.bagSupportWeight);
+        Assert.True(BagManager.instance.reorganizitionBox.ContainsKey(8002));   // the second refused: to the storage box
+        lua.DoString("BagPanel.instance:CloseBag()");
+        lua.DoString("Data.instance:Send_kb_study_skill_c2s(47)");
+        StartTests.Run(100, () => DataManager.instance.CurrentSkillIsOpen(47));
+        Assert.True(DataManager.instance.CurrentSkillIsOpen(47));
+        Assert.Equal("Cage", panelFight.instance.laolongNameLabel.text);   // 101011's cage, 102
+        lua.DoString("Fight.instance:SetCurLaoLongMaterials(8002, 102)");
+        Assert.Equal(new List<int> { 8002 }, panelFight.instance.curLaolongId);
+    }
+
     [Fact]
     public void KbInitLoadsHpAndBagWeightFromTheRoleRow()
     {
@@ -114,6 +135,7 @@ public class LevelTests
         try
         {
             Dispatch(new kb_send_init_s2c.Data(), kb_send_init_s2c.MSGID);   // the KB init registers the Lua events
+            Until(() => !Waiting);   // and saves: its reply in
             var lua = LuaManager._instance.uluaMgr;
             lua.DoString("studied = 0 function OnStudied() studied = studied + 1 end");
             LuaManager._instance.LuaEventSystem.GetEvent("lua_handle_kb_study_skill_s2c").RegisterLuaFunction("OnStudied");

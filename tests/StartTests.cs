@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
@@ -57,6 +59,41 @@ public class StartTests
     internal static void Run(int n, Func<bool> until = null)
     {
         for (int i = 0; i < n && (until == null || !until()); i++) { Host.Frame(); Thread.Sleep(10); }
+    }
+
+    /// <summary>
+    /// The hub's first load in a run from the start (JourneyTests): the intro's Next pressed on each picture until it
+    /// ends, its captions read in order; then the newcomer guide as its Lua panels drive it (panelNewHand, the guide
+    /// animation the hub scene holds with its second camera path, each story's end) to its end.
+    /// </summary>
+    internal static void IntroAndGuide()
+    {
+        var story = UIManager.instance.mask.GetComponent<StoryMask>();
+        var captions = new List<string>();
+        for (int i = 0; i < 10 && story.GetPlayType == StoryMask.PlayType.play; i++)
+        {
+            captions.Add(story.LableText.GetComponent<UILabel>().text);
+            Run(20);   // the picture's fade-in
+            story.nextButton.SendMessage("OnClick");
+            Run(60, () => story.GetPlayType != StoryMask.PlayType.next);
+        }
+        Assert.Equal(Enumerable.Range(1, 8).Select(n => "Story " + n), captions);   // languageKB 40893-40900
+        Run(100, () => panelJoystick.instance != null);   // the intro over, the hub goes on
+
+        var guide = new GameObject("NewcomerGuideAnimation").AddComponent<NewcomerGuideAnimation>();
+        guide.playaniStateCameraPath = new[] { new GameObject("path").AddComponent<CameraPathBezierAnimator>() };
+        guide.playaniStateCameraPath[0].pathTime = 1f;
+        var lua = LuaManager._instance.uluaMgr;
+        lua.DoString("UI = luanet.import_type('UIManager') UI.instance:showNewcomerPanel('panelNewHand', 2) NewcomerGuideAnimation.instce:Initialize()");
+        Run(5);
+        Assert.True(UIManager.instance.getUIPanelState("panelStory"));
+        Assert.Equal(1020001L, Convert.ToInt64(lua.DoString("return panelStory.group.id")[0]));
+        lua.DoString("UI.instance:DestroyUIPanel('panelStory') NewcomerGuideAnimation.instce.isPlay = true");   // its story told
+        Run(100, () => guide.currState == NewcomerGuideAnimation.ENDANIMATION);
+        Assert.Equal(1000002L, Convert.ToInt64(lua.DoString("return panelStory.group.id")[0]));
+        lua.DoString("UI.instance:DestroyUIPanel('panelStory') NewcomerGuideAnimation.instce.isPlay = true");
+        Run(5);
+        Assert.Equal(NewcomerGuideAnimation.END, guide.currState);
     }
 
     [Fact]
