@@ -110,6 +110,7 @@ public class LevelTests
         Assert.Equal("Cage", panelFight.instance.laolongNameLabel.text);   // 101011's cage, 102
         lua.DoString("Fight.instance:SetCurLaoLongMaterials(8002, 102)");
         Assert.Equal(new List<int> { 8002 }, panelFight.instance.curLaolongId);
+        Assert.Equal("1_0", PlayerPrefs.GetString("ServerDoorStr"));   // the level's saves: door 1 once
     }
 
     [Fact]
