@@ -3,6 +3,11 @@
 // true (set false, the state before it returns). Time advances by deltaTime*speed; normalizedTime =
 // time/length (clip length from the override controller's clip of the state's name, else 1 s); a clip's
 // AnimationEvents are sent to the GameObject by name as their time passes (each loop only for Loop clips).
+// A state loops if its clip's wrapMode is Loop, PingPong or ClampForever or its name says it is held (contains
+// idle, Idle, ide, walk, run, loop, death, dead or weak); any other state is one-shot: once its time reaches its
+// length the Animator goes back, as a controller's exit transition does, to the state it came from if that state's bool
+// is still set (walk, death...), else to its idle state: the last state with idle, Idle or ide in its name entered by
+// Play, CrossFade or a bool ("idle" if none; a trigger's state does not count). A trigger is used up as it is set.
 using System;
 using System.Collections.Generic;
 namespace UnityEngine
@@ -89,7 +94,7 @@ namespace UnityEngine
     public class Animator : Behaviour, ITick
     {
         readonly Dictionary<string, object> ps = new Dictionary<string, object>();
-        string state, before;
+        string state, before, idle = "idle";
         float t;
         public Animator() { Host.ticks.Add(this); }
         public float speed { get; set; } = 1f;
@@ -100,6 +105,17 @@ namespace UnityEngine
         public int layerCount { get { return 1; } }
         AnimationClip Clip { get { return state == null ? null : (runtimeAnimatorController as AnimatorOverrideController)?[state]; } }
         float Len { get { var c = Clip; return c != null && c.length > 0 ? c.length : 1f; } }
+        static bool Idle(string s) { return s.Contains("idle") || s.Contains("Idle") || s.Contains("ide"); }
+        bool Loops
+        {
+            get
+            {
+                var w = Clip?.wrapMode;
+                if (w == WrapMode.Loop || w == WrapMode.PingPong || w == WrapMode.ClampForever || Idle(state)) return true;
+                foreach (var k in new[] { "walk", "run", "loop", "death", "dead", "weak" }) if (state.Contains(k)) return true;
+                return false;
+            }
+        }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
@@ -109,12 +125,18 @@ namespace UnityEngine
         public bool IsInTransition(int layerIndex) { return false; }
         public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
         {
-            if (stateName != state) before = state;
-            state = stateName;
+            Enter(stateName);
+            if (Idle(stateName)) idle = stateName;
             t = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime * Len;
         }
+        void Enter(string stateName)
+        {
+            if (stateName != state) before = state;
+            state = stateName;
+            t = 0f;
+        }
         public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity) { Play(stateName, layer, normalizedTime); }
-        public void SetTrigger(string name) { ps[name] = true; Play(name); }
+        public void SetTrigger(string name) { Enter(name); }
         public void ResetTrigger(string name) { ps[name] = false; }
         public void SetBool(string name, bool value)
         {
@@ -139,6 +161,7 @@ namespace UnityEngine
             float old = t;
             t += dt * speed;
             AnimationEvent.Fire(go, Clip, old, t);
+            if (t >= Len && !Loops) Enter(before != null && GetBool(before) ? before : idle);
         }
     }
 
