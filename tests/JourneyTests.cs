@@ -50,6 +50,7 @@ public class JourneyTests
             StartTests.Run(300, () => ioo.LoginClass.bEnterGame);
             lua.DoString("GameLevelManager.instance:NewLoadSecen(90101)");
             StartTests.Run(200);
+            StartTests.IntroAndGuide();
             lua.DoString("local d = msg_class.join_instance_level_c2s_Data.New(999999, 0, 0) Net.instance:Send(d.msgid, d)");
             StartTests.Run(60);
             Assert.Equal(90101, ioo.gameLevelMgr.CurrentGameLevelID);   // a level with no row: the join refused, the hub kept
@@ -93,6 +94,7 @@ public class JourneyTests
             panelFight.instance.SetDieMonstorSurvey();
             Assert.True(ioo.dataManager.GetLocalGold() > gold);
             Assert.NotNull(UIEventListener.Get(Object.FindObjectOfType<panelFight>().shopButton).onClick);   // Init ran to its end
+            LevelTests.CarryStudyAndCage();
             lua.DoString("Net.instance:SDKLogout()");
             StartTests.Run(60, () => server.Received.Contains(role_logout_c2s.MSGID));
             LevelTests.Dispatch(new role_logout_s2c.Data(), role_logout_s2c.MSGID);   // the server's answer

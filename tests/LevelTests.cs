@@ -91,6 +91,28 @@ public class LevelTests
         for (int i = 0; i < 500 && !done(); i++) { Host.Frame(); Thread.Sleep(10); }
     }
 
+    // Level 101011 in the run from the start (JourneyTests), what its Lua panels call, called from Lua: the survey's bag
+    // and two pickups of the outfit (30) against the bag's 50, a skill studied, a material put in the level's cage.
+    internal static void CarryStudyAndCage()
+    {
+        var lua = LuaManager._instance.uluaMgr;
+        lua.DoString("Fight = luanet.import_type('panelFight') BagPanel = luanet.import_type('PanelBagControll') Data = luanet.import_type('DataManager')");
+        lua.DoString("Fight.instance:OnClickSurveyBtn()");   // the survey opens panelBagKB
+        StartTests.Run(5);
+        int carried = PlayerAnimController.instance.bagSupportWeight;
+        lua.DoString("BagManager.instance:AddItemInBag(8002, false, -1) BagManager.instance:AddItemInBag(8002, false, -1)");
+        Assert.Equal(carried + 30, PlayerAnimController.instance.bagSupportWeight);
+        Assert.True(BagManager.instance.reorganizitionBox.ContainsKey(8002));   // the second refused: to the storage box
+        lua.DoString("BagPanel.instance:CloseBag()");
+        lua.DoString("Data.instance:Send_kb_study_skill_c2s(47)");
+        StartTests.Run(100, () => DataManager.instance.CurrentSkillIsOpen(47));
+        Assert.True(DataManager.instance.CurrentSkillIsOpen(47));
+        Assert.Equal("Cage", panelFight.instance.laolongNameLabel.text);   // 101011's cage, 102
+        lua.DoString("Fight.instance:SetCurLaoLongMaterials(8002, 102)");
+        Assert.Equal(new List<int> { 8002 }, panelFight.instance.curLaolongId);
+        Assert.Equal("1_0", PlayerPrefs.GetString("ServerDoorStr"));   // the level's saves: door 1 once
+    }
+
     [Fact]
     public void KbInitLoadsHpAndBagWeightFromTheRoleRow()
     {
@@ -107,17 +129,45 @@ public class LevelTests
     }
 
     [Fact]
-    public void StudySkillReplyClearsTheMask()
+    public void StudySkillReplyOpensTheSkillRaisesItsLuaEventAndClearsTheMask()
     {
         Host.Reset();
         var server = Managers();
         try
         {
-            DataManager.instance.Send_kb_study_skill_c2s(7);
+            Dispatch(new kb_send_init_s2c.Data(), kb_send_init_s2c.MSGID);   // the KB init registers the Lua events
+            Until(() => !Waiting);   // and saves: its reply in
+            var lua = LuaManager._instance.uluaMgr;
+            lua.DoString("studied = 0 function OnStudied() studied = studied + 1 end");
+            LuaManager._instance.LuaEventSystem.GetEvent("lua_handle_kb_study_skill_s2c").RegisterLuaFunction("OnStudied");
+            DataManager.instance.Send_kb_study_skill_c2s(47);   // SkillInfo 47
             Assert.True(Waiting);
             Until(() => !Waiting);
             Assert.False(Waiting);
             Assert.Contains(kb_study_skill_c2s.MSGID, server.Received);
+            Assert.True(DataManager.instance.CurrentSkillIsOpen(47));
+            Assert.Equal(1L, System.Convert.ToInt64(lua.DoString("return studied")[0]));
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+
+    [Fact]
+    public void SaveWritesTheDoorAndTheCageOnceAndReadsThemBack()
+    {
+        Host.Reset();
+        var server = Managers();
+        try
+        {
+            var data = DataManager.instance;
+            data.SetSafeHouseDoorState(1, 1);               // OpenDoor 21: door 1
+            data.SetQiuLongMaterial(102, "8002", 1);        // laoLongInfo 102, 101011's cage
+            data.ClentToServer();
+            Assert.Equal("1_1,102_8002", PlayerPrefs.GetString("ServerDoorStr"));
+            data.SetSafeHouseDoorState(1, 0);
+            data.SetQiuLongMaterial(102, "", 0);
+            data.ServerToClent();
+            Assert.Equal(1, data.GetSafeHouseDoorState(1));
+            Assert.Equal("102_8002", data.GetQiuLongMaterial(102));
         }
         finally { server.Stop(); Host.Reset(); }
     }
