@@ -11,7 +11,7 @@ public class JourneyTests
 {
     // What the level scene holds: the player (tagged, its skinned mesh, head and hand bones on children, its Animator in
     // its controller's default state) and the fight controller that names it.
-    static void Scene()
+    internal static void Scene()
     {
         var player = LevelTests.Player();
         player.gameObject.tag = "Player";

@@ -15,7 +15,7 @@ public class LevelEndTests
         var errors = new List<string>();
         Application.LogCallback cb = (m, st, t) => { if (t == LogType.Exception) errors.Add(m + "\n" + st); };
         Application.logMessageReceived += cb;
-        Host.LevelLoaded = name => { if (name == "101011") JourneyScene(); };
+        Host.LevelLoaded = name => { if (name == "101011") JourneyTests.Scene(); };
         var server = StartTests.Start();
         try
         {
@@ -59,26 +59,16 @@ public class LevelEndTests
             Assert.True(result.passLevel.activeSelf);
             Assert.True(result.handInfo[0].gameObject.activeSelf);   // monster 101, the level's heroList
             int saves = server.Received.Count(id => id == kb_save_game_c2s.MSGID);
+            lua.DoString("Fight.instance:SetCurLaoLongMaterials(8002, 102)");   // a material put in the level's cage
             lua.DoString("Result._instance:OnClickPassBtn()");
             Assert.True(mask.transform.Find("wating").gameObject.activeSelf);
             StartTests.Run(200, () => !mask.transform.Find("wating").gameObject.activeSelf);
             Assert.False(mask.transform.Find("wating").gameObject.activeSelf);   // 9042 in
             Assert.Equal(saves + 1, server.Received.Count(id => id == kb_save_game_c2s.MSGID));
             Assert.Contains(101012, UnitManager.instance.openID);
+            Assert.Contains("102_8002", PlayerPrefs.GetString("ServerDoorStr"));   // the cage saved
             Assert.Empty(errors);
         }
         finally { Application.logMessageReceived -= cb; Host.LevelLoaded = null; server.Stop(); Host.Reset(); }
-    }
-
-    // What the level scene holds, as in JourneyTests.
-    static void JourneyScene()
-    {
-        var player = LevelTests.Player();
-        player.gameObject.tag = "Player";
-        new GameObject("Object01").AddComponent<SkinnedMeshRenderer>().transform.parent = player.transform;
-        var bone = player.transform;
-        foreach (var n in new[] { "Bip01", "Bip01 Pelvis", "Bip01 Spine", "Bip01 Spine1", "Bip01 Spine2", "Bip01 Neck", "Bip01 Head" })
-        { var b = new GameObject(n).transform; b.parent = bone; bone = b; }
-        new GameObject("fight").AddComponent<PlayerAnimController>().mainPlayer = player.gameObject;
     }
 }

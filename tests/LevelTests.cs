@@ -142,7 +142,7 @@ public class LevelTests
             LuaManager._instance.LuaEventSystem.GetEvent("lua_handle_kb_study_skill_s2c").RegisterLuaFunction("OnStudied");
             DataManager.instance.Send_kb_study_skill_c2s(47);   // SkillInfo 47
             Assert.True(Waiting);
-            Until(() => !Waiting);
+            Until(() => DataManager.instance.CurrentSkillIsOpen(47));   // its reply in (another reply may clear the mask first)
             Assert.False(Waiting);
             Assert.Contains(kb_study_skill_c2s.MSGID, server.Received);
             Assert.True(DataManager.instance.CurrentSkillIsOpen(47));
