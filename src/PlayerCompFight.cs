@@ -1073,7 +1073,12 @@ public partial class PlayerCompFight : CompFightRoot
                 int hurtValue = (int)HurtPlayerValue_New(i, curSkillActionData, null, dictPlayerSkillActionData[type].skillProtoData, target.heroData, controller.heroData);
                 target.heroData.curHp = Mathf.Max(target.heroData.curHp - hurtValue, 0);
                 if (target.heroData.curHp == 0)
+                {
+                    // Its die state (entered while state is not yet 22) ends the fight when its camp has fallen.
+                    ArenaFightController targetArena = target.GetComponent<ArenaFightController>();
+                    if (targetArena != null) targetArena.ChangeState(ArenaFightState.ArenaDie);
                     target.state = (int)StateMachine.State.Die;
+                }
             }
         }
     }

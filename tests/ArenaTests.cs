@@ -18,7 +18,7 @@ public class ArenaTests
 
     // The start with the stand-in (HTTP on GAME_HOST, TCP on its own port), logged in behind the activation gate
     // through the Lua host, as the Lua login panel does.
-    static GameServer LoggedIn()
+    static GameServer LoggedIn(int hp = 200)
     {
         StartTests.Installed();
         string data = StartTests.Shipped("");
@@ -34,8 +34,8 @@ public class ArenaTests
         Until(() => { lock (server.Received) return server.Received.Contains(check_role_acted_c2s.MSGID); });
         lua.DoString("Login.instance:send_role_login_c2s(1, 'arena')");
         Until(() => ioo.LoginClass.bEnterGame);
-        // The role's heroes and lineup, handed on as SocketBuffer.Dispatch_Msg does: hero 11 (hp 200) leads class 1.
-        var attrs = new List<kv> { new kv((short)MSG_KEY_VALUE.KEY_HERO_PROTOID, 1), new kv((short)MSG_KEY_VALUE.KEY_HPMAX, 200) };
+        // The role's heroes and lineup, handed on as SocketBuffer.Dispatch_Msg does: hero 11 (hp 200 unless told) leads class 1.
+        var attrs = new List<kv> { new kv((short)MSG_KEY_VALUE.KEY_HERO_PROTOID, 1), new kv((short)MSG_KEY_VALUE.KEY_HPMAX, hp) };
         Hand(init_heros_s2c.MSGID, new init_heros_s2c.Data(new List<hero> { new hero(11, attrs) }, new List<hero_skill> { new hero_skill(11, 1, 1) }, new List<hero_giftnum>()));
         Hand(role_battlepos_s2c.MSGID, new role_battlepos_s2c.Data(new List<battlepos> { new battlepos(1, 11) }));
         return server;
@@ -95,15 +95,15 @@ public class ArenaTests
         finally { Application.logMessageReceived -= cb; server.Stop(); Host.Reset(); }
     }
 
-    [Fact]
-    public void ArenaFightFromTheJoinReplyEndsWithAResultSentToLua()
+    // From the join reply to the fight's end, with the player's hero at hp; check sees the panel and the two fighters (camp 1, camp 2).
+    static void Fight(int hp, Action<panelPKFight, ArenaFightController[]> check)
     {
         var errors = new List<string>();
         Application.LogCallback cb = (m, st, t) => { if (t == LogType.Exception) errors.Add(m + "\n" + st); };
         Application.logMessageReceived += cb;
         // What the arena scene (a blank bundle) holds: its camera path.
         Host.LevelLoaded = n => { if (n == "31401") new GameObject("path").AddComponent<CameraPathBezierAnimator>().transform.parent = new GameObject("CameraPath") { tag = "CameraPath" }.transform; };
-        var server = LoggedIn();
+        var server = LoggedIn(hp);
         try
         {
             var lua = LuaManager._instance.uluaMgr;
@@ -118,17 +118,37 @@ public class ArenaTests
             Until(() => panel.GetComponent<ArenaFightManager>()[1] != null);   // the arena scene created: its fighters made
             panel.UIEffectEnd(panel.EffectGameStart);   // the start effect's end
             Until(() => panel.fight.gameOver);
-            Assert.Equal("foe", panel.otherTeamNameLab.text);   // the opponent found by the rank the join reply carries
             var fighters = new[] { panel.fight[1], panel.fight[2] }.Select(c => Assert.Single(c)).ToArray();
             Assert.Equal(new[] { 1, 2 }, fighters.Select(f => f.selfController.Profession));
-            Assert.All(fighters, f => Assert.InRange(f.selfController.heroData.curHp, 0, f.selfController.heroData.hpmax - 1));   // both struck
-            Assert.Equal(0, fighters[1].selfController.heroData.curHp);   // the opponent (hp 100) died before the time-out
-            Assert.Equal((int)StateMachine.State.Die, fighters[1].selfController.state);
-            Assert.True(panel.fight.timer > 0);
-            Assert.Contains(ioo.ArenaManager.ResultValue, new[] { 1, 3 });
+            check(panel, fighters);
+            Assert.True(panel.fight.timer > 0);   // ended by a death, before the time-out
             Assert.Equal((long)ioo.ArenaManager.ResultValue, Convert.ToInt64(lua.DoString("return ArenaResult")[0]));
             Assert.Empty(errors);
         }
         finally { Application.logMessageReceived -= cb; Host.LevelLoaded = null; server.Stop(); Host.Reset(); }
+    }
+
+    [Fact]
+    public void ArenaFightFromTheJoinReplyEndsWithAResultSentToLua()
+    {
+        Fight(200, (panel, fighters) =>
+        {
+            Assert.Equal("foe", panel.otherTeamNameLab.text);   // the opponent found by the rank the join reply carries
+            Assert.All(fighters, f => Assert.InRange(f.selfController.heroData.curHp, 0, f.selfController.heroData.hpmax - 1));   // both struck
+            Assert.Equal(0, fighters[1].selfController.heroData.curHp);   // the opponent (hp 100) died before the time-out
+            Assert.Equal((int)StateMachine.State.Die, fighters[1].selfController.state);
+            Assert.Contains(ioo.ArenaManager.ResultValue, new[] { 1, 3 });
+        });
+    }
+
+    [Fact]
+    public void ArenaFightWhereThePlayersCampFallsEndsAtOnceWithALoss()
+    {
+        Fight(10, (panel, fighters) =>
+        {
+            Assert.Equal(0, fighters[0].selfController.heroData.curHp);   // the player's hero (hp 10) fell first
+            Assert.Equal((int)StateMachine.State.Die, fighters[0].selfController.state);
+            Assert.Equal(2, ioo.ArenaManager.ResultValue);
+        });
     }
 }
