@@ -131,7 +131,7 @@ public class ArenaTests
     [Fact]
     public void ArenaFightFromTheJoinReplyEndsWithAResultSentToLua()
     {
-        Fight(200, (panel, fighters) =>
+        Fight(1000, (panel, fighters) =>   // a hero the opponent cannot bring down first
         {
             Assert.Equal("foe", panel.otherTeamNameLab.text);   // the opponent found by the rank the join reply carries
             Assert.All(fighters, f => Assert.InRange(f.selfController.heroData.curHp, 0, f.selfController.heroData.hpmax - 1));   // both struck
