@@ -38,9 +38,9 @@ public class A01Switch : MyOrgan, IOrgan {
 		if(target.parent==null) {
 			return target;
 		}
-		// The transform passed in is changed in place.
-		target.position = target.parent.worldToLocalMatrix * target.position;
-		return ToWordPosition(target);
+		// The world position is the parent's local-to-world matrix applied to the local position.
+		target.position = target.parent.localToWorldMatrix.MultiplyPoint(target.localPosition);
+		return target;
 	}
 	
 	/** InstanceEffects：实例化效果
