@@ -113,8 +113,8 @@ public class ActivityRewardManager : Singleton<ActivityRewardManager>, IManagerB
         info.awardid = msg.awardid;
         info.use_gold = msg.use_gold;
 
-        // Replacing an existing activity updates only the dictionary, so tmpList keeps the old
-        // info object for that actid; only new activities are appended.
+        // New activities are appended to tmpList; replacing an existing activity rebuilds
+        // tmpList from the dictionary so it holds the new info object.
         bool isNewActivity = !Dict_InfoList.ContainsKey(msg.actid);
         if (isNewActivity)
         {
@@ -126,6 +126,12 @@ public class ActivityRewardManager : Singleton<ActivityRewardManager>, IManagerB
 
         if (isNewActivity) {
             tmpList.Add (info);
+        }
+        else {
+            tmpList.Clear ();
+            foreach (var item in Dict_InfoList) {
+                tmpList.Add (item.Value);
+            }
         }
 
 		// The Lua event fires on every reward reply, then the main panel's gold dot count

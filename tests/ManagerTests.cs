@@ -138,6 +138,17 @@ public class ManagerTests
     }
 
     [Fact]
+    public void SecondGoldAwardReplyForAnActivityShowsItsNewGold()
+    {
+        Game();
+        Push(new use_gold_award_s2c.Data(10, new List<ushort> { 1 }, 7));
+        Push(new use_gold_award_s2c.Data(50, new List<ushort> { 1, 2 }, 7));
+        var info = Assert.Single(ioo.ActivityRewardManager.InfoList);
+        Assert.Equal(50u, info.use_gold);
+        Assert.Equal(new List<ushort> { 1, 2 }, info.awardid);
+    }
+
+    [Fact]
     public void PraiseInitSetsTheCountsAndAVisitShowsOnlyItsHost()
     {
         Game();
