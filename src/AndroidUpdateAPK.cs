@@ -100,7 +100,7 @@ public class AndroidUpdateAPK : MonoBehaviour {
 			loading_progress = 0;
 			isDownloadAPK = false;
 			
-			curDownLoadAPKState = APK_STATE_INSTALL_COMPLETE;
+			if (curDownLoadAPKState != APK_STATE_DOWNLOAD_ERROR) curDownLoadAPKState = APK_STATE_INSTALL_COMPLETE;
 		}
 		
 	}
