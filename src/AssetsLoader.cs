@@ -338,12 +338,19 @@ public class AssetsLoader {
     }
     //卸载
     public void Dispose() {
+        if (prefab != null) prefab.Dispose();
         prefab = null;
+        if (images != null) images.Dispose();
         images = null;
+        if (Materials != null) Materials.Dispose();
         Materials = null;
+        if (Fonts != null) Fonts.Dispose();
         Fonts = null;
+        if (Shader != null) Shader.Dispose();
         Shader = null;
+        if (sound != null) sound.Dispose();
         sound = null;
+        if (Model != null) Model.Dispose();
         Model = null;
     }
     //Title加载进度
