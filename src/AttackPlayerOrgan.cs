@@ -59,9 +59,8 @@ public class AttackplayerOrgan : MyOrgan,IOrgan
                 return;
             }
             interval = this.attackInterval;
-            // The id reported here and passed below is always FallOrgan (300), whatever organType
-            // is set.
-            Singleton<OrganManager>.instance.curOrganId = (int)OrganType.FallOrgan;
+            // The id reported here and passed below is the configured organType.
+            Singleton<OrganManager>.instance.curOrganId = (int)organType;
             Singleton<UnitManager>.instance.mainPlayer.state = 15;
             var itemEffect = 0f;
             if (Singleton<UnitManager>.instance.mainPlayer.heroData.genius != 0
@@ -73,7 +72,7 @@ public class AttackplayerOrgan : MyOrgan,IOrgan
             // With hpmax 1000, organ_Hurt 20 and itemEffect 0.25, damage is 1000 * 0.2 * 0.75 =
             // 150. The cast truncates toward zero.
             var damage = (int)(ioo.unitManager.mainPlayer.heroData.hpmax * (dataTable.organ_Hurt / 100f)*(1-itemEffect));
-            AttackPlayer(damage, dataTable.effect_ID, (int)OrganType.FallOrgan);
+            AttackPlayer(damage, dataTable.effect_ID, (int)organType);
         }
     }
 
