@@ -349,19 +349,21 @@ public class AudioManager : Singleton<AudioManager>, IManagerBase {
     /// <param name="ismute"></param>
     /// <returns></returns>
     public float BackGroundMute(bool ismute) {
+        bool wasMute = _backgroundMute;
         _backgroundMute = ismute;
 
         if (ismute) {
             // The current volume is saved before it is forced to 0, so unmuting can restore it;
-            // muting twice in a row saves 0 and unmuting then leaves the channel silent.
-            _muteBackgroundVolume = _currentBackgroundVolume;
+            // muting again while already muted keeps the saved volume.
+            if (!wasMute) {
+                _muteBackgroundVolume = _currentBackgroundVolume;
+            }
             // Goes through the property so the value is clamped and pushed to the live
             // AudioSource.
             currentBackgroundVolume = 0;
         }
-        else {
-            // Before any mute, the saved value is still the float default 0, so unmuting without a
-            // prior mute sets the volume to 0.
+        else if (wasMute) {
+            // Only a muted channel restores its saved volume; otherwise the volume is left as is.
             currentBackgroundVolume = _muteBackgroundVolume;
         }
         return currentBackgroundVolume;
@@ -373,13 +375,16 @@ public class AudioManager : Singleton<AudioManager>, IManagerBase {
     /// <param name="ismute"></param>
     /// <returns></returns>
     public float ShortMute(bool ismute) {
+        bool wasMute = _shortMute;
         _shortMute = ismute;
 
         if (ismute) {
-            _muteShortVolume = _currentShortVolume;
+            if (!wasMute) {
+                _muteShortVolume = _currentShortVolume;
+            }
             currentShortVolume = 0;
         }
-        else {
+        else if (wasMute) {
             currentShortVolume = _muteShortVolume;
         }
         return currentShortVolume;
@@ -391,13 +396,16 @@ public class AudioManager : Singleton<AudioManager>, IManagerBase {
     /// <param name="ismute"></param>
     /// <returns></returns>
     public float VoicMute(bool ismute) {
+        bool wasMute = _voiceMute;
         _voiceMute = ismute;
 
         if (ismute) {
-            _muteVoiceVolume = _currentVoiceVolume;
+            if (!wasMute) {
+                _muteVoiceVolume = _currentVoiceVolume;
+            }
             currentVoiceVolume = 0;
         }
-        else {
+        else if (wasMute) {
             currentVoiceVolume = _muteVoiceVolume;
         }
         return currentVoiceVolume;
@@ -469,14 +477,14 @@ public class AudioManager : Singleton<AudioManager>, IManagerBase {
 
             if (object_asset != null) {
                 if (!loop) {
-                    // This overload plays voice lines at the short-effect volume, while the
-                    // AudioClip overload uses the voice volume.
-                    _voicAudioSource.volume = _currentShortVolume;
+                    // This overload plays voice lines at the voice volume, like the AudioClip
+                    // overload.
+                    _voicAudioSource.volume = _currentVoiceVolume;
                     _voicAudioSource.loop = loop;
                     _voicAudioSource.PlayOneShot((AudioClip)object_asset.mainAsset);
                 }
                 else {
-                    _voicAudioSource.volume = _currentShortVolume;
+                    _voicAudioSource.volume = _currentVoiceVolume;
                     _voicAudioSource.loop = loop;
                     _voicAudioSource.clip = (AudioClip)object_asset.mainAsset;
                     _voicAudioSource.Play();
@@ -551,6 +559,7 @@ public class AudioManager : Singleton<AudioManager>, IManagerBase {
                     source.clip = (AudioClip)_obj;
                     source.Play();
                 }
+                _voicOnObject.Add(source);
             });
         }
     }
@@ -586,6 +595,7 @@ public class AudioManager : Singleton<AudioManager>, IManagerBase {
                 source.clip = clip;
                 source.Play();
             }
+            _voicOnObject.Add(source);
         }
     }
 
