@@ -228,6 +228,7 @@ public class BagManager : Singleton<BagManager>, IManagerBase
         reorganizitionBox.Clear();
         boxEquipList.Clear();
         boxItemList.Clear();
+        starMineralList.Clear();
         relicsOnDesk.Clear();
 
         Debug.LogWarning("187");
@@ -487,9 +488,8 @@ public class BagManager : Singleton<BagManager>, IManagerBase
         }
         else if (index < 0)
         {
-            // A negative index maps into 0..6 as well, for example -2 becomes 5. A multiple of 7
-            // such as -7 gives 7, not 0.
-            index = 7 - Mathf.Abs(index)%7;
+            // A negative index maps into 0..6 as well, for example -2 becomes 5 and -7 becomes 0.
+            index = (7 - Mathf.Abs(index)%7)%7;
         }
 
         return index;
@@ -521,6 +521,7 @@ public class BagManager : Singleton<BagManager>, IManagerBase
 
                 panelFight.instance.equipInfoList[itemid] = itemInfoU;
                 DataManager.instance.SetEquipInfoList(itemid, itemInfoU, 1);
+                return;
             }
             else
             {
@@ -532,9 +533,8 @@ public class BagManager : Singleton<BagManager>, IManagerBase
                 }
                 else
                 {
-                    // The base used here is the full itemid, not the four-digit itemId that
-                    // PutInBox uses.
-                    itemid = itemid*10000 + key;
+                    // The base used here is the four-digit itemId, as in PutInBox.
+                    itemid = itemId*10000 + key;
                 }
 
                 //id获取
@@ -589,8 +589,7 @@ public class BagManager : Singleton<BagManager>, IManagerBase
                 }
             }
         }
-        // Weight is added even when the 1001 entry is only replaced, so repeated calls keep
-        // increasing the carried weight.
+        // Weight is added only for new entries; a replaced 1001 entry returns above.
         PlayerAnimController.instance.bagSupportWeight += item.itemweight;
     }
 
