@@ -242,7 +242,8 @@ public class BigBundleCheckVersion : MonoBehaviour {
                 OnUncompressOver(GetProgress);//每解压一个文件 代理就被就调用一次
 
             progressSlider.slider.value = GetProgress;
-            yield return currprogress;
+            if (currprogress < maxprogress)
+                yield return currprogress;
 
         }
 
