@@ -22,12 +22,15 @@ public class Broadcast : MonoBehaviour
         Instance = this;
         ShowUILabel = this.gameObject.GetComponent<UILabel>();
 
-        // Queued text is shown without starting a tween. Scrolling only starts through init or a
-        // later Finish call.
+        // Queued text is shown and scrolled from x 950 in the same way init does.
         if (Broadcast.showContent.Count > 0)
         {
             string str = Broadcast.showContent.Dequeue();
             ShowUILabel.text = str;
+            ShowUILabel.MakePixelPerfect();
+            this.gameObject.transform.localPosition = new Vector3(950f, (float) BroadcastHight, 0f);
+            float to = this.gameObject.transform.localPosition.x + this.ShowUILabel.localSize.x;
+            TweenPosition.Begin(this.gameObject, 18f, new Vector3(-to, this.gameObject.transform.localPosition.y, 0f));
         }
         else
         {
@@ -71,9 +74,8 @@ public class Broadcast : MonoBehaviour
 
     void Update()
     {
-        // The check Count - 1 > 0 needs at least two queued strings, so the last queued string is
-        // not dequeued here.
-        if (boolean && Broadcast.showContent.Count - 1 > 0)
+        // Any queued string, including the last one, is dequeued here.
+        if (boolean && Broadcast.showContent.Count > 0)
         {
             string str = showContent.Dequeue();
             ShowUILabel.text = str;
@@ -86,7 +88,7 @@ public class Broadcast : MonoBehaviour
     }
  
     /// <summary>
-    /// Finish resets the label to x 950 and scrolls again. It relies on Count - 1 &gt; 0 in the
+    /// Finish resets the label to x 950 and scrolls again. It relies on Count &gt; 0 in the
     /// same way Update does.
     /// </summary>
     public void Finish()
@@ -97,7 +99,7 @@ public class Broadcast : MonoBehaviour
         float y = this.gameObject.transform.localPosition.x;
         float to = y + num3;
         TweenPosition.Begin(this.gameObject, 18f, new Vector3( -to, gameObject.transform.localPosition.y, 0 ));
-        if (Broadcast.showContent.Count - 1 > 0)
+        if (Broadcast.showContent.Count > 0)
         {
             boolean = true;
         }

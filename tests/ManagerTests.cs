@@ -149,6 +149,21 @@ public class ManagerTests
     }
 
     [Fact]
+    public void ASingleBroadcastIsShownWhenTheBannerFinishesItsScroll()
+    {
+        Game();
+        var banner = new GameObject("Anchor_Broad");
+        var label = banner.AddComponent<UILabel>();
+        var broadcast = banner.AddComponent<Broadcast>();
+        Host.Frame();   // Start: nothing queued yet
+        Push(new broadcast_chat_s2c.Data(0, 1, 1, new List<kv> { new kv(5001, "Ann"), new kv(5002, "Bob") }));
+        broadcast.Finish();   // as the banner's tween ends
+        Host.Frame();
+        Assert.Equal("Ann recruited Bob", label.text);
+        Assert.Empty(Broadcast.showContent);
+    }
+
+    [Fact]
     public void PraiseInitSetsTheCountsAndAVisitShowsOnlyItsHost()
     {
         Game();
