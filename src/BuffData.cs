@@ -719,6 +719,7 @@ public class BuffData
                     case 11:
                     case 12:
                     case 13:
+                    case 14:
                     case 15:
                     case 45:
                         bActive = false;
