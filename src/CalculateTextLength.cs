@@ -176,7 +176,7 @@ public class CalculateTextLength : MonoBehaviour
 			GameObject sp = GameObject.Instantiate(SpriteInstance) as GameObject;
 			sp.transform.parent = targetLabel.transform;
 			sp.transform.localScale = Vector3.one;
-			sp.transform.localPosition = new Vector3(v.x, v.y, 0);
+			sp.transform.localPosition = new Vector3(v.x, -v.y * NGUIText.finalSize, 0);
 			sp.name = count.ToString();
 			sp.SetActive(true);
 		}
@@ -272,7 +272,7 @@ public class CalculateTextLength : MonoBehaviour
 				if(i == 0)
 				{
 					
-					if(i - lineStartIndex < 0)
+					if(lineStartIndex < 0)
 						continue;
 					currentStr = text.Substring(lineStartIndex);
 					lineList.Add(currentStr);
