@@ -19,6 +19,7 @@ public class CallAudioByAnimation : MonoBehaviour
     public List<CallAudioByAnimationModle> allAudioData = new List<CallAudioByAnimationModle>();
 
     private AudioSource ad_source;
+    private HashSet<int> playedEntries = new HashSet<int>();
 
 	void Start () 
     {
@@ -33,11 +34,16 @@ public class CallAudioByAnimation : MonoBehaviour
         for (int i = 0; i < allAudioData.Count; i++)
         {
 
-            // This fires on every frame once the condition holds, not once per entry;
-            // normalizedTime keeps growing across loops, so it stays true.
+            // This fires once each time the condition becomes true for an entry;
+            // normalizedTime keeps growing across loops, so it stays true until the state is left.
             if (currentState.IsName(allAudioData[i].stateName) && currentState.normalizedTime >= allAudioData[i].aniTime)
             {
-                Singleton<AudioManager>.instance.PlayShortOnObj(gameObject, allAudioData[i].audioName, false, false);
+                if (playedEntries.Add(i))
+                    Singleton<AudioManager>.instance.PlayShortOnObj(gameObject, allAudioData[i].audioName, false, false);
+            }
+            else
+            {
+                playedEntries.Remove(i);
             }
         }        
 	}
