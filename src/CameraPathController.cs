@@ -498,9 +498,13 @@ public class CameraPathController : MonoBehaviour {
         }
         else if(_currCameraPath.isPlaying || _currCameraPath.nextAnimation!=null)
         {
-            // Playback counts as finished at 99%, because the animator may never report exactly 1.
-            // The next chained path then starts, or the whole sequence is marked over.
-            if ( _currCameraPath.percentage >= 0.99f)
+            // Playback counts as finished at 99% (1% in reverse mode), because the animator may
+            // never report exactly 1 or 0. The next chained path then starts, or the whole
+            // sequence is marked over.
+            bool reachedEnd = _currCameraPath.mode == CameraPathBezierAnimator.modes.reverse
+                ? _currCameraPath.percentage <= 0.01f
+                : _currCameraPath.percentage >= 0.99f;
+            if (reachedEnd)
             {
                
                 if (_currCameraPath.nextAnimation != null)
