@@ -98,6 +98,8 @@ public class Carden : MyOrgan,IOrgan {
 					son[j].parent = transform;
 				}
 				for(int j=1;j<son.Length;j++){
+					if(son[j] == this.parent || son[j].gameObject.tag == "Modle")
+					    continue;
 					son[j].parent = this.parent;
 				}
 				break;
