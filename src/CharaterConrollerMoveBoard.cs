@@ -72,6 +72,7 @@ public class CharaterConrollerMoveBoard : MyOrgan, IOrgan
         // was already on the parent before Initial.
         base.Restore();
         enabled = false;
+        IsPlayerEnter = false;
         transform.position = initiPos;
         Destroy(m_Controller);
         Destroy(tri);
@@ -125,9 +126,9 @@ public class CharaterConrollerMoveBoard : MyOrgan, IOrgan
         // point.
         if (IsPlayerEnter && Vector3.Distance(transform.position, point.position) >= 0.1f)
         {
-            // The step is per frame and not scaled by deltaTime. A speend of 0.5 moves 0.5 units
-            // every frame, and the last step can pass point by up to that much.
-            Vector3 moveVec = (point.position - transform.position).normalized * speend;
+            // The step is per frame and not scaled by deltaTime. A speend of 0.5 moves up to 0.5 units
+            // every frame, and the last step stops at point.
+            Vector3 moveVec = Vector3.ClampMagnitude(point.position - transform.position, speend);
             m_Controller.Move(moveVec);
             // The player is moved by the same vector so it rides with the board.
             Singleton<UnitManager>.instance.mainPlayer.characterCtrl.Move(moveVec);
