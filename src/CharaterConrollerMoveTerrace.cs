@@ -52,6 +52,8 @@ public class CharaterConrollerMoveTerrace :MyOrgan,IOrgan{
         transform.position = initiPos;
         Destroy(m_Controller);
         Destroy(tri);
+        IsPlayerEnter = false;
+        points2 -= points1;
     }
 
 	public override void Initial () {
@@ -133,10 +135,10 @@ public class CharaterConrollerMoveTerrace :MyOrgan,IOrgan{
 
 		} else {
 			Vector3 move = (moveVec - transform.position).normalized * speend;
-			m_Controller.Move (transform.TransformDirection (move));
+			m_Controller.Move (move);
 			if (IsPlayerEnter) {
-				// The rider gets the same step so it is carried along; it is not passed through
-				// TransformDirection like the platform's own move.
+				// The rider gets the same step so it is carried along; it is the same world-space
+				// step as the platform's own move.
 				Singleton<UnitManager>.instance.mainPlayer.characterCtrl.Move(move);
 			}
 		}
