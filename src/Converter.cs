@@ -28,9 +28,8 @@ public class Converter
     }
     public static Single GetBigEndian(Single value)                 //用于解析WebServices数据（CSHARP伯-》大段）
     {
-        // The float is cast to Int32 by value, not reinterpreted bit by bit, so e.g. 3.7f becomes
-        // 3 before the swap and the result is returned as that number.
-        return BitConverter.IsLittleEndian ? swapByteOrder((Int32)value) : value;
+        // The float's bits are reinterpreted as an Int32, swapped, and reinterpreted back as a float.
+        return BitConverter.IsLittleEndian ? BitConverter.ToSingle(BitConverter.GetBytes(swapByteOrder(BitConverter.ToInt32(BitConverter.GetBytes(value), 0))), 0) : value;
     }
 
     /// <summary>
