@@ -179,9 +179,8 @@ public class Copy : MonoBehaviour
         if (whetherCoppay)
         {
 
-            // The index file itself also bumps currprogress, so progress can reach (n+1)/n, just
-            // over 100%.
-            maxprogress = allLain.Length -1; //因为第一行是版本号所以减去1
+            // The index file itself also bumps currprogress, so it is counted in place of the header line.
+            maxprogress = allLain.Length; //索引文件本身占第一行的位置
 
             var info = new DirectoryInfo(outrPath);
             //如果外部路径目录原来就存在，就整个删除
@@ -203,12 +202,11 @@ public class Copy : MonoBehaviour
             yield return 0;
             for (int i = 1; i < allLain.Length; ++i)     //从第二行开始读(文件名+长度+MD5)
             {
-                // Progress counts the line before the empty-path check, so blank lines such as a
+                // Progress counts each line once it is handled, so blank lines such as a
                 // trailing newline still count.
-                currprogress++;
                 string innerPath = INNERPath + allLain[i].Split(',')[0].Replace("StreamingAssets/", string.Empty);
                 // Skips lines with an empty path, such as the empty line after the last newline.
-                if (string.IsNullOrEmpty(allLain[i].Split(',')[0].Trim())) continue;
+                if (string.IsNullOrEmpty(allLain[i].Split(',')[0].Trim())) { currprogress++; continue; }
                 string outerPath = outrPath + "/" + allLain[i].Split(',')[0].Trim();
                 FileInfo finfo = new FileInfo(outerPath);
                 finfo.Directory.Create();
@@ -219,6 +217,7 @@ public class Copy : MonoBehaviour
                 }
                 FileStream fs1 = File.Create(outerPath);
                 fs1.Write(www.bytes, 0, www.bytes.Length);
+                currprogress++;
                 copyFileLab.text = "资源包解压进度：" + GetProgress * 100;
                 fs1.Close();
                 yield return 0;
