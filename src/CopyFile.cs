@@ -154,9 +154,9 @@ public class CopyFile : MonoBehaviour
         {
             string tcon = null;
             tcon = www.text;
-            // The text list is one comma-separated line; an empty entry yields a path to the
-            // folder itself.
-            bundleNames = tcon.Split(',');
+            // The text list is one comma-separated line; empty entries are skipped so no path
+            // points to the folder itself.
+            bundleNames = tcon.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             maxProgress = bundleNames.Length;
             message = bundleNames.Length.ToString();
         }
