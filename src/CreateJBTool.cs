@@ -41,7 +41,7 @@ public class CreateJBTool : MonoBehaviour {
 
 		for (int i = 0; i < count; i++) {
 			// Even steps from 0 to 1; count 3 gives 0, 0.5, 1, placing clones at both end points.
-			float v=(float)i/((float)count-1.0f);
+			float v=count>1?(float)i/((float)count-1.0f):0f;
 			// Only the first and last points are used; inner points do not bend the line.
 			p=Vector3.Lerp(points[0].transform.position,points[points.Count-1].transform.position,v);
 			
