@@ -166,6 +166,10 @@ namespace EncryptionMenoryCode
 		/// <returns></returns>
 		public static bool operator ==(EncryByte e1, EncryByte e2)
 		{
+			if ((object)e1 == null || (object)e2 == null)
+			{
+				return (object)e1 == (object)e2;
+			}
 			// Compares decoded values, so two wrappers built from the same number are equal even
 			// when they are different objects.
 			byte a = 0;
@@ -182,6 +186,10 @@ namespace EncryptionMenoryCode
 		/// <returns></returns>
 		public static bool operator !=(EncryByte e1, EncryByte e2)
 		{
+			if ((object)e1 == null || (object)e2 == null)
+			{
+				return (object)e1 != (object)e2;
+			}
 			byte a = 0;
 			byte b = 0;
 			a = Encryption.EncByte(e1.encByte);
@@ -298,6 +306,10 @@ namespace EncryptionMenoryCode
 
 		public static bool operator ==(EncryFloat e1, EncryFloat e2)
 		{
+			if ((object)e1 == null || (object)e2 == null)
+			{
+				return (object)e1 == (object)e2;
+			}
 			float a = 0;
 			float b = 0;
 			a = Encryption.EncFloat(e1.encFloat);
@@ -309,6 +321,10 @@ namespace EncryptionMenoryCode
 
 		public static bool operator !=(EncryFloat e1, EncryFloat e2)
 		{
+			if ((object)e1 == null || (object)e2 == null)
+			{
+				return (object)e1 != (object)e2;
+			}
 			float a = 0;
 			float b = 0;
 			a = Encryption.EncFloat(e1.encFloat);
@@ -483,6 +499,10 @@ namespace EncryptionMenoryCode
 
 		public static bool operator ==(EncryInt e1, EncryInt e2)
 		{
+			if ((object)e1 == null || (object)e2 == null)
+			{
+				return (object)e1 == (object)e2;
+			}
 			int a = 0;
 			int b = 0;
 			a = Encryption.EncInt(e1.encInt);
@@ -493,6 +513,10 @@ namespace EncryptionMenoryCode
 
 		public static bool operator !=(EncryInt e1, EncryInt e2)
 		{
+			if ((object)e1 == null || (object)e2 == null)
+			{
+				return (object)e1 != (object)e2;
+			}
 			int a = 0;
 			int b = 0;
 			a = Encryption.EncInt(e1.encInt);
@@ -640,6 +664,10 @@ namespace EncryptionMenoryCode
 		}
 		public static bool operator ==(EncryInt16 e1, EncryInt16 e2)
 		{
+			if ((object)e1 == null || (object)e2 == null)
+			{
+				return (object)e1 == (object)e2;
+			}
 			short a = 0;
 			short b = 0;
 			a = Encryption.EncInt16(e1.encInt);
@@ -650,6 +678,10 @@ namespace EncryptionMenoryCode
 		}
 		public static bool operator !=(EncryInt16 e1, EncryInt16 e2)
 		{
+			if ((object)e1 == null || (object)e2 == null)
+			{
+				return (object)e1 != (object)e2;
+			}
 			short a = 0;
 			short b = 0;
 			a = Encryption.EncInt16(e1.encInt);
@@ -822,6 +854,10 @@ namespace EncryptionMenoryCode
 
 		public static bool operator ==(EncryInt64 e1, EncryInt64 e2)
 		{
+			if ((object)e1 == null || (object)e2 == null)
+			{
+				return (object)e1 == (object)e2;
+			}
 			Int64 a = 0;
 			Int64 b = 0;
 			a = Encryption.EncInt64(e1.encInt64);
@@ -833,6 +869,10 @@ namespace EncryptionMenoryCode
 		
 		public static bool operator !=(EncryInt64 e1, EncryInt64 e2)
 		{
+			if ((object)e1 == null || (object)e2 == null)
+			{
+				return (object)e1 != (object)e2;
+			}
 			Int64 a = 0;
 			Int64 b = 0;
 			a = Encryption.EncInt64(e1.encInt64);
@@ -957,6 +997,10 @@ namespace EncryptionMenoryCode
 		
 		public static bool operator ==(EncryString e1, EncryString e2)
 		{
+			if ((object)e1 == null || (object)e2 == null)
+			{
+				return (object)e1 == (object)e2;
+			}
 			string a = string.Empty;
 			string b = string.Empty;
 			
@@ -978,6 +1022,10 @@ namespace EncryptionMenoryCode
 		
 		public static bool operator !=(EncryString e1, EncryString e2)
 		{
+			if ((object)e1 == null || (object)e2 == null)
+			{
+				return (object)e1 != (object)e2;
+			}
 			string a = string.Empty;
 			string b = string.Empty;
 			
