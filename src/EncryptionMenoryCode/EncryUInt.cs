@@ -125,10 +125,12 @@ namespace EncryptionMenoryCode
         #endregion
         #region 比较运算符
         /// <summary>
-        /// Both operands are dereferenced, so a null operand throws.
+        /// A null operand compares by reference; otherwise both operands are decoded and compared.
         /// </summary>
         public static bool operator ==(EncryUInt e1, EncryUInt e2)
         {
+            if ((object)e1 == null || (object)e2 == null)
+                return (object)e1 == (object)e2;
             uint x = 0;
             uint y = 0;
             x = Encryption.EncUInt(e1.encUInt);
@@ -137,6 +139,8 @@ namespace EncryptionMenoryCode
         }
         public static bool operator !=(EncryUInt e1, EncryUInt e2)
         {
+            if ((object)e1 == null || (object)e2 == null)
+                return (object)e1 != (object)e2;
             uint x = 0;
             uint y = 0;
             x = Encryption.EncUInt(e1.encUInt);

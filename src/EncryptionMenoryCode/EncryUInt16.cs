@@ -119,10 +119,12 @@ namespace EncryptionMenoryCode
         #endregion
         #region 比较运算符
         /// <summary>
-        /// Both operands are dereferenced, so a null operand throws rather than comparing unequal.
+        /// A null operand compares by reference; otherwise both operands are decoded and compared.
         /// </summary>
         public static bool operator ==(EncryUInt16 e1, EncryUInt16 e2)
         {
+            if ((object)e1 == null || (object)e2 == null)
+                return (object)e1 == (object)e2;
             ushort x = 0;
             ushort y = 0;
             x = Encryption.EncUInt16(e1.encUInt16);
@@ -131,6 +133,8 @@ namespace EncryptionMenoryCode
         }
         public static bool operator !=(EncryUInt16 e1, EncryUInt16 e2)
         {
+            if ((object)e1 == null || (object)e2 == null)
+                return (object)e1 != (object)e2;
             ushort x = 0;
             ushort y = 0;
             x = Encryption.EncUInt16(e1.encUInt16);

@@ -129,11 +129,12 @@ namespace EncryptionMenoryCode
         #endregion
         #region 比较运算符
         /// <summary>
-        /// Both operands are dereferenced, so comparing against null throws instead of returning
-        /// false.
+        /// A null operand compares by reference; otherwise both operands are decoded and compared.
         /// </summary>
         public static bool operator ==(EncryUInt64 e1, EncryUInt64 e2)
         {
+            if ((object)e1 == null || (object)e2 == null)
+                return (object)e1 == (object)e2;
             ulong x = 0;
             ulong y = 0;
             x = Encryption.EncUInt64(e1.encUInt64);
@@ -142,6 +143,8 @@ namespace EncryptionMenoryCode
         }
         public static bool operator !=(EncryUInt64 e1, EncryUInt64 e2)
         {
+            if ((object)e1 == null || (object)e2 == null)
+                return (object)e1 != (object)e2;
             ulong x = 0;
             ulong y = 0;
             x = Encryption.EncUInt64(e1.encUInt64);
