@@ -211,13 +211,12 @@ public class FormerHouesRay : MonoBehaviour {
             ((PlayerController)player).setShowPlayerState(PlayerState.SHOW_IDLE);
             lastheroid = 0;
         }
-        lastheroid = id;
         UnitController  playerH;
-       // The id is stored even when no shown player matches it, and the head pose and Lua callback
-       // happen only on a match.
+       // The id is stored, the head pose set and the Lua callback made only on a match.
        bool  flag = Singleton<UnitManager>.instance.showPlayer.TryGetValue(id, out playerH);
        if (flag)
        {
+           lastheroid = id;
            ((PlayerController)playerH).setShowPlayerState(PlayerState.SHOW_HEAD);
            HeadStart();
            LuaManager._instance.CallMethodLua("HeroID", "panelFormerHoues", id);
@@ -956,7 +955,7 @@ public class FormerHouesRay : MonoBehaviour {
      }
      else
      {          //如果大于两行的时候才会有滑动条
-
+         UiGril.gameObject.transform.parent.transform.GetComponent<UIScrollView>().enabled = true;
      }
 
      //保证一定在有滚动条的前提下才执行，如果低于6个就不调用
