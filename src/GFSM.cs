@@ -207,6 +207,7 @@ public class GFSM<T>
         // If key is the current state, currentState keeps the number, and later lookups skip it.
         allState[key].state.Remove(m_Owner, new object[0]);
         allState.Remove(key);
+        fixedStateList.Remove(key);
     }
 
     /// <summary>
