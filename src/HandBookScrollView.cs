@@ -250,9 +250,9 @@ public class HandBookScrollView : MonoBehaviour
 			recordItem.transform.localPosition = Vector3.zero;
 			recordItem.transform.localScale = Vector3.one;
 			recordItem.name = "ItemRecord_" + i.ToString();
-			// A record slot is shown only when the list is longer than its 1-based number, so with
-			// 3 records only slots 1 and 2 are active.
-			recordItem.SetActive((RecordListSize > i));
+			// A record slot is shown only when the list is at least as long as its 1-based number,
+			// so with 3 records slots 1 to 3 are active.
+			recordItem.SetActive((RecordListSize >= i));
 			m_RecordObjs.Insert(i-1, recordItem);
 			_targetLua.AddClickObj(recordItem.transform.GetChild(0).gameObject);
 		}
