@@ -130,6 +130,7 @@ public class HttpSocket : MonoBehaviour
             if( Config.LOG_URL.Equals( _aUrl ) ) return;
 
             string a1 = "Request Finished with Error! " + ( request.Exception != null ? request.Exception.Message + "\n" + request.Exception.StackTrace : "No Exception" );
+            Debug.LogError( a1 );
         }
         else if( request.State == HTTPRequestStates.Aborted )
         {
