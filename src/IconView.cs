@@ -83,10 +83,9 @@ public class IconView : MonoBehaviour
     {
         itemData = data;
 		// Counts of zero or below are shown as 1, and a level of zero or below falls back to the
-		// item's own level; data is dereferenced here before the null check below, so a null item
-		// throws.
+		// item's own level; a null item keeps the given level, and the work below is skipped.
 		itemNumber = number <= 0 ? 1 : number;
-		itemNumberLevel = level <= 0 ? data.itemLevel : level;
+		itemNumberLevel = level <= 0 && data != null ? data.itemLevel : level;
         if (itemData != null)
         {	
 			// The tip is set before the icon so the tip component and collider exist before the
