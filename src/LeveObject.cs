@@ -375,14 +375,14 @@ public class LeveObject : MonoBehaviour
 
             float temp;
             // One fling step is capped at a third of the non-4:3 range. For example, with limits
-            // 150 and 159, the cap is 9 × 0.33 = 2.97. Only positive deltas are capped.
-            if (gesture.deltaPosition.x > (chapterinfo.maxlimit - chapterinfo.minlimit) * 0.33f)
+            // 150 and 159, the cap is 9 × 0.33 = 2.97. Deltas in both directions are capped.
+            if (gesture.deltaPosition.x / 60f > (chapterinfo.maxlimit - chapterinfo.minlimit) * 0.33f)
             {
                 temp = (chapterinfo.maxlimit - chapterinfo.minlimit) * 0.33f;
             }
             else
             {
-                temp = gesture.deltaPosition.x;
+                temp = Mathf.Max(gesture.deltaPosition.x / 60f, -(chapterinfo.maxlimit - chapterinfo.minlimit) * 0.33f);
             }
 
             // The target is clamped with min/max, which may be the 4:3 limits, while the cap above
