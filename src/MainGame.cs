@@ -314,23 +314,23 @@ public class MainGame : MonoBehaviour {
                 ((request.Exception != null) ? (request.Exception.Message + "\n" + request.Exception.StackTrace) : "No Exception");
             Debug.LogWarning("HTTPRequestStates.Error :  " + strError);
 
-            // Messages appear only once httpSendNumbers is above 3, which is after the retries
+            // Messages appear only once httpSendNumbers reaches 3, which is after the retries
             // have run out.
-            if (httpSendNumbers > 3)
+            if (httpSendNumbers >= 3)
                 ioo.uiManager.showLocalMessageBox(8);//请检查网络连接
         }
         else if (request.State == BestHTTP.HTTPRequestStates.Aborted)
         {
 
             Debug.LogWarning("HTTPRequestStates.Aborted");
-            if (httpSendNumbers > 3)
+            if (httpSendNumbers >= 3)
                 ioo.uiManager.showLocalMessageBox(9);
         }
         else if (request.State == BestHTTP.HTTPRequestStates.ConnectionTimedOut)
         {
 
             Debug.LogWarning("HTTPRequestStates.ConnectionTimedOut");
-            if (httpSendNumbers > 3)
+            if (httpSendNumbers >= 3)
                 ioo.uiManager.showLocalMessageBox(10);
         }
         else if (request.State == BestHTTP.HTTPRequestStates.TimedOut)
@@ -338,7 +338,7 @@ public class MainGame : MonoBehaviour {
 
             // The request didn't finished in the given time.
             Debug.LogWarning("HTTPRequestStates.TimedOut");
-            if (httpSendNumbers > 3)
+            if (httpSendNumbers >= 3)
                 ioo.uiManager.showLocalMessageBox(11);
         }
         request = null;
