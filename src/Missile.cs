@@ -13,6 +13,7 @@ public class Missile : MonoBehaviour
     public System.Action<GameObject, PointModel> endLauch;
     public System.Action<Missile> lauchOver;
     public List<PointModel> points = new List<PointModel>();
+    private int activeLaunches = 0;
 
     // Use this for initialization
     void Start()
@@ -62,6 +63,7 @@ public class Missile : MonoBehaviour
     /// </summary>
     IEnumerator BeginLaunch(PointModel md, bool isOver)
     {
+        activeLaunches++;
         PointModel model = md;
         // With no targets nothing is spawned, but the last point still reports completion.
         if (model.endPoint.Count > 0)
@@ -71,7 +73,7 @@ public class Missile : MonoBehaviour
             // not followed.
             Vector3 _starPoint = transform.position;
             int randomIndex = Random.Range(0, model.endPoint.Count);
-            if (model.endPoint[randomIndex] == null) yield break;
+            if (model.endPoint[randomIndex] == null) { activeLaunches--; if (isOver && lauchOver != null) { while (activeLaunches > 0) yield return 0; lauchOver(this); Destroy(gameObject); } yield break; }
             Vector3 _endPoint = GetRandomPoint(model.endPoint[randomIndex].GetComponentInChildren<Renderer>().bounds);
             // Midpoint between start and the target's pivot, offset below to bend the path.
             Vector3 center = (transform.position + model.endPoint[randomIndex].position) * 0.5f;
@@ -162,9 +164,11 @@ public class Missile : MonoBehaviour
             //销毁导弹
             Destroy(_missile);
         }
+        activeLaunches--;
         // lauchOver must be set, or this object is never destroyed.
         if (isOver && lauchOver != null)
         {
+            while (activeLaunches > 0) yield return 0;
             lauchOver(this);
             Destroy(gameObject);
         }
