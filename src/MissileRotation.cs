@@ -19,9 +19,9 @@ public class MissileRotation : MonoBehaviour
         // Random axis per instance; the order of max and min in Random.Range does not matter.
         angle = new Vector3(Random.Range(maxAngle.x, minAngle.x), Random.Range(maxAngle.y, minAngle.y), Random.Range(maxAngle.z, minAngle.z));
 
-        // Also subscribed in OnEnable, so a missile set before enabling gets EndLauch registered
-        // twice.
-        if (reset && missile != null) missile.endLauch += EndLauch;
+        // Also subscribed in OnEnable, so remove first to keep EndLauch registered
+        // only once.
+        if (reset && missile != null) { missile.endLauch -= EndLauch; missile.endLauch += EndLauch; }
     }
 
     void OnEnable()
