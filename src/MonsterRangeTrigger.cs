@@ -19,8 +19,8 @@ public class MonsterRangeTrigger : MonoBehaviour
             if (Singleton<UnitManager>.instance != null && Singleton<UnitManager>.instance._mainPlayer != null
                 && Singleton<UnitManager>.instance._mainPlayer && allCollider != null && npc && npc.fsm != null && npc.fsm.CurrentState < 1000)
             {
-                // Stops at the first overlapping collider, so a miss on an earlier collider may
-                // call ExitRange before a later one calls EnterRange in the same frame.
+                // Stops at the first overlapping collider; ExitRange is called only when the
+                // last collider misses as well.
                 for (int i = 0; i < allCollider.Length; i++)
                 {
                     if (allCollider[i].bounds.Intersects(Singleton<UnitManager>.instance._mainPlayer.GetCollider.bounds))
@@ -33,7 +33,7 @@ public class MonsterRangeTrigger : MonoBehaviour
                         break;
                     }
                         
-                    else
+                    else if (i == allCollider.Length - 1)
                     {
                         npc.ExitRange(returnPoint);
                         Singleton<panelFight>.instance.playerIsEnterRange = false;

@@ -235,6 +235,46 @@ public class LevelTests
     }
 
     [Fact]
+    public void MonsterWhosePlayerIsInTheSecondColliderOfItsRangeHitsThePlayer()
+    {
+        Host.Reset();
+        var server = Managers();   // the shipped monster 101 and its attack
+        try
+        {
+            Dispatch(new kb_send_init_s2c.Data(), kb_send_init_s2c.MSGID);
+            UIManager.instance.mainCamera.gameObject.AddComponent<CameraEffect>();
+            UIManager.instance.mainCamera.gameObject.AddComponent<ViewColor>();
+            new GameObject("fight").AddComponent<PlayerAnimController>();
+            FightPanel();
+            var player = Player();
+            player.transform.position = new Vector3(0, 0, 1);
+            player.SelfData.CurrentWeapon = new ProtoitemMessage { release_effect = new List<int>() };
+            var go = new GameObject("npc");
+            go.SetActive(false);
+            go.AddComponent<Animator>();
+            go.AddComponent<NPC>().protoID = 101;
+            var ctl = go.AddComponent<NpcFsmController>();
+            ctl.aiInfo.Add(new AiProbabilityInfo());
+            var range = new GameObject("range");   // two boxes: the player stands in the second
+            var far = new GameObject("far");
+            far.transform.parent = range.transform;
+            far.transform.position = new Vector3(50, 0, 0);
+            far.AddComponent<BoxCollider>();
+            var near = new GameObject("near");
+            near.transform.parent = range.transform;
+            near.AddComponent<BoxCollider>().size = Vector3.one * 4;
+            range.AddComponent<MonsterRangeTrigger>().npc = ctl;
+            go.SetActive(true);
+            Host.Frame();
+            go.GetComponent<Animator>().Play("idle");
+            int hp = player.SelfData.currentHp;
+            for (int i = 0; i < 60 && player.SelfData.currentHp == hp; i++) Host.Frame();
+            Assert.True(player.SelfData.currentHp < hp);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+
+    [Fact]
     public void LevelStartAddsTheBuffsOfTheHeroesEquipment()
     {
         Host.Reset();
