@@ -66,7 +66,7 @@ public class MyIO
             }
             FileInfo f_Path = new FileInfo(path);
             // When the file already exists, the value is appended followed by a newline. When it
-            // does not, the file is created with the value and no trailing newline.
+            // does not, the file is created with the value followed by a newline.
             if (!Path.GetExtension(f_Path.Name).Contains(".txt"))
             {
                 return;
@@ -84,7 +84,7 @@ public class MyIO
             }
             else
             {
-                File.WriteAllText(f_Path.FullName, value);
+                File.WriteAllText(f_Path.FullName, value + System.Environment.NewLine);
             }
         }
     }
