@@ -34,6 +34,7 @@ public class MyOrgan : MonoBehaviour
     //旋转用参数
     protected Vector3 initialAngle;
     protected Transform rotTarget;
+    private Coroutine rotRoutine;
     /// <summary>
     /// 特效物体列表
     /// </summary>
@@ -170,13 +171,13 @@ public class MyOrgan : MonoBehaviour
             yield return 0;
             for (int i = 0; i < moveObj.Count; i++)
             {
-                // Translate without a Space argument moves along the transform's own axes.
-                moveObj[i].Translate(moveDir * Time.deltaTime);
+                // moveDir is in world axes, so the step is applied in world space.
+                moveObj[i].Translate(moveDir * Time.deltaTime, Space.World);
             }
             _base_moveTime -= Time.deltaTime;
         }
-        // The snap to movePoint and the clearing of moveObj happen only when a callback is set.
-        // Otherwise the listed transforms stay in moveObj and move again with the next call.
+        // The snap to movePoint happens only when a callback is set.
+        // Otherwise the listed transforms are only cleared from moveObj.
         if (moveCallBack != null)
         {
             for (int i = 0; i < moveObj.Count; i++)
@@ -186,6 +187,10 @@ public class MyOrgan : MonoBehaviour
             moveCallBack();
             moveObj = new List<Transform>();
             moveCallBack = null;
+        }
+        else
+        {
+            moveObj = new List<Transform>();
         }
     }
     /// <summary>
@@ -304,7 +309,7 @@ public class MyOrgan : MonoBehaviour
     /// <param name="time">旋转时间</param>
     protected void FixedRotationAngle(Vector3 angle, float time)
     {
-        StartCoroutine(BeginRotate(null, angle, time, null));
+        rotRoutine = StartCoroutine(BeginRotate(null, angle, time, null));
     }
     /// <summary>
     /// 物体固定角度旋转
@@ -313,7 +318,7 @@ public class MyOrgan : MonoBehaviour
     /// <param name="time">旋转时间</param>
     protected void FixedRotationAngle(Vector3 angle, float time, Action callBack)
     {
-        StartCoroutine(BeginRotate(null, angle, time, callBack));
+        rotRoutine = StartCoroutine(BeginRotate(null, angle, time, callBack));
     }
     /// <summary>
     /// 目标物体固定角度旋转
@@ -323,7 +328,7 @@ public class MyOrgan : MonoBehaviour
     /// <param name="angle">角度</param>
     protected void FixedRotationAngle(Transform target, float time, Vector3 angle)
     {
-        StartCoroutine(BeginRotate(target, angle, time, null));
+        rotRoutine = StartCoroutine(BeginRotate(target, angle, time, null));
     }
     /// <summary>
     /// 目标物体固定角度旋转
@@ -332,7 +337,7 @@ public class MyOrgan : MonoBehaviour
     /// <param name="time">旋转时间</param>
     protected void FixedRotationAngle(Transform target, float time, Vector3 angle, Action callBack)
     {
-        StartCoroutine(BeginRotate(target, angle, time, callBack));
+        rotRoutine = StartCoroutine(BeginRotate(target, angle, time, callBack));
     }
 
     /// <summary>
@@ -341,9 +346,9 @@ public class MyOrgan : MonoBehaviour
     /// </summary>
     IEnumerator BeginRotate(Transform target, Vector3 angle, float time, Action callBack)
     {
-        // initialAngle is read from this object's transform even when another target is rotated.
-        initialAngle = transform.eulerAngles;
+        // initialAngle is read from the transform that is rotated.
 		rotTarget = target == null ? transform : target;
+        initialAngle = rotTarget.eulerAngles;
         float rotTime = time;
 
         while (rotTime > 0)
@@ -372,7 +377,10 @@ public class MyOrgan : MonoBehaviour
     }
     protected void StopRotation()
     {
-        StopCoroutine("BeginRotate");
+        if (rotRoutine != null)
+        {
+            StopCoroutine(rotRoutine);
+        }
         // Restores the angle read when the last rotation began.
         rotTarget.rotation = Quaternion.Euler(initialAngle);
     }
@@ -435,8 +443,8 @@ public class MyOrgan : MonoBehaviour
     {
         //保存位置
         Vector3 pos = transform.position;
-        // Only this object's transform is reset, not obj's, so obj is measured at its pose under
-        // this object.
+        // This object's transform is reset here; obj is also set to a neutral world pose below
+        // while it is measured.
         Quaternion rot = transform.rotation;
         Vector3 sc = transform.localScale;
         //设置碰撞盒未正常位置
@@ -453,6 +461,14 @@ public class MyOrgan : MonoBehaviour
             transform.localScale = sc;
             return null;
         }
+        Transform objParent = obj.transform.parent;
+        Vector3 objPos = obj.transform.localPosition;
+        Quaternion objRot = obj.transform.localRotation;
+        Vector3 objSc = obj.transform.localScale;
+        obj.transform.parent = null;
+        obj.transform.position = Vector3.zero;
+        obj.transform.rotation = Quaternion.identity;
+        obj.transform.localScale = Vector3.one;
         for (int i = 0; i < renderes.Length; i++)
         {
             center += renderes[i].bounds.center;
@@ -468,6 +484,10 @@ public class MyOrgan : MonoBehaviour
         BoxCollider boxCollider = obj.AddComponent<BoxCollider>();
         boxCollider.center = bounds.center - transform.position;
         boxCollider.size = bounds.size;
+        obj.transform.parent = objParent;
+        obj.transform.localPosition = objPos;
+        obj.transform.localRotation = objRot;
+        obj.transform.localScale = objSc;
         transform.position = pos;
         transform.rotation = rot;
         transform.localScale = sc;
@@ -512,9 +532,14 @@ public class MyOrgan : MonoBehaviour
             var isFind = false;
             if (i != null)
             {
-                GameObject.Destroy(i);
+                isFind = Array.IndexOf(exceptName, i.name) >= 0;
+                if (!isFind)
+                {
+                    GameObject.Destroy(i);
+                }
             }
         }
+        m_Effects.RemoveAll(x => x == null || Array.IndexOf(exceptName, x.name) < 0);
     }
 
     protected void ClearEffect(string clearEffName)
