@@ -163,6 +163,8 @@ public class NPC : Unit
                 if (SelfData.selfData.monsterType == 2 ||
                     SelfData.selfData.monsterType == ioo.unitManager._mainPlayer.SelfData.CurrentWeapon.IsMagicWeapon)
                 {
+                    if (SelfData.currentHp <= 0)
+                        yield break;
                     monstorData.currentHp -= add_value;
                     // HP is clamped at zero, so the death event below fires only for this delayed
                     // hit when HP reaches zero here.
@@ -272,7 +274,11 @@ public class NPC : Unit
             // A still alive monster stops the running hurt routine; a new one starts below only if
             // this hit plays a hurt animation.
             if (playHurt != null)
+            {
                 StopCoroutine(playHurt);
+                ani.SetLayerWeight(1, 0);
+                playHurt = null;
+            }
         }
 
         PlayAudio(SelfData.selfData.hurtAudio, true);
@@ -320,8 +326,7 @@ public class NPC : Unit
     /// </summary>
     void SetNewMaterial(float materialValue)
 	{
-		Material materials = new Material(Shader.Find("Shader Forge/Effect_mult_uv"));
-		materials = gameObject.GetComponentInChildren<SkinnedMeshRenderer>().material;
+		Material materials = gameObject.GetComponentInChildren<SkinnedMeshRenderer>().material;
         materials.SetFloat("_liuguang", materialValue);
 	}
     float isSetFloat;
