@@ -147,6 +147,14 @@ public class NPCTrigger : MonoBehaviour {
             return;
         }
         isEnter = false;
+        GameObject owner = GameObject.FindGameObjectWithTag("NguiTrigger");
+        if (owner != null && owner != gameObject)
+        {
+            NPCTrigger ownerTrigger = owner.GetComponent<NPCTrigger>();
+            if (ownerTrigger != null)
+                Singleton<panelFight>.instance.curSurveyItemId = ownerTrigger.npcID;
+            return;
+        }
         ClosePanel();
     }
 
