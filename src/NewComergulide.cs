@@ -37,7 +37,7 @@ public class NewComergulide : BaseLua
     /// </summary>
     void OnEnable()
     {
-        // OnDestroy removes only PLOT_EVENT and On_Swipe; the other static handlers stay attached.
+        // OnDisable removes every handler attached here.
         EasyTouch.On_Swipe += JoyMove;
         NewcomerGuideAnimation.PLOT_EVENT += StoryPlay;
         NewcomerGuideAnimation.END_PLAYANIMATION += End_PlayAnimation;
@@ -47,6 +47,16 @@ public class NewComergulide : BaseLua
         ioo.LuaNanager.LuaEventSystem.RegisterLuaEvent(LUA_FIRST_STORY_PLAYOVER);
         ioo.LuaNanager.LuaEventSystem.RegisterLuaEvent(LUA_PLAY_ANIMATION);
         ioo.LuaNanager.LuaEventSystem.RegisterLuaEvent(LUA_END);
+    }
+
+    void OnDisable()
+    {
+        EasyTouch.On_Swipe -= JoyMove;
+        NewcomerGuideAnimation.PLOT_EVENT -= StoryPlay;
+        NewcomerGuideAnimation.END_PLAYANIMATION -= End_PlayAnimation;
+        NewcomerGuideAnimation.FIRST_STORY_PLAYOVER -= FirstStoryPlayOver;
+        NewcomerGuideAnimation.ENTER_ANIMATION -= Enter_Anaimation;
+        NewcomerGuideAnimation.END_EVENT -= End_Eevent;
     }
 
     void OnDestroy()
