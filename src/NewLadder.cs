@@ -110,7 +110,7 @@ public class NewLadder : MyOrgan,IOrgan {
 			return;
 		}
 		// For the matching profession, a dead player makes the collider solid and stops any climb
-		// coroutine. Setting NONE still goes through the setter guard.
+		// coroutine, then resets the shared state to NONE directly.
 		if(Singleton<UnitManager>.instance.mainPlayer.Profession == _playerType)
 		{
 			if(Singleton<UnitManager>.instance.mainPlayer.state == (int)PlayerState.Dead)
@@ -118,7 +118,7 @@ public class NewLadder : MyOrgan,IOrgan {
 				collider.isTrigger =  false;
 				isEnter = false;
 				StopAllCoroutines();
-				state = LadderState.NONE;
+				_state = LadderState.NONE;
 				return;
 			}
 
@@ -220,7 +220,7 @@ public class NewLadder : MyOrgan,IOrgan {
         ioo.unitManager.mainPlayer.bOnWall = false;
         ioo.unitManager.mainPlayer.useGUILayout = true;
 		Singleton<OrganManager>.instance.cleanCurOrganId();
-        state = LadderState.NONE;
+        _state = LadderState.NONE;
         _player = null;
     }
 	private void OnAttack ()
@@ -379,8 +379,7 @@ public class NewLadder : MyOrgan,IOrgan {
 							{
 								_state = LadderState.NONE;
 								_player = null;
-								StopCoroutine("SetPlayerPos");
-								yield return null;
+								yield break;
 							}
 
 
