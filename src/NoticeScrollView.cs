@@ -32,8 +32,9 @@ public class NoticeScrollView : MonoBehaviour
     /// <returns></returns>
     public List<int> ALLData()
     {
-        // Notice is never cleared, so each call adds every key again.
+        // Notice is rebuilt on each call, so every key appears once.
         DAta = ioo.protoManager.Protonotice.get();
+        Notice.Clear();
         foreach (KeyValuePair<int, Protosystemnotice> dAta in DAta)
         {
             Notice.Add(dAta.Key);
