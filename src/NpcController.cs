@@ -1767,7 +1767,7 @@ public partial class NpcController : UnitController
                 this.SetCdTime(nCurSkillId, idleTime);
             }
             this._GetAi = null;
-            StartCoroutine(this.playCatchBreak());          //捉取动作与播放伤害脱离动作间隔0.2s
+            StartCoroutine("playCatchBreak");          //捉取动作与播放伤害脱离动作间隔0.2s
         }
     }
 
@@ -2007,10 +2007,10 @@ public partial class NpcController : UnitController
         {
             this.isCounterAttack = true;
             c.count[0]--;
-            this.StopAllCoroutines();
+            this.StopCoroutine("LookAtPlayer");
             this.state = (int)ControllerState.attack;
-            this.StopAllCoroutines();
-            StartCoroutine(this.LookAtPlayer(c));
+            this.StopCoroutine("playCatchBreak");
+            StartCoroutine("LookAtPlayer", c);
         }
         else
         {
@@ -2271,7 +2271,7 @@ public partial class NpcController : UnitController
         if (mover.Rotate(target.position - this.transform.position, 0.9f, npcInfo.npc_rotationSpeed * 5) == false)
         {
             yield return 0;
-            StartCoroutine(LookAtPlayer(cam));
+            StartCoroutine("LookAtPlayer", cam);
         }
         else
         {
