@@ -35,6 +35,8 @@ public class NpcItem : Unit
 
     public NpcItemAnimationInfo ani_info;
 
+    private bool breakEventFired;
+
     /// <summary>
     /// Runs on every enable, re-reading saved hp and re-registering the open event each time.
     /// </summary>
@@ -46,6 +48,7 @@ public class NpcItem : Unit
     {
         ani = GetComponent<Animation>();
         selfData = new NpcItemData(protoID, 0, 0);
+        breakEventFired = false;
         // Saved hp is the source of truth, so a broken cage stays broken on reload.
         selfData.currentHp = Singleton<DataManager>.instance.GetQiuLongInfoAllStr(protoID);
         if (collider != null && selfData.currentHp <= 0)
@@ -133,6 +136,8 @@ public class NpcItem : Unit
     IEnumerator LostAdditionalHurt(LostHpInfo info)
     {
         yield return new WaitForSeconds(1f);
+        if (selfData.currentHp <= 0)
+            yield break;
 
         ProtoSkillInfo tabel_data = null;
         // Role type 1 uses skills 14 then 13; other roles use 40 then 39.
@@ -163,9 +168,10 @@ public class NpcItem : Unit
                 Singleton<DataManager>.instance.SetQiulongInfo(protoID, selfData.currentHp);
                 if (selfData.currentHp <= 0)
                 {
-                    // The bonus can finish the target, but unlike LostHp it does not call
+                    // The bonus can finish the target, so like LostHp it calls
                     // RemoveNpc here.
                     PlayAnimation(ani_info.Die);       //打掉下去的动画
+                    Singleton<UnitManager>.instance.RemoveNpc(protoID);
                     Singleton<AudioManager>.instance.PlayShort("Audio_tiemen_die", false, false);
                 }
             }
@@ -252,8 +258,9 @@ public class NpcItem : Unit
     void Update()
     {
         //死亡动画播放超过10%时，触发老龙破碎事件
-        if (GetCurrActionPlayTime(ani_info.Die) > 0.1f)
+        if (!breakEventFired && GetCurrActionPlayTime(ani_info.Die) > 0.1f)
         {
+            breakEventFired = true;
             Singleton<EventSystemManager>.instance.ExcuteEvent("OnLaoLongBreak");
         }
 
