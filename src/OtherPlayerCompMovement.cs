@@ -80,7 +80,7 @@ public class OtherPlayerCompMovement : MonoBehaviour {
         }
 
         base.transform.LookAt(pos);
-        MoveFlags = controller.characterCtrl.Move(pos);            
+        MoveFlags = controller.characterCtrl.Move(pos - controller.characterCtrl.transform.position);            
         controller.state = PlayerState.Run;
     }
 
