@@ -40,9 +40,9 @@ public class PanelAttrLabelsHolder : MonoBehaviour
 		_DictAttrLabels.Clear();
 		_stoneProtoData = ioo.improveManager.CurrentClickStoneData;
 		TargetStone = panelImprove3D.instance.CurrentStoneObj;
-		// The loop stops one short of slot_list.Count, so the last slot gets no label; an empty
-		// list also gives none.
-		for (int i = 0; i < _stoneProtoData.slot_list.Count - 1; i++)
+		// The loop covers every slot in slot_list, so each slot gets a label; an empty
+		// list gives none.
+		for (int i = 0; i < _stoneProtoData.slot_list.Count; i++)
 		{
 			int nId = _stoneProtoData.slot_list[i];
 			Protostone_slot protoStoneData = ioo.protoManager.ProtoStoneSlotMgrTable.get(nId);
