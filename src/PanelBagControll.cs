@@ -492,10 +492,10 @@ public class PanelBagControll : MonoBehaviour
             startTime = Time.time;
             if (curBagType == 1)
             {
-                // This dereferences hoveredObject without a null check, so a press that lands
-                // outside every NGUI collider reaches here with a null object. Only grandchildren
+                // A press that lands outside every NGUI collider leaves hoveredObject null and
+                // starts no swipe. Only grandchildren
                 // of the active scroll view start a swipe.
-                if (UICamera.hoveredObject.transform.parent != null && UICamera.hoveredObject.transform.parent.parent != null)
+                if (UICamera.hoveredObject != null && UICamera.hoveredObject.transform.parent != null && UICamera.hoveredObject.transform.parent.parent != null)
                 {
                     if (UICamera.hoveredObject.transform.parent.parent.Equals(scrollView.transform))
                     {
@@ -507,7 +507,7 @@ public class PanelBagControll : MonoBehaviour
             else
             {
 
-                if (UICamera.hoveredObject.transform.parent != null && UICamera.hoveredObject.transform.parent.parent != null)
+                if (UICamera.hoveredObject != null && UICamera.hoveredObject.transform.parent != null && UICamera.hoveredObject.transform.parent.parent != null)
                 {
                     if (UICamera.hoveredObject.transform.parent.parent.Equals(scrollView2.transform))
                     {
@@ -1114,9 +1114,9 @@ public class PanelBagControll : MonoBehaviour
             BagItemInfo itemInfo = BagManager.instance.AddBagItemInfo(curSurveyId, 0);
             panelFight.instance.equipInfoList[curSurveyId] = itemInfo;
             DataManager.instance.SetEquipInfoList(curSurveyId, itemInfo, 2);
-            // Ids 0 and 8001 mean no previous cloth to return. Any other previous cloth is written
+            // Ids 0, 8001 and 8002 mean no previous cloth to return. Any other previous cloth is written
             // back with useTime 1.
-            if (UnitManager.instance.curClothId != 0 && UnitManager.instance.curClothId != 8001)
+            if (UnitManager.instance.curClothId != 0 && UnitManager.instance.curClothId != 8001 && UnitManager.instance.curClothId != 8002)
             {
                 BagItemInfo itemInfo2 = BagManager.instance.AddBagItemInfo(UnitManager.instance.curClothId, 1);
                 panelFight.instance.equipInfoList[UnitManager.instance.curClothId] = itemInfo2;
@@ -1272,13 +1272,13 @@ public class PanelBagControll : MonoBehaviour
             canThrow = true;
             PlayerAnimController.instance.bagSupportWeight -= itemMsg.itemweight;
         }
-        // weightLabel is refreshed only while the bag panel exists. This method is also called
+        // The weight labels are refreshed only while the bag panel exists. This method is also called
         // when the panel is closed.
         if(Singleton<UIManager>.instance.getUIPanelState("panelBagKB"))
         {
             weightLabel.text = PlayerAnimController.instance.bagSupportWeight.ToString();
+            weightLabel1.text = BagManager.instance.mostBagWeight.ToString();
         }
-        weightLabel1.text = BagManager.instance.mostBagWeight.ToString();
 
         //技能增加的负重显示
         int skillAdditionalBagWeight = BagManager.instance.skill_additional_Weight;
@@ -1487,8 +1487,8 @@ public class PanelBagControll : MonoBehaviour
         if(Singleton<UIManager>.instance.getUIPanelState("panelBagKB"))
         {
             weightLabel.text = PlayerAnimController.instance.bagSupportWeight.ToString();
+            weightLabel1.text = BagManager.instance.mostBagWeight.ToString();
         }
-        weightLabel1.text = BagManager.instance.mostBagWeight.ToString();
         RefreshReliceList(firstMaterial, addMaterial, compoisteMaterial, itemMsg, putInType);
     }
     private void RefreshReliceList(int firstMaterial, int addMaterial, int compoisteMaterial, ProtoitemMessage protoItem, int putInBagOrBox)//putInBagOrBox!=1表示直接放到箱子中

@@ -574,12 +574,12 @@ public class panelChangeMaterialKBController : MonoBehaviour
 			startTime = Time.time;
 			if (curBagType == 1)
 			{
-				if (UICamera.hoveredObject.transform.parent != null && UICamera.hoveredObject.transform.parent.parent != null && UICamera.hoveredObject.transform.parent.parent.Equals(scrollView.transform))
+				if (UICamera.hoveredObject != null && UICamera.hoveredObject.transform.parent != null && UICamera.hoveredObject.transform.parent.parent != null && UICamera.hoveredObject.transform.parent.parent.Equals(scrollView.transform))
 				{
 					isOnScrollView = true;
 				}
 			}
-			else if (UICamera.hoveredObject.transform.parent != null && UICamera.hoveredObject.transform.parent.parent != null && UICamera.hoveredObject.transform.parent.parent.Equals(scrollView2.transform))
+			else if (UICamera.hoveredObject != null && UICamera.hoveredObject.transform.parent != null && UICamera.hoveredObject.transform.parent.parent != null && UICamera.hoveredObject.transform.parent.parent.Equals(scrollView2.transform))
 			{
 				isOnScrollView2 = true;
 			}
@@ -1115,9 +1115,9 @@ public class panelChangeMaterialKBController : MonoBehaviour
 			BagItemInfo bagItemInfo = Singleton<BagManager>.instance.AddBagItemInfo(curSurveyId, 0);
 			Singleton<panelFight>.instance.equipInfoList[curSurveyId] = bagItemInfo;
 			Singleton<DataManager>.instance.SetEquipInfoList(curSurveyId, bagItemInfo, 2);
-			// The outfit being replaced goes back into the bag with count 1, unless it is 0 or the
-			// default 8001.
-			if (Singleton<UnitManager>.instance.curClothId != 0 && Singleton<UnitManager>.instance.curClothId != 8001)
+			// The outfit being replaced goes back into the bag with count 1, unless it is 0 or a
+			// default, 8001 or 8002.
+			if (Singleton<UnitManager>.instance.curClothId != 0 && Singleton<UnitManager>.instance.curClothId != 8001 && Singleton<UnitManager>.instance.curClothId != 8002)
 			{
 				BagItemInfo bagItemInfo2 = Singleton<BagManager>.instance.AddBagItemInfo(Singleton<UnitManager>.instance.curClothId, 1);
 				Singleton<panelFight>.instance.equipInfoList[Singleton<UnitManager>.instance.curClothId] = bagItemInfo2;
@@ -1261,8 +1261,8 @@ public class panelChangeMaterialKBController : MonoBehaviour
 		if (Singleton<UIManager>.instance.getUIPanelState("panelChangeMaterialKB"))
 		{
 			weightLabel.text = PlayerAnimController.instance.bagSupportWeight.ToString();
+			weightLabel1.text = Singleton<BagManager>.instance.mostBagWeight.ToString();
 		}
-		weightLabel1.text = Singleton<BagManager>.instance.mostBagWeight.ToString();
 		int skill_additional_Weight = Singleton<BagManager>.instance.skill_additional_Weight;
 		if ((bool)WeightLabel_skill_additional)
 		{
@@ -1449,8 +1449,8 @@ public class panelChangeMaterialKBController : MonoBehaviour
 		if (Singleton<UIManager>.instance.getUIPanelState("panelChangeMaterialKB"))
 		{
 			weightLabel.text = PlayerAnimController.instance.bagSupportWeight.ToString();
+			weightLabel1.text = Singleton<BagManager>.instance.mostBagWeight.ToString();
 		}
-		weightLabel1.text = Singleton<BagManager>.instance.mostBagWeight.ToString();
 		// This runs last because it reads the final compoisteMaterial, which may have been renamed
 		// above.
 		RefreshReliceList(firstMaterial, addMaterial, compoisteMaterial, protoitemMessage5, putInType);
