@@ -74,6 +74,7 @@ public class PanelBillboard : MonoBehaviour
 		else if (billBoardType == 2)
 		{
 			_NpcInfo = targetObj.gameObject.GetComponent<NPC>();
+			_NPC_Controller = targetObj.gameObject.GetComponent<NpcController>();
 			_initNPCBillboard();
 		}
 		// Read for every type, because UpdateHpSlider uses its height for hint placement.
@@ -146,9 +147,8 @@ public class PanelBillboard : MonoBehaviour
 				timer = 0;
 				isHurt = false;
 			}
-			// timer counts up from the last hit while _timeCounter is a Time.time stamp, so both
-			// sides of this comparison are on different clocks.
-			if (timer > (_timeCounter + hideBillboardTime) && !isHurt)
+			// timer counts up from the last hit, so the panel hides hideBillboardTime seconds after it.
+			if (timer > hideBillboardTime && !isHurt)
 			{
 				base.gameObject.SetActive(false);
 			}
@@ -220,6 +220,7 @@ public class PanelBillboard : MonoBehaviour
 	}
 	public void RefreshHpSlider()
 	{
+		base.gameObject.SetActive(true);
 		hpObj.SetActive(true);
 		fanjiTag.gameObject.SetActive(false);
 		// Fetches the NPC on first use; the block below then runs as well, so that first hit
