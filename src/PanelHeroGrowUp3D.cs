@@ -209,8 +209,8 @@ public class PanelHeroGrowUp3D : MonoBehaviour {
         // The FOV comes from Lua config as the first return value, parsed as a float; a value that
         // does not parse throws.
         ioo.uiManager.mainCamera.fieldOfView = float.Parse (params_list [0].ToString ());
-        // The handler is added on every call and never removed, so after repeated calls one finish
-        // opens the treasure panel several times.
+        // Any earlier handler is removed before adding, so one finish opens the treasure panel once.
+        _cameraPath_EnterUpgrade.AnimationFinished -= ShowTreasureCombine;
         _cameraPath_EnterUpgrade.AnimationFinished += ShowTreasureCombine;
 	}
 
@@ -260,6 +260,7 @@ public class PanelHeroGrowUp3D : MonoBehaviour {
 		}
 		_heroID=heroID;
 		Singleton<UnitManager>.instance.mainPlayer = _heroObj.GetComponent<PlayerController>();
+		Contriller_ = _heroObj.GetComponent<PlayerController>();
 		RotationObj.transform.GetComponent<SpinWithMouse>().target = obj.transform;
 		
 		CreateEffect(data,obj);
