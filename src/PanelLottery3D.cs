@@ -89,6 +89,7 @@ public class PanelLottery3D : Singleton<PanelLottery3D> {
 
     public void LotterySuccess_Animation(int type)
     {
+        StopAllCoroutines();
         isShow = false;
 
         // Restarts the camera shake tween from its first frame for each draw.
@@ -259,6 +260,11 @@ public class PanelLottery3D : Singleton<PanelLottery3D> {
         if (effectSkipDiamond != null)
         {
             Destroy(effectSkipDiamond);
+        }
+
+        if (effect != null)
+        {
+            Destroy(effect);
         }
 
         scene_jitai.SetActive(true);
