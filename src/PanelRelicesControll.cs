@@ -494,7 +494,7 @@ public class PanelRelicesControll : MonoBehaviour
                 if (itemID == curChooseItemID)
                 {
                     Debug.LogWarning("=====" + curChooseItemID);
-                    list[i].SetItemInfo(itemType, curChooseItemID);
+                    list[i].SetItemInfo(list[i].itemKey, curChooseItemID);
                     break;
                 }
             }
