@@ -498,6 +498,8 @@ public class PetCompFight : CompFightRoot
             if (effObj == null)
             {
                 Debug.LogWarning(" 请指定飞弹的攻击范围类型 ");
+                _isMissile = false;
+                return;
             }
 
             if (enemyList_Npc != null && enemyList_Npc.Count > 0)
@@ -515,6 +517,12 @@ public class PetCompFight : CompFightRoot
 
             effObj.position += offset;
             Missile missile = effObj.GetComponent<Missile>();
+            if (missile == null)
+            {
+                Debug.LogWarning(string.Format("特效:{0}  未绑定飞弹发射脚本！", effObj.name));
+                _isMissile = false;
+                return;
+            }
             // Each missile hit damages only the unit it struck, using effect index 0; an exception
             // here is logged so the other handlers still run.
             missile.endLauch += (enemy, arg)
@@ -535,10 +543,6 @@ public class PetCompFight : CompFightRoot
                 controller.mover.castSkillNotMove = false;
                 controller.state = (int)PetController.State.READY;
             };
-            if (missile == null)
-            {
-                Debug.LogWarning(string.Format("特效:{0}  未绑定飞弹发射脚本！", effObj.name));
-            }
             _bPlayComboEffect = true;
             controller.mover.castSkillNotMove = true;
             for (int i = 0; i < missile.points.Count; i++)
