@@ -256,9 +256,9 @@ public class PlayerAnimController : MonoBehaviour
             if (!string.IsNullOrEmpty(nextId) && nextId[0] == '2')
             {
 
-                if (!UnitManager.instance.openID.Contains(SceneManager.instance.currentSceneId))
+                if (!UnitManager.instance.openID.Contains(SceneManager.instance.nextSceneId))
                 {
-                    UnitManager.instance.openID.Add(SceneManager.instance.currentSceneId);
+                    UnitManager.instance.openID.Add(SceneManager.instance.nextSceneId);
 
                     string levelIdList = PlayerPrefs.GetString(ioo.LoginClass.accountName) + "," + nextId.ToString();
 
@@ -463,7 +463,7 @@ public class PlayerAnimController : MonoBehaviour
     /// </summary>
     public void SetStoryOver()
     {
-        storyIsOver = false;
+        storyIsOver = true;
     }
 
     /// <summary>
