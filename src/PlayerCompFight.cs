@@ -872,7 +872,7 @@ public partial class PlayerCompFight : CompFightRoot
 
                 // Auto-facing on the first hit only happens while standing still and never during
                 // a catch; the lock distance always comes from Combo1 even for the sky set.
-                if (!controller.mover.isMoving && lastTimeNearControler != null && curskillAction.autoLockEnemy == 1 && !bInCatch && _bOpenLockEnemy)
+                if (!controller.mover.isMoving && lastTimeNearControler != null && !bInCatch && curskillAction.autoLockEnemy == 1 && _bOpenLockEnemy)
                 {
                     Vector3 dif = controller.transform.position - lastTimeNearControler.transform.position;
                     float difMag = Mathf.Abs(Vector3.Distance(controller.transform.position, lastTimeNearControler.transform.position));
