@@ -151,6 +151,8 @@ public class PlayerCompMovement : MonoBehaviour
 	{
         if (isStop) return;
 
+        CurMoveData = move;
+        _isMoving = true;
         controller.state = 3;
         // Joystick x/y map to world x/z after rotation by the camera; y is then reset to the
         // current forward's y so the character does not tilt.
