@@ -795,6 +795,10 @@ public partial class PlayerController: UnitController
         {
             return;
         }
+        if (state == _ENTUTY_STATE_DEAD)
+        {
+            return;
+        }
         //被伤次数统计
         Singleton<panelFight>.instance.TotalHurtTimes++;
         if (organTypeID == OrganManager._ORGAN_FALL)
@@ -809,8 +813,8 @@ public partial class PlayerController: UnitController
             Singleton<panelFight>.instance.SetScore(14, 1, 0, 1);
         }
 
-        // This path has no shield, dead-state or buff checks, unlike losePlayerHp. Only
-        // invincibility blocks it, so it can reduce HP again after death.
+        // This path has no shield or buff checks, unlike losePlayerHp. Only invincibility and
+        // the dead state block it.
         heroData.curHp = heroData.curHp - lostHp;
         // curHp can go below zero, which makes percent negative. For example, 80 HP minus 100 with
         // a max of 200 gives -0.1.
@@ -1456,10 +1460,9 @@ public partial class PlayerController: UnitController
 					_fallStartPos = base.transform.position;
 					RaycastHit hit;
 					int nLayer = LayerMask.NameToLayer("Terrain");
-					// The mask is the bitwise NOT of the layer index, not of a layer bit. The ray
-					// therefore hits layers according to that raw number rather than simply
-					// excluding Terrain.
-					bool bHit = Physics.Raycast(_fallStartPos, new Vector3(0, -1, 0), out hit, 100, ~nLayer);
+					// The mask is the bitwise NOT of the Terrain layer bit, so the ray excludes
+					// Terrain.
+					bool bHit = Physics.Raycast(_fallStartPos, new Vector3(0, -1, 0), out hit, 100, ~(1 << nLayer));
 					if (bHit)
 					{
 
