@@ -76,7 +76,7 @@ public class PlayerFightState_Attack : IGFSMState<PlayerAiController>
     private void OnUseCountConsume(object[] args)
     {
         var playerData = Util.GetArgs<PlayerData>(args, 0);
-        if (playerData.CurrentWeapon.id != 3000 && playerData.useCount <= 0 && playerData.additionUseCount<=0)
+        if (playerData.CurrentWeapon.id != 3000 && playerData.useCount <= 0 && playerData.additionUseCount<=0 && !isUseAll)
         {
             _entity.ChangeState(PlayerFightState.PlayerFightState_Flick);
         }
