@@ -161,10 +161,10 @@ public class PlayerFightState_BeatBack : IGFSMState<PlayerAiController>
             entity.beatBackNpc.transform.forward = Vector3.Lerp(entity.beatBackNpc.transform.forward, nowForward, Time.unscaledDeltaTime * 8f);
 
             nowForward.y = entity.transform.forward.y;
-            entity.transform.forward = Vector3.Lerp(entity.transform.forward, -nowForward, Time.unscaledTime * 8f);
+            entity.transform.forward = Vector3.Lerp(entity.transform.forward, -nowForward, Time.unscaledDeltaTime * 8f);
             var target = entity.transform.position - targetVec3;
             target.y = entity.beatBackNpc.transform.position.y;
-            entity.beatBackNpc.selfController.MoveTo(Vector3.Lerp(entity.beatBackNpc.transform.position, target, Time.unscaledTime * 5f));
+            entity.beatBackNpc.selfController.MoveTo(Vector3.Lerp(entity.beatBackNpc.transform.position, target, Time.unscaledDeltaTime * 5f));
 
         }
     }
@@ -178,11 +178,11 @@ public class PlayerFightState_BeatBack : IGFSMState<PlayerAiController>
     {
         // The use count is clamped so it never drops below 0. Addition uses are drawn only once
         // the normal uses are gone.
-        _entity.selfController.SelfData.useCount = _entity.selfController.SelfData.useCount == 0 ? 0 : _entity.selfController.SelfData.useCount - 1;
         if(_entity.selfController.SelfData.useCount <= 0 && _entity.selfController.SelfData.additionUseCount > 0)
         {
             _entity.selfController.SelfData.additionUseCount--;
         }
+        _entity.selfController.SelfData.useCount = _entity.selfController.SelfData.useCount == 0 ? 0 : _entity.selfController.SelfData.useCount - 1;
         _entity.beatBackNpc.selfController.LostHp(new LostHpInfo { lostHpValue = _entity.selfController.SelfData.CurrentWeapon.beatBackAttackValue , playerData = _entity.selfController.SelfData , isBeatBack = true });
     }
 }
