@@ -26,6 +26,7 @@ public class PlayerFightState_Crouch : IGFSMState<PlayerAiController>
 	{
         // Exit restores the skill buttons that Update hides every frame.
         panelFight.instance.ShowHideSkillBtn(true);
+        panelJoystick.instance.gameObject.SetActive(true);
         entity.selfController.PlayAnimationByTrigger("crouch_break");
 
     }
