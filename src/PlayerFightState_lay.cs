@@ -38,7 +38,7 @@ public class PlayerFightState_lay : IGFSMState<PlayerAiController>
 		Singleton<EventSystemManager>.instance.RegesterEvent("OnDreamUp", OnDreamUp);
 		Singleton<EventSystemManager>.instance.RegesterEvent("OnDreamDown", OnDreamDown);
 		// A skill click recalculates the countdown because the skill-based heal amount may have
-		// changed. This handler is never removed in Exit.
+		// changed. This handler is removed in Exit.
 		Singleton<EventSystemManager>.instance.RegesterEvent("OnClickSkill", OnClickSkill);
 		Singleton<panelFight>.instance.PlayUITween(Singleton<panelFight>.instance.addHpObj, true);
 
@@ -230,6 +230,7 @@ public class PlayerFightState_lay : IGFSMState<PlayerAiController>
 
 		Singleton<EventSystemManager>.instance.RemoveEvent("OnDreamUp", OnDreamUp);
 		Singleton<EventSystemManager>.instance.RemoveEvent("OnDreamDown", OnDreamDown);
+		Singleton<EventSystemManager>.instance.RemoveEvent("OnClickSkill", OnClickSkill);
 
         // Health is saved locally and into playerAttr when the rest ends, so the recovered amount
         // carries over.
