@@ -34,6 +34,8 @@ public class Pressure : MyOrgan,IOrgan {
     public Vector3 SecondPoint;
 
     private Transform initiTrs;
+    private Vector3 initiPos;
+    private Quaternion initiRot;
 
     public float MoveTime;
     public float MoveTime2;
@@ -45,7 +47,7 @@ public class Pressure : MyOrgan,IOrgan {
     private ProtoOrgan_Info m_organDataTable;
     public override void Restore()
     {
-        // STOP cancels the move cycle and snaps the press back to initiTrs.
+        // STOP cancels the move cycle and snaps the press back to its start position.
         this.state = PressureState.STOP;
         base.Restore();
     }
@@ -107,10 +109,13 @@ public class Pressure : MyOrgan,IOrgan {
             case PressureState.STOP:
                 {
                     StopAllCoroutines();
-                    // initiTrs refers to this same transform, so these two assignments do not
-                    // change the position.
-                    transform.position = initiTrs.position;
-                    transform.rotation = initiTrs.rotation;
+                    moveObj.Clear();
+                    // Return to the position and rotation saved when the press was first initialised, if it was.
+                    if (initiTrs != null)
+                    {
+                        transform.position = initiPos;
+                        transform.rotation = initiRot;
+                    }
                     _state = PressureState.STOP;
                 }
                 break;
@@ -156,6 +161,8 @@ public class Pressure : MyOrgan,IOrgan {
         if (initiTrs == null)
         {
             initiTrs = transform;
+            initiPos = transform.position;
+            initiRot = transform.rotation;
         }
 
         if (rigidbody == null)
