@@ -72,6 +72,9 @@ public class Rank_ScrollView : MonoBehaviour
         }
         this.Chapt_playerNum = 0;
         this.pass_palyNum = 0;
+        this.Special_Rank_id = 0;
+        this.Ip_Rank_id = 0;
+        this.BigR_Rank_id = 0;
         this.UIScrollView_Game = (UnityEngine.Object.Instantiate(this.Game_View.gameObject) as GameObject);
         this.UIScrollView_Game.gameObject.transform.parent = this.Scroll_Parent;
         this.UIScrollView_Game.transform.localPosition = Vector3.zero;
@@ -466,7 +469,7 @@ public class Rank_ScrollView : MonoBehaviour
     /// <summary>
     /// Returns the next hint from the list for Tasktype, wrapping back to 0 after the last one, or
     /// null for an unknown type. Types 3 and up all share the index Task_type_Fong_3, so switching
-    /// type carries its position over. If the new list is shorter, the index can be out of range.
+    /// type carries its position over; an index past the end of the new list starts again at 0.
     /// </summary>
     public string FontText(int Tasktype)
     {
@@ -502,6 +505,10 @@ public class Rank_ScrollView : MonoBehaviour
         else if (Tasktype == 4 || Tasktype == 3)
         {
             List<int> listid3 = ioo.protoManager.Porto_Fontlist.get(8).listid;
+            if (this.Task_type_Fong_3 >= listid3.Count)
+            {
+                this.Task_type_Fong_3 = 0;
+            }
             if (this.Task_type_Fong_3 == listid3.Count - 1)
             {
                 result = ioo.protoManager.ProtoLanguageMgrTable.get(listid3[this.Task_type_Fong_3]).character;
@@ -520,6 +527,10 @@ public class Rank_ScrollView : MonoBehaviour
             if (this.Gril_Ask == 1)
             {
                 List<int> listid4 = ioo.protoManager.Porto_Fontlist.get(9).listid;
+                if (this.Task_type_Fong_3 >= listid4.Count)
+                {
+                    this.Task_type_Fong_3 = 0;
+                }
                 if (this.Task_type_Fong_3 == listid4.Count - 1)
                 {
                     result = ioo.protoManager.ProtoLanguageMgrTable.get(listid4[this.Task_type_Fong_3]).character;
@@ -534,6 +545,10 @@ public class Rank_ScrollView : MonoBehaviour
             else if (this.Gril_Ask == 2)
             {
                 List<int> listid5 = ioo.protoManager.Porto_Fontlist.get(10).listid;
+                if (this.Task_type_Fong_3 >= listid5.Count)
+                {
+                    this.Task_type_Fong_3 = 0;
+                }
                 if (this.Task_type_Fong_3 == listid5.Count - 1)
                 {
                     result = ioo.protoManager.ProtoLanguageMgrTable.get(listid5[this.Task_type_Fong_3]).character;
@@ -549,6 +564,10 @@ public class Rank_ScrollView : MonoBehaviour
         else if (Tasktype == 6)
         {
             List<int> listid6 = ioo.protoManager.Porto_Fontlist.get(11).listid;
+            if (this.Task_type_Fong_3 >= listid6.Count)
+            {
+                this.Task_type_Fong_3 = 0;
+            }
             if (this.Task_type_Fong_3 == listid6.Count - 1)
             {
                 result = ioo.protoManager.ProtoLanguageMgrTable.get(listid6[this.Task_type_Fong_3]).character;
@@ -563,6 +582,10 @@ public class Rank_ScrollView : MonoBehaviour
         else if (Tasktype == 7)
         {
             List<int> listid7 = ioo.protoManager.Porto_Fontlist.get(11).listid;
+            if (this.Task_type_Fong_3 >= listid7.Count)
+            {
+                this.Task_type_Fong_3 = 0;
+            }
             if (this.Task_type_Fong_3 == listid7.Count - 1)
             {
                 result = ioo.protoManager.ProtoLanguageMgrTable.get(listid7[this.Task_type_Fong_3]).character;
@@ -577,6 +600,10 @@ public class Rank_ScrollView : MonoBehaviour
         else if (Tasktype == 8)
         {
             List<int> listid8 = ioo.protoManager.Porto_Fontlist.get(12).listid;
+            if (this.Task_type_Fong_3 >= listid8.Count)
+            {
+                this.Task_type_Fong_3 = 0;
+            }
             if (this.Task_type_Fong_3 == listid8.Count - 1)
             {
                 result = ioo.protoManager.ProtoLanguageMgrTable.get(listid8[this.Task_type_Fong_3]).character;
@@ -590,6 +617,10 @@ public class Rank_ScrollView : MonoBehaviour
         }else if (Tasktype == ARENA_RANK_TYPE)
         {
             List<int> listid9 = ioo.protoManager.Porto_Fontlist.get(ARENA_RANDOM_ID).listid;
+            if (this.Task_type_Fong_3 >= listid9.Count)
+            {
+                this.Task_type_Fong_3 = 0;
+            }
             if (this.Task_type_Fong_3 == listid9.Count - 1)
             {
                 result = ioo.protoManager.ProtoLanguageMgrTable.get(listid9[this.Task_type_Fong_3]).character;
