@@ -270,7 +270,7 @@ public class RefreshMonsterBox : MonoBehaviour
             }
         }
         // Handles an empty or kill-free final state without waiting for a death.
-        if (surplusNpcCount <= 0 && currentBatch >= batch.Count)
+        if (!isRefreshOver && surplusNpcCount <= 0 && currentBatch >= batch.Count - 1)
         {
             if (OnCurrentBatchOver != null)
             {
