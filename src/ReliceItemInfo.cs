@@ -140,10 +140,14 @@ public class ReliceItemInfo : MonoBehaviour, IComparable<ReliceItemInfo>
 		string[] index2=other.gameObject.name.Split('_');
 		int a=int.Parse(index1[index1.Length-1]);
 		int b=int.Parse(index2[index2.Length-1]);
-		// Returns 1 when this index is smaller and 0 otherwise, never -1 for a non-null other.
+		// Returns 1 when this index is smaller, -1 when it is larger and 0 when they are equal.
 		if(a<b)
 		{
 			result=1;
+		}
+		else if(a>b)
+		{
+			result=-1;
 		}
 		else
 		{
