@@ -4,8 +4,9 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// Index of loaded asset bundles. Main bundles are keyed by main asset name, plus one optional
-/// shared bundle and scene bundles by name. Misuse is logged and ignored rather than thrown.
+/// Index of loaded asset bundles. Main bundles are keyed by the name given to Add (by main asset
+/// name when built from a list), plus one optional shared bundle and scene bundles by name. Misuse
+/// is logged and ignored rather than thrown.
 /// </summary>
 public class ResIndex
 {
@@ -50,6 +51,10 @@ public class ResIndex
 			{
 				Debug.LogError("<b>assets is NULL index: " + i + "</b>");
 			}
+			else if (assets[i].mainAsset == null)
+			{
+				Debug.LogError("<b>assets has no main asset index: " + i + "</b>");
+			}
 			else if (_mainAssets.ContainsKey(assets[i].mainAsset.name))
 			{
 				Debug.LogError("<b>Retetitive Assets: \"" + assets[i].mainAsset.name + "\"</b>");
@@ -78,7 +83,7 @@ public class ResIndex
 		if (!ContainsKey(name))
 		{
 			if (assets != null)
-				_mainAssets.Add(assets.mainAsset != null ? assets.mainAsset.name : name, assets);
+				_mainAssets.Add(name, assets);
 			else
 				_mainAssets.Add(name, null);
 		}
