@@ -205,6 +205,7 @@ public class ResourceManager : Singleton<ResourceManager>, IManagerBase
 				ResourceDebug.Log("Destory ==> " + name + " ==> type : " + atype.ToString() + " == >" + aexten.ToString());
 			}
 		}
+		if (callBack != null) callBack();
 	}
 	#endregion
 	#region 场景加载
@@ -436,6 +437,7 @@ public class ResourceManager : Singleton<ResourceManager>, IManagerBase
 				{
 					AssetBundle ab = LoadMAsset(f.FullName);
 					resList[atype][aexten] = new ResIndex(ab, ResIndex.AseetsType.ASSET);
+					resindex = resList[atype][aexten];
 				}
 				else
 				{
@@ -544,6 +546,8 @@ public class ResourceManager : Singleton<ResourceManager>, IManagerBase
 		AssetExtension aexten = AssetExtension.unity;
 		// This list is null when the scene model file is missing.
 		List<FileInfo> assetPath = GetAssetPathForScene(area_id, atype, aexten);
+		if (assetPath == null)
+			return;
 		// The scene entry is registered before the coroutine's first yield. A second call in the
 		// same frame then finds the unity key and starts nothing, so Dictionary.Add never sees a
 		// duplicate key.
@@ -586,7 +590,7 @@ public class ResourceManager : Singleton<ResourceManager>, IManagerBase
 			sceneMaterialpath = new FileInfo(path + slash + AssetType.Scene.ToString() + slash + AssetExtension.unity.ToString() + "/Scene_N" + id + "/material" + fileFormat);
 			// Bundles load in list order: shared Organ texture, material and model first, then the
 			// scene's texture and material, with the scene model last.
-			pathInfo.AddRange(new FileInfo[] { organTexturepath, organMaterialpath, organModelpath, sceneTexturepath, sceneMaterialpath, sceneModelpath });
+			pathInfo.AddRange(new FileInfo[] { organTexturepath, organMaterialpath, organModelpath });
 			//按资源类型名称再取一次场景包路径
 			StringBuilder sbuider = new StringBuilder(maxStringCapacity);
 			sbuider.Append(path);
@@ -645,6 +649,8 @@ public class ResourceManager : Singleton<ResourceManager>, IManagerBase
 		for (int i = 0; i < assetPath.Count; i++)
 		{
 			AssetBundleCreateRequest abr = LoadMAssetAsynchronous(assetPath[i].FullName);
+			if (abr == null)
+				continue;
 			while (!abr.isDone)
 				yield return 0;
 			// Each bundle is recorded under its full path once its request finishes, one file at a
@@ -676,6 +682,8 @@ public class ResourceManager : Singleton<ResourceManager>, IManagerBase
 		for (int i = 0; i < assetPath.Count; i++)
 		{
 			AssetBundleCreateRequest abr = LoadMAssetAsynchronous(assetPath[i].FullName);
+			if (abr == null)
+				continue;
 			while (!abr.isDone)
 				yield return 0;
 			rIndex.AddSceneBundle(assetPath[i].FullName, abr.assetBundle);
@@ -704,11 +712,11 @@ public class ResourceManager : Singleton<ResourceManager>, IManagerBase
 		{
 			StartCoroutine(HaveExtenForOneBundle(name, assetPath, atype, aexten, resList, callBack));
 		}
-		else if (resList.ContainsKey(atype) && !resList[atype].ContainsKey(aexten))
+		else if (assetPath != null && resList.ContainsKey(atype) && !resList[atype].ContainsKey(aexten))
 		{
 			StartCoroutine(HaveTypeForOneBundle(name, assetPath, atype, aexten, resList, callBack));
 		}
-		else if (!resList.ContainsKey(atype))
+		else if (assetPath != null && !resList.ContainsKey(atype))
 		{
 			StartCoroutine(AssetNotExistForOneBundle(name, assetPath, atype, aexten, resList, callBack));
 		}
@@ -756,6 +764,13 @@ public class ResourceManager : Singleton<ResourceManager>, IManagerBase
 		AssetBundle assetBundle = null;
 		UnityEngine.Object obj = null;
 		assetBundle = resList[atype][aexten].GetOneAssetBundle();
+		while (assetBundle == null)
+		{
+			yield return 0;
+			if (!resList.ContainsKey(atype) || !resList[atype].ContainsKey(aexten))
+				yield break;
+			assetBundle = resList[atype][aexten].GetOneAssetBundle();
+		}
 		// Only this object is loaded from the bundle, by name. A name that is not in the bundle
 		// gives null.
 		obj = assetBundle.Load(name, typeof(UnityEngine.Object));
