@@ -78,6 +78,7 @@ public class SceneItemController : UnitController
                 _GoldRotScript = GetComponent<GoldRotation>();
                 break;
             case (int)Global.SceneItemType.destructible_NoAction:
+            case (int)Global.SceneItemType.destructible_Action_2:
             case (int)Global.SceneItemType.destructible_NoReborn:
             case (int)Global.SceneItemType.destructible_Action:
             case (int)Global.SceneItemType.destructible_LaterReborn:
@@ -94,6 +95,8 @@ public class SceneItemController : UnitController
     /// </summary>
     public override void init(ulong nEntityID,int protoID=0)
     {
+        protoid = protoID != 0 ? protoID : Singleton<ProtoManager>.instance.ProtoNpc_ObjcetMgrTable.get((long)nEntityID).protoid;
+        _initSceneItemData();
         _fighter.init();
         _presenter.init();
 
@@ -465,13 +468,19 @@ public class SceneItemController : UnitController
                         _GoldRotScript.enabled = false;
                     }
                     // Pull speed is 8 units per second. Once within 0.5 units, AddGoldSceneItem
-                    // runs each frame until the coin is removed elsewhere.
+                    // runs once and the pull stops.
                     if (Singleton<panelFightFunction>.instance != null && Singleton<panelFightFunction>.instance.bGenius_AttractGoldCoin && _bNeedFlyToPlayer)
                     {
                         Vector3 dir = Singleton<UnitManager>.instance.mainPlayer.transform.position - transform.position;
                         if (dir.magnitude < 0.5f)
                         {
+                            _bNeedFlyToPlayer = false;
                             AddGoldSceneItem();
+                            if (OnEnterTrigger != null)
+                            {
+                                OnEnterTrigger(this);
+                            }
+                            break;
                         }
                         transform.position += dir.normalized * Time.deltaTime * 8;
                     }
