@@ -257,15 +257,15 @@ public class SelectCustomsPass3D:MonoBehaviour
 		showTime+=Time.deltaTime;
 		if(showTime>=allTime)
 		{
-			// Advances one line every allTime (5 s). Reset happens once count reaches Count-1, so
-			// the last list entry is never shown and a one-item list throws.
+			// Advances one line every allTime (5 s). After the last entry it wraps back to the
+			// first.
 			count++;
-			GirlLabel.text=ioo.protoManager.ProtoLanguageMgrTable.get(FontListId[count]).character;
-			showTime=0;
-			if(count>=FontListId.Count-1)
+			if(count>=FontListId.Count)
 			{
 				count=0;
 			}
+			GirlLabel.text=ioo.protoManager.ProtoLanguageMgrTable.get(FontListId[count]).character;
+			showTime=0;
 		}
 	}
 
