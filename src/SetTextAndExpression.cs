@@ -256,7 +256,7 @@ public class SetTextAndExpression : MonoBehaviour {
 			GameObject spriteObj=(GameObject)Instantiate(SpriteInstance);
 			spriteObj.transform.parent=targetLabel.transform;
 			spriteObj.transform.localScale=Vector3.one;
-			spriteObj.transform.localPosition=new Vector3(value.x,value.y,0);
+			spriteObj.transform.localPosition=new Vector3(value.x,-value.y*_mLabel.defaultFontSize,0);
 			spriteObj.name=index.ToString();
 			int id=(int)(value.z);
 			// Sprite name is rebuilt zero-padded, so 7 becomes "e007".
