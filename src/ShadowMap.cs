@@ -45,14 +45,16 @@ public class ShadowMap : MonoBehaviour {
 			proj.transform.rotation = shadowCamera.transform.rotation;
 			
 		}
-		proj.nearClipPlane = camera.nearClipPlane;
-		proj.farClipPlane = camera.farClipPlane;
-		proj.fieldOfView = camera.fieldOfView;
+		proj.nearClipPlane = shadowCamera.nearClipPlane;
+		proj.farClipPlane = shadowCamera.farClipPlane;
+		proj.fieldOfView = shadowCamera.fieldOfView;
 
 		// The GPU-adjusted projection times the view matrix maps world positions into
 		// shadow-texture space; true means the target is a render texture.
 		matVP = GL.GetGPUProjectionMatrix(shadowCamera.projectionMatrix, true) * shadowCamera.worldToCameraMatrix;
-		proj.material.SetMatrix("ShadowMatrix", matVP);
+		if(proj.material){
+			proj.material.SetMatrix("ShadowMatrix", matVP);
+		}
 
 		
 		// The projector skips every layer outside affectedLayer.
