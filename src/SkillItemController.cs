@@ -137,11 +137,11 @@ public class SkillItemController : UnitController
         {
             //碰撞的是npc  对npc造成损失
             // npc取出
+            lastNpcCount = Singleton<UnitManager>.instance.NpcEntityList.Count;
             foreach(KeyValuePair<long,UnitController> unit in Singleton<UnitManager>.instance.NpcEntityList )
             {
-                // If the NPC list grew since the last hit, the search stops without damaging
-                // anything, and the count is refreshed after the loop. The very first hit is
-                // skipped whenever lastNpcCount starts below the list size.
+                // The count is taken just before the search, so it stops only if the NPC list
+                // grows during it, and the count is refreshed after the loop.
                 if(lastNpcCount < Singleton<UnitManager>.instance.NpcEntityList.Count)
                    break;
             
@@ -253,6 +253,7 @@ public class SkillItemController : UnitController
             {
                 //碰撞的是npc  对npc造成损失
                 // npc取出
+                lastNpcCount = Singleton<UnitManager>.instance.NpcEntityList.Count;
                 foreach(KeyValuePair<long,UnitController> unit in Singleton<UnitManager>.instance.NpcEntityList )
                 {
                     if(lastNpcCount < Singleton<UnitManager>.instance.NpcEntityList.Count)
