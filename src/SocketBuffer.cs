@@ -213,8 +213,8 @@ public class SocketBuffer
                 byte cryptFlag = _buf[_readIndex + 2];
                 byte zipFlag = _buf[_readIndex + 3];//压缩
 
-                // This branch tests cryptFlag, not zipFlag, to decide whether to inflate the body.
-                if (cryptFlag != 0)     // 压缩
+                // This branch tests zipFlag to decide whether to inflate the body.
+                if (zipFlag != 0)     // 压缩
                 {
                     // Inflated output is limited to 64 KiB. The whole array is passed on,
                     // including its unused zero tail, and the first 2 bytes are the message id.

@@ -50,6 +50,22 @@ public class ProtocolTests
     }
 
     [Fact]
+    public void ZippedMessageIsInflatedBeforeDispatch()
+    {
+        var got = Boot();
+        var sb = new SocketBuffer();
+        var zip = new ICSharpCode.SharpZipLib.Zip.Compression.Deflater();
+        zip.SetInput(Body());
+        zip.Finish();
+        var zipped = new byte[4096];
+        var packet = sb.EncodePacketHead(zipped[..zip.Deflate(zipped)]);
+        packet[3] = 1;   // the zip flag
+        sb.WriteBytes(packet);
+        sb.Dispatch();
+        Check(got);
+    }
+
+    [Fact]
     public void TruncatedBodyIsLoggedNotThrown()
     {
         var got = Boot();
