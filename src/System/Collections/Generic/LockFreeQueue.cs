@@ -43,7 +43,7 @@ namespace System.Collections.Generic
         /// <returns><c>true</c> if this instance is empty; otherwise, <c>false</c>.</returns>
         public bool IsEmpty()
         {
-            return head == tail;
+            return head == Volatile.Read(ref tail);
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace System.Collections.Generic
 
             int index = tail % capacity;
             items[index] = item;
-            tail++;
+            Volatile.Write(ref tail, tail + 1);
         }
 
         public T Dequeue()
