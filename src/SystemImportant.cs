@@ -83,7 +83,8 @@ public class SystemImportant : MonoBehaviour
     /// </summary>
     public void StartPlay()
     {
-        again = true;
+        if (!playClose)
+            again = true;
        
     }
 }
