@@ -188,9 +188,8 @@ public class TcpSocket
                     break;
                 }
                 this._socketBuff.WriteBytes(_buffer, n);
-                // Waits 500 ms between reads. Data keeps queuing in the OS socket buffer during
-                // the wait.
-                Thread.Sleep(500);
+                // Yields between reads. Receive blocks until data arrives, so no wait is needed.
+                Thread.Sleep(0);
             }
             catch (Exception e)
             {
@@ -295,9 +294,16 @@ public class TcpSocket
         {
             if (_socket != null)
             {
-                // Shutdown throws on an unconnected socket. The catch then skips Close, the null
-                // assignment and the thread abort.
-                this._socket.Shutdown(SocketShutdown.Both);
+                // Shutdown throws on an unconnected socket. That is caught here so Close, the null
+                // assignment and the thread abort still run.
+                try
+                {
+                    this._socket.Shutdown(SocketShutdown.Both);
+                }
+                catch (Exception se)
+                {
+                    NGUIDebug.Log(se);
+                }
                 this._socket.Close();
                 this._socket = null;
                 this._socketType = SocketStateType.TCP_CLOSE;
