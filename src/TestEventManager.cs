@@ -62,7 +62,12 @@ public class TestEventManager : MonoBehaviour
             List<EventCallback> callbackList = eventQueue[type];
             for (int i = 0; i < callbackList.Count; i++)
             {
-                callbackList[i]();
+                EventCallback current = callbackList[i];
+                current();
+                if (i >= callbackList.Count || callbackList[i] != current)
+                {
+                    i--;
+                }
             }
         }
     }
