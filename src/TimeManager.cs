@@ -279,9 +279,14 @@ public class TimeManager : Singleton<TimeManager>, IManagerBase {
     {
         foreach (string keyName in listTimeCounter_NeedDelete)
         {
-            // Deletion uses the default Buff dictionary, so finished countdowns in "Other" stay
-            // behind, stopped.
+            // Finished countdowns are removed from the Buff dictionary, and from "Other" when
+            // the entry there has stopped.
             DeleteTimeCounter(keyName);
+            TimeCounter otherData;
+            if (dictTimeCounter_Other.TryGetValue(keyName, out otherData) && !otherData.bStartCountTime)
+            {
+                DeleteTimeCounter(keyName, true);
+            }
         }
     }
 
