@@ -280,11 +280,13 @@ public class TipsModelController : Singleton<TipsModelController>
 	void Update () 
 	{
 		Singleton<panelFight>.instance.SPTip.SetActive(false);
+		RotationModel();
 	}
 
 	/// <summary>
 	/// Drag to spin: horizontal drags build up precent in [-1, 1], and each frame adds precent ×
-	/// 180 degrees of yaw. Vertical drags tilt modelParent by between -18 and 9 degrees.
+	/// 180 degrees of yaw. Vertical drags tilt modelParent by between -18 and 9 degrees. Drags are
+	/// timed in unscaled time, as the inspection holds timeScale at 0.
 	/// </summary>
 	void RotationModel() 
 	{
@@ -310,11 +312,11 @@ public class TipsModelController : Singleton<TipsModelController>
 				Vector3 normalizePoint = Vector3.Normalize(delta);
 				if (Vector3.Dot(normalizePoint, Vector3.left) > 0)
 				{
-					precent += Time.deltaTime * 1f * delta.magnitude * 0.004f;
+					precent += Time.unscaledDeltaTime * 1f * delta.magnitude * 0.004f;
 				}
 				else if (Vector3.Dot(normalizePoint, Vector3.right) > 0)
 				{
-					precent -= Time.deltaTime * 1f * delta.magnitude * 0.004f;
+					precent -= Time.unscaledDeltaTime * 1f * delta.magnitude * 0.004f;
 				}
 				precent = Mathf.Clamp(precent, -1, 1);
 				
@@ -348,10 +350,11 @@ public class TipsModelController : Singleton<TipsModelController>
 				
 				if (!isShow)
 				{
-					// This compares the quaternion's y component, not an angle in degrees.
-					if (obj.transform.localRotation.y > protoItemMsg.rotationLimit[0] && obj.transform.localRotation.y < protoItemMsg.rotationLimit[1])
+					// This compares the yaw angle in degrees with the survey limits.
+					if (rotationY > protoItemMsg.rotationLimit[0] && rotationY < protoItemMsg.rotationLimit[1])
 					{
 						Singleton<panelFight>.instance.SetSurveyBtnPos(1);
+						Singleton<panelFight>.instance.surveyBtn.GetComponent<UIButton>().onClick.Remove(new EventDelegate(ModelSurvey));
 						Singleton<panelFight>.instance.surveyBtn.GetComponent<UIButton>().onClick.Add(new EventDelegate(ModelSurvey));
 						Singleton<panelFight>.instance.surveyBtn.GetComponent<UIEventsToPlaymakerFSM>().enabled = false;
 					}
@@ -368,11 +371,11 @@ public class TipsModelController : Singleton<TipsModelController>
 				Vector3 normalizePoint = Vector3.Normalize(delta);
 				if (Vector3.Dot(normalizePoint, new Vector3(0, 1, 0)) > 0)
 				{
-					precent_x += Time.deltaTime * 2f * delta.magnitude * 0.005f;
+					precent_x += Time.unscaledDeltaTime * 2f * delta.magnitude * 0.005f;
 				}
 				else if (Vector3.Dot(normalizePoint, new Vector3(0, -1, 0)) > 0)
 				{
-					precent_x -= Time.deltaTime * 2f * delta.magnitude * 0.005f;
+					precent_x -= Time.unscaledDeltaTime * 2f * delta.magnitude * 0.005f;
 				}
 				
 				precent_x = Mathf.Clamp(precent_x, -0.2f, 0.1f);
