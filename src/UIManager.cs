@@ -992,7 +992,10 @@ public class UIManager : Singleton<UIManager>, IManagerBase
             }catch(Exception e){
                 Debug.LogWarning(e.Message);
             }
-			data.obj.transform.parent = null;
+			if(data.obj != null)
+			{
+				data.obj.transform.parent = null;
+			}
 			
 			_dictNormalPanel.Remove(name);
 			NGUITools.Destroy(data.obj);
@@ -2588,14 +2591,14 @@ public class UIManager : Singleton<UIManager>, IManagerBase
     {
         if (BoxList.Count > 0)
         {
-            for (int i = 0; i < BoxList.Count - 1; i++)
+            for (int i = 0; i < BoxList.Count; i++)
             {
                 DestroyImmediate(BoxList[i].gameObject);
             }
         }
         BoxList.Clear();
         List<int> _chapterList = ioo.protoManager.Protoselectlevel_Data.get(selectlevelid).chaapter_id;
-        for (int i = 0; i < _chapterList.Count - 1; i++) {
+        for (int i = 0; i < _chapterList.Count; i++) {
             CreateGameObjBox(_chapterList[i]);
         }
     }
