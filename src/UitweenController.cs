@@ -11,6 +11,7 @@ public class UitweenController : MonoBehaviour
     public float tweenFactor = 0;
     [HideInInspector]
     public bool isPlay = false;
+    private bool fightShowStarted = false;
     void Start()
     {
 
@@ -51,9 +52,10 @@ public class UitweenController : MonoBehaviour
     }
     private void CheckFight()
     {
-        // While the panel is open and playing, a new coroutine starts every frame.
-        if (ioo.uiManager.getUIPanelState("panelSumFightPowerUp") && isPlay)
+        // While the panel is open and playing, one coroutine starts per play.
+        if (ioo.uiManager.getUIPanelState("panelSumFightPowerUp") && isPlay && !fightShowStarted)
         {
+            fightShowStarted = true;
             StartCoroutine(CheckFightShow());
         }
         else
@@ -83,6 +85,7 @@ public class UitweenController : MonoBehaviour
           tween[i].Play();
         }
         isPlay = true;
+        fightShowStarted = false;
     }
 
     public void Death()
