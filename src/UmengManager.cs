@@ -3,10 +3,10 @@ using UnityEngine;
 public class UmengManager : MonoBehaviour
 {
 		/// <summary>
-		/// Starts true, so the first OnApplicationPause call reports onPause and the next reports
-		/// onResume. The flag flips on every call, whatever the pause state is.
+		/// Holds the last pause state reported by the engine; starts false because Start
+		/// already reports onResume.
 		/// </summary>
-		bool isPause = true;
+		bool isPause = false;
 		void Start ()
 		{
 				// Keeps the session reporting alive across scene loads, so Umeng sees one
@@ -15,14 +15,17 @@ public class UmengManager : MonoBehaviour
 				Umeng.Analytics.onResume (Umeng.Analytics.AppKey, Umeng.Analytics.ChannelId); //重写onResume(Context context)方法
 		}
 
-		void OnApplicationPause ()
+		void OnApplicationPause (bool pauseStatus)
 		{
-				if (isPause) {
+				if (pauseStatus == isPause) {
+						return;
+				}
+				if (pauseStatus) {
 						Umeng.Analytics.onPause (); //重写onPause(Context context)方法
 				} else {
 						Umeng.Analytics.onResume (Umeng.Analytics.AppKey, Umeng.Analytics.ChannelId); //重写onResume(Context context)方法
 				}
-		        isPause = !isPause;
+		        isPause = pauseStatus;
 		}
 
 		void OnApplicationQuit ()
