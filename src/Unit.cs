@@ -500,10 +500,11 @@ public class Unit : MonoBehaviour
         for (int j = 0; j < bindPointName.Length; j++)
         {
             GameObject obj = Singleton<EffectManager>.instance.GetInstance(effect[j]);
+            effect_obj.Add(obj);
             ParticleSystem par = obj.GetComponentInChildren<ParticleSystem>();
             // bindPoint is kept across loop passes, so a name that matches no child reuses the
             // earlier match.
-            if (!string.IsNullOrEmpty(bindPointName[j]) && bindPointName[j] != bindPoint.name)
+            if (!string.IsNullOrEmpty(bindPointName[j]))
             {
                 Transform[] children = gameObject.GetComponentsInChildren<Transform>(true);
                 foreach (var item in children)
