@@ -2005,13 +2005,15 @@ public class UnitManager : Singleton<UnitManager>, IManagerBase
 
 	/// <summary>
 	/// Draws names until one is not already a value in npcNameMap, so names in the map stay
-	/// distinct. Each retry recurses, and the map entry is written at every level of the recursion.
+	/// distinct when possible. An empty name is kept as is, and redraws stop after as many tries
+	/// as the map has entries. The map entry is written once.
 	/// </summary>
 	string RandomNpcFunc (long npcEntityID)
 	{
 		string RandName = RandNpcName (npcEntityID);
-		if (npcNameMap.Count > 0 && npcNameMap.ContainsValue (RandName)) {
-			RandName = RandomNpcFunc (npcEntityID);
+		int tries = npcNameMap.Count;
+		while (RandName != string.Empty && tries-- > 0 && npcNameMap.ContainsValue (RandName)) {
+			RandName = RandNpcName (npcEntityID);
 		}
 		npcNameMap [npcEntityID] = RandName;
 		return RandName;
