@@ -63,10 +63,13 @@ public class UpLadder : MyOrgan,IOrgan {
         if (coll.tag.Equals("Player") && Singleton<UnitManager>.instance.mainPlayer.Profession == 2)
         {
             LadderProp.ladderState = false;
-            // This value is read every frame, after the first frame has already set gravity to 3.
-            // What OnTriggerExit restores can therefore be 3 rather than the value from before the
-            // ladder.
-            gravityf = Singleton<UnitManager>.instance.mainPlayer.gravityf;
+            // The value from before the ladder is saved once on entry, for OnTriggerExit to
+            // restore.
+            if (thisColl == null)
+            {
+                thisColl = coll;
+                gravityf = Singleton<UnitManager>.instance.mainPlayer.gravityf;
+            }
             Singleton<UnitManager>.instance.mainPlayer.gravityf = 3.0f;
 
             timerBOTTOM -= Time.deltaTime;
@@ -80,7 +83,7 @@ public class UpLadder : MyOrgan,IOrgan {
 
     void OnTriggerExit(Collider coll)
     {
-        if (coll.tag.Equals("Player"))
+        if (coll.tag.Equals("Player") && thisColl != null)
         {
             Singleton<UnitManager>.instance.mainPlayer.bUseGravityf = true;
             Singleton<UnitManager>.instance.mainPlayer.gravityf = gravityf;
@@ -129,7 +132,10 @@ public class UpLadder : MyOrgan,IOrgan {
             return;
         }
 
-        Singleton<UnitManager>.instance.mainPlayer.transform.eulerAngles = p.playerRot;
+        if (p.playerRot != Vector3.zero)
+        {
+            Singleton<UnitManager>.instance.mainPlayer.transform.eulerAngles = p.playerRot;
+        }
         if (p.organID != 0)
         {
             Singleton<OrganManager>.instance.curOrganId = p.organID;
