@@ -14,12 +14,13 @@ public class ViewColor : MonoBehaviour {
 	Coroutine setPower;
 	void Start() 
 	{
-		this.enabled = false;
+		if (setPower == null)
+			this.enabled = false;
 	}
 	
 	void OnRenderImage(RenderTexture sourceTexture, RenderTexture destTexture) 
     {
-		if (begin)
+		if (begin && mat != null)
 		{
 			if ( mat != null)
 			{
