@@ -196,8 +196,9 @@ public class ViewPresenter : BaseLua
             // most once.
             CallMethod(msgBox_cancelFunc, new object[] { Util.GetArgs<panelMessageBoxKb.MessageInfo>(args, 0) });
         }
-        // The cancel path clears only its own name and leaves the confirm callback in place.
+        // The cancel path clears both names, so the box's confirm callback is not kept for a later box.
         msgBox_cancelFunc = null;
+        msgBox_confirmFunc = null;
     }
 
     private void OnMessageBoxConfirm(object[] args)
@@ -207,6 +208,7 @@ public class ViewPresenter : BaseLua
             CallMethod(msgBox_confirmFunc, new object[] { Util.GetArgs<panelMessageBoxKb.MessageInfo>(args, 0) });
         }
         msgBox_confirmFunc = null;
+        msgBox_cancelFunc = null;
     }
 }
 /// <summary>
