@@ -10,7 +10,7 @@ namespace msg_class
 		   ///协议号
 		public ushort msgid;
 		///登录凭证
-		public msg_class.http_auth auth;
+		public msg_class.http_auth auth = new msg_class.http_auth();
 		///析构函数
 		~Data()
 		{

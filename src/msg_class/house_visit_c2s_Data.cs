@@ -14,7 +14,7 @@ namespace msg_class
 		   ///协议号
 		public ushort msgid;
 		///登录凭证
-		public msg_class.http_auth auth;
+		public msg_class.http_auth auth = new msg_class.http_auth();
 		///房子的拥有者 如果为0，代表是查自己的房子
 		public UInt64 ownerid;
 		///析构函数
@@ -26,7 +26,7 @@ namespace msg_class
 		{
 		}
 		/// <summary>
-		/// msgid and auth keep their defaults. Passing 0 asks for the caller's own house.
+		/// msgid keeps its default and auth starts empty. Passing 0 asks for the caller's own house.
 		/// </summary>
 		public Data(UInt64 _ownerid)
 		{
