@@ -140,7 +140,7 @@ public class panelBookModelInfo3D : MonoBehaviour {
         _GetModelCamera.transform.position    = _cameraPos;
         _GetModelCamera.transform.eulerAngles = _cameraEA;
         _GetModelCamera.transform.localScale  = _cameraScale;
-        _GetModelCamera.clearFlags       = CameraClearFlags.Skybox;
+        _GetModelCamera.clearFlags       = CameraClearFlags.SolidColor;
         // The alpha of zero goes with the premultiplied shader below so that the texture shows
         // through the UI around the model.
         _GetModelCamera.backgroundColor  = new Color32(0, 0, 0, 0);
