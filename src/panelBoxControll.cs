@@ -103,6 +103,7 @@ public class panelBoxControll : MonoBehaviour {
     private Coroutine reset;
     private Vector3 firstPos;
     private int curChooseType;
+    private int newItemID = 0;
 
 
 
@@ -435,12 +436,15 @@ public class panelBoxControll : MonoBehaviour {
         {
             startPosition = Input.mousePosition;
             startTime = Time.time;
+            if (UICamera.hoveredObject == null)
+            {
+                return;
+            }
 
             if (curBagType == 1)
             {
-                // UICamera.hoveredObject is dereferenced without a null check, so a press that
-                // hovers nothing throws here. Items sit two levels under the scroll view (scroll
-                // view, wrap content, item), which is why the grandparent is compared.
+                // Items sit two levels under the scroll view (scroll view, wrap content, item),
+                // which is why the grandparent is compared.
                 if (UICamera.hoveredObject.transform.parent != null && UICamera.hoveredObject.transform.parent.parent != null
                     && UICamera.hoveredObject.transform.parent.parent.Equals(scrollView.transform))
                 {
@@ -578,9 +582,9 @@ public class panelBoxControll : MonoBehaviour {
             endPosition = Input.mousePosition;
             float last = Time.time - startTime;
 
-            // All four flags must be true at once for the snap-back to run, so a release over a
-            // single scroll view skips this whole block and only zeroes the progress values.
-            if (isOnScrollView2 && isOnScrollView && isBoxScrollView && isBoxScrollView2)
+            // Any flag set by the press runs its snap-back and is cleared here, before the
+            // progress values are zeroed.
+            if (isOnScrollView2 || isOnScrollView || isBoxScrollView || isBoxScrollView2)
             {
 
                 if (isOnScrollView)
@@ -981,13 +985,14 @@ public class panelBoxControll : MonoBehaviour {
         if (curChooseType == 1)
         {
             // For a type 3 item, the weapon model is also stripped from the player's hand bone and
-            // the player weapon is reset with ChangeWeapon. This runs for any type 3 discard, not
-            // just the equipped one.
+            // the player weapon is reset with ChangeWeapon. This runs only when the discarded
+            // weapon is the equipped one.
             if (itemMessage.itemType == 3)
             {
                 Singleton<panelFight>.instance.weaponIdList.Remove(curChooseItemID);
+                bool isCurEquip = Singleton<panelFight>.instance.curEquipID == curChooseItemID;
 
-                if(curEquipIcon)
+                if(isCurEquip && curEquipIcon)
                 {
                     curEquipIcon.SetActive(false);
                 }
@@ -1003,7 +1008,7 @@ public class panelBoxControll : MonoBehaviour {
                     }
                 }
 
-                if (weaponTransform_temp)
+                if (isCurEquip && weaponTransform_temp)
                 {
                     UnitManager.instance._mainPlayer.ChangeWeapon(3000, 3000, 1000, 1000);
                     foreach (Transform child in weaponTransform_temp)
@@ -1011,7 +1016,7 @@ public class panelBoxControll : MonoBehaviour {
                         Destroy(child.gameObject);
                     }
                 }
-                else
+                else if (isCurEquip)
                 {
                     Debug.LogWarning("没找到 P_R_hand");
                 }
@@ -1115,6 +1120,7 @@ public class panelBoxControll : MonoBehaviour {
 
             // Refresh runs before the weights change, so the lists are redrawn while the labels
             // still show the old totals.
+            newItemID = realItemID;
             RefreshBag(typeForBag, typeForBox, 1);
             PlayerAnimController.instance.bagSupportWeight += itemMessage.itemweight;
             BagManager.instance.boxWeight -= itemMessage.itemweight;
@@ -1222,6 +1228,7 @@ public class panelBoxControll : MonoBehaviour {
             BagItemInfo bagItemInfo = BagManager.instance.AddBagItemInfo(realItemID, 0, 0);
             DataManager.instance.SetEquipInfoList(curChooseItemID, bagItemInfo, 3);
 
+            newItemID = realItemID;
             RefreshBag(typeForBox, typeForBag, 2);
             PlayerAnimController.instance.bagSupportWeight -= itemMessage.itemweight;
             BagManager.instance.boxWeight += itemMessage.itemweight;
@@ -1285,15 +1292,16 @@ public class panelBoxControll : MonoBehaviour {
             {
                 if (infoList1[i].itemRealID == 0)
                 {
-                    // The ID placed is the old curChooseItemID, not the new key made by the Put
-                    // methods.
-                    infoList1[i].SetItemInfo(curChooseItemID, type);
+                    // The ID placed is the key made by the Put methods, or curChooseItemID when
+                    // none was set.
+                    infoList1[i].SetItemInfo(newItemID != 0 ? newItemID : curChooseItemID, type);
                     break;
                 }
             }
         }
         // The selection is cleared before RefreshPanel, so the preview always ends empty after a
         // move or discard.
+        newItemID = 0;
         curChooseItemID = 0;
         RefreshPanel(1);
     }
