@@ -709,7 +709,7 @@ public class panelChangeMaterialKBController : MonoBehaviour
 			isfirstPos = true;
 			endPosition = Input.mousePosition;
 			float num2 = Time.time - startTime;
-			if (isOnScrollView2 && isOnScrollView)
+			if (isOnScrollView2 || isOnScrollView)
 			{
 				if (isOnScrollView)
 				{
