@@ -628,18 +628,21 @@ public partial class panelFight :Singleton<panelFight>
         ShowMonstorDropTips();
         UpdateExpSlider();
 
-        curDeliriousCount.text = Singleton<UnitManager>.instance._mainPlayer.SelfData.deliriousCount.ToString();
-        maxDeliriousCount.text = "/" + Singleton<UnitManager>.instance._mainPlayer.SelfData.selfData.maxDeliriousCount.ToString();
+        if (Singleton<UnitManager>.instance._mainPlayer != null)
+        {
+            curDeliriousCount.text = Singleton<UnitManager>.instance._mainPlayer.SelfData.deliriousCount.ToString();
+            maxDeliriousCount.text = "/" + Singleton<UnitManager>.instance._mainPlayer.SelfData.selfData.maxDeliriousCount.ToString();
 
-        //打坐、做梦过程中不允许获取蓝条值
-        if (!Singleton<UnitManager>.instance._mainPlayer.IsPlayAction("crouch", 0) && !Singleton<UnitManager>.instance._mainPlayer.IsPlayAction("dream_up", 0) &&
-            !Singleton<UnitManager>.instance._mainPlayer.IsPlayAction("dream_idle",0) && !Singleton<UnitManager>.instance._mainPlayer.IsPlayAction("death",0))
-        {
-            SetDelirious();
-        }
-        else
-        {
-            IsOpenDeliriousEffect(false);
+            //打坐、做梦过程中不允许获取蓝条值
+            if (!Singleton<UnitManager>.instance._mainPlayer.IsPlayAction("crouch", 0) && !Singleton<UnitManager>.instance._mainPlayer.IsPlayAction("dream_up", 0) &&
+                !Singleton<UnitManager>.instance._mainPlayer.IsPlayAction("dream_idle",0) && !Singleton<UnitManager>.instance._mainPlayer.IsPlayAction("death",0))
+            {
+                SetDelirious();
+            }
+            else
+            {
+                IsOpenDeliriousEffect(false);
+            }
         }
 
         if (isOnClickSeeEffectBtn)
@@ -692,7 +695,7 @@ public partial class panelFight :Singleton<panelFight>
 		}
 
         // Everything below needs the main player. The frame stops here when there is none, so
-        // everything above still runs every frame.
+        // the code above, apart from the main player reads, still runs every frame.
         if (Singleton<UnitManager>.instance.mainPlayer == null)
         {
             return;
