@@ -164,7 +164,7 @@ public partial class panelFight : Singleton<panelFight> {
                     }
                     else
                     {
-                        dict_PartnerObj[0].GetComponent<UISprite>().fillAmount = progress;
+                        dict_PartnerObj[1].gameObject.transform.Find("HideIconSprite").gameObject.GetComponent<UISprite>().fillAmount = progress;
                         ListPartnerCDLabel[0].text = ((int)dict_PartnerCDTime[1]).ToString();
                     }
                 }
