@@ -611,6 +611,8 @@ public class panelFightFunction : Singleton <panelFightFunction>
                 data.position = pos - 1;
                
                 data.obj.transform.localPosition = new Vector3(0, (data.position - 1) * _SCORE_EFFECT_STEP_Y_VALUE, 0);
+                _dictSpecialScore[type] = data;
+                data.obj.GetComponent<SpecialScoreObj>().data = data;
             }
         }
     }
