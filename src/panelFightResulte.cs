@@ -42,6 +42,7 @@ public class panelFightResulte : MonoBehaviour
 
 	private Coroutine addInsCorotine;
 	private Coroutine addSkillInsCorotine;
+	private GameObject insCountAudio;
 
 
     public AnimationCurve aniCurve;
@@ -266,6 +267,7 @@ public class panelFightResulte : MonoBehaviour
 		if(addInsCorotine!=null)
 		{
 			StopCoroutine(addInsCorotine);
+			if(insCountAudio) Destroy(insCountAudio);
 		}
 		addInsCorotine = StartCoroutine(ShowCurInsValue(curlevelINS,oldValue,Util.GetArgs<int>(args,0)));
 	}
@@ -273,6 +275,7 @@ public class panelFightResulte : MonoBehaviour
 	IEnumerator ShowCurInsValue(UILabel label , int oldValue , int addValue){
 		GameObject insAudio = new GameObject("Audio_UI_Count_Score");
 		Singleton<AudioManager>.instance.PlayShortOnObj(insAudio,"Audio_UI_Count_Score",true,false);
+		if(label == curlevelINS) insCountAudio = insAudio;
 		float prgress = 0f;
 		float time = 1f;
 		float timer = 0f;
