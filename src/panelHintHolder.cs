@@ -31,6 +31,7 @@ public class panelHintHolder : MonoBehaviour
 
 	string							NormalContent_HP;
 	string							NormalContent_Gold;
+	string							NormalContent_Angry;
 
 	Color							_sameTypeColorTop		= new Color(252/255.0f,1.0f,124/255.0f);
 	Color							_sameTypeColorBottom	= new Color(224/255.0f,14/255.0f,0/255.0f);
@@ -62,13 +63,14 @@ public class panelHintHolder : MonoBehaviour
 	}
 
     /// <summary>
-    /// Keeps the untouched template text of the HP and gold labels, including the "num"
+    /// Keeps the untouched template text of the HP, gold and rage labels, including the "num"
     /// placeholder, so ResetHintLabel can restore it on reused hints.
     /// </summary>
     void Start()
     {
 		NormalContent_HP = HintInstance.transform.Find("HintHPLabel").GetComponent<UILabel>().text;
 		NormalContent_Gold = HintInstance.transform.Find("HintGoldSongti").GetComponent<UILabel>().text;
+		NormalContent_Angry = HintInstance.transform.Find("HintAngryLabel").GetComponent<UILabel>().text;
 	}
 
 
@@ -114,6 +116,7 @@ public class panelHintHolder : MonoBehaviour
 
 		lHintGold.text = NormalContent_Gold;
 		lHintHp.text = NormalContent_HP;
+		lHintAngry.text = NormalContent_Angry;
 
 		_listHints.Add(_hintObj);			
 	}
@@ -502,12 +505,15 @@ public class panelHintHolder : MonoBehaviour
 
 	/// <summary>
 	/// Takes the first pooled hint and removes it from the pool, so each hint is handed out at most
-	/// once until ResetHintLabel adds it back. Returns null when the pool is empty, and every
-	/// caller dereferences the result at once, so more than InitLabelNumber live hints plus
-	/// returned ones means a NullReferenceException.
+	/// once until ResetHintLabel adds it back. When the pool is empty it is first refilled with
+	/// another InitLabelNumber hints.
 	/// </summary>
 	private HintObject _getHint()
     {
+        if (_listHints.Count == 0)
+        {
+            InitHint();
+        }
 
         // The loop body always returns on its first pass, so this only ever takes index 0.
         for (int i = 0; i < _listHints.Count; i++)

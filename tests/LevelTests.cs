@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using msg_class;
 using UnityEngine;
@@ -300,6 +301,23 @@ public class LevelTests
             FightPanel();   // the level's fight panel comes up
 
             Assert.Contains(ioo.BuffManager.DictHeroBuffData[0], b => b.ProtoBuffData.id == 70);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
+
+    [Fact]
+    public void MoreDamageHintsAtOnceThanThePoolHoldsAllShow()
+    {
+        Host.Reset();
+        var server = Managers();
+        try
+        {
+            UIManager.instance.AddHintLabelHolder();   // the level's hint holder and its pool
+            Host.Frame();
+            var holder = panelHintHolder.instance;
+            for (int i = 0; i <= holder.InitLabelNumber; i++)   // one more hit than the pool holds, none faded yet
+                holder.SetHintLabel_Fight(new HintLabelData { type = HintLabelData.HintType.NPC, contentNum = 5 });
+            Assert.Equal(holder.InitLabelNumber + 1, holder.GetComponentsInChildren<UILabel>().Count(l => l.name == "HintLabel" && l.text == "-5"));
         }
         finally { server.Stop(); Host.Reset(); }
     }
