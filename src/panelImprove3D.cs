@@ -283,6 +283,7 @@ public class panelImprove3D : MonoBehaviour
         // The platform starts at -180 degrees, the angle SetDizuoRotation gives for stone 1.
         temp.y = -180;
         this.dizuoObj.transform.eulerAngles = temp;
+        this._currentCanClickStoneNum = 1;
     }
     // ------------------------------------------------------
     // Update is called once per frame
@@ -1220,7 +1221,11 @@ public class panelImprove3D : MonoBehaviour
     private void showAttrLabels()
     {
         // This needs a trigger box from setTriggerBox. Before the first stone view it is null,
-        // unlike the guarded hide call above.
+        // so nothing is shown then.
+        if (this._currentTriggerBox == null)
+        {
+            return;
+        }
         this._currentTriggerBox.RefreshAttrLabels();
         PanelAttrLabelsHolder.instance.ShowAllAttrLabels();
     }
