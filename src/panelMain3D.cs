@@ -602,7 +602,10 @@ public class panelMain3D : MonoBehaviour
         // Rotation is set to zero before the path starts, so the path begins from the default
         // heading.
         targetRotation.transform.eulerAngles = Vector3.zero;
-        _target.transform.localEulerAngles = Vector3.zero;
+        if (_target != null)
+        {
+            _target.transform.localEulerAngles = Vector3.zero;
+        }
         if (bReverse)
         {
             // On 4:3 screens separate paths are used, with different names for going out and
@@ -646,7 +649,10 @@ public class panelMain3D : MonoBehaviour
     public void PlayCameraPath_Team(bool bReverse)
     {
         targetRotation.transform.eulerAngles = Vector3.zero;
-        _target.transform.localEulerAngles = Vector3.zero;
+        if (_target != null)
+        {
+            _target.transform.localEulerAngles = Vector3.zero;
+        }
         if (bReverse)
         {
             CameraController.instance.camPath.Play("CameraPath_MainScene_Team", CameraPathBezierAnimator.modes.reverse);
@@ -741,9 +747,11 @@ public class panelMain3D : MonoBehaviour
     {
         if (IsStop)
         {
-            // This uses whatever index num last held. It assumes at least one idle path has been
-            // chosen before.
-            CameraPaths[num].Stop();
+            // This uses whatever index num last held, when that index is still in the list.
+            if (num < CameraPaths.Count)
+            {
+                CameraPaths[num].Stop();
+            }
             return;
         }
        if (!isPlay && cameraPaths != null && cameraPaths.Length > 0)
@@ -901,7 +909,10 @@ public class panelMain3D : MonoBehaviour
         {
             DestroyImmediate(Gobj3D[i].gameObject);
         }
-        selectobj.targetsGroup1 = null;
+        if (selectobj != null)
+        {
+            selectobj.targetsGroup1 = null;
+        }
         Gobj3D.Clear();
     }
 
@@ -929,12 +940,18 @@ public class panelMain3D : MonoBehaviour
 		if (ishight)
 		{
 			IsOpenMainEnter(true);
-			_mainEffect.gameObject.SetActive(true);
+			if (_mainEffect != null)
+			{
+				_mainEffect.gameObject.SetActive(true);
+			}
 		}
 		else
 		{
 			IsOpenMainEnter(false);
-			_mainEffect.gameObject.SetActive(false);
+			if (_mainEffect != null)
+			{
+				_mainEffect.gameObject.SetActive(false);
+			}
 		}
 	}
 
