@@ -76,8 +76,12 @@ public class panelMessageBoxKb : MonoBehaviour {
         }
 
         // SetLang overwrites the confirm label with the default text. A custom confirmButtonName
-        // set by SetMessage before Start is lost on a newly created panel.
+        // set by SetMessage before Start is applied again afterwards.
         SetLang();
+        if (current_message != null && !string.IsNullOrEmpty(current_message.confirmButtonName))
+        {
+            confirm_button_name.text = current_message.confirmButtonName;
+        }
 
         UIEventListener.Get( confirm_button ).onClick += OnClickButton;
         UIEventListener.Get( cancel_button ).onClick += OnClickButton;
