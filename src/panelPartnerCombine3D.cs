@@ -264,7 +264,7 @@ public class panelPartnerCombine3D : MonoBehaviour
 				}
 			}
             // Candidates are other items of type 3 that are not equipped (weapon_slot 0).
-            if ((data.itemid != curEquipData.itemid && _protoItemInfo.type == 3)&&data.weapon_slot==0 && selfItemInfo.itemType<=selfEquipType)//同名不能成长    
+            if ((data.itemid != curEquipData.itemid && _protoItemInfo.type == 3)&&data.weapon_slot==0 && _protoItemInfo.itemType<=selfEquipType)//同名不能成长    
             {
                 _itemList.Add(data);
             }
