@@ -130,6 +130,10 @@ public class panelSceneEden : MonoBehaviour
         {
             _currentDirection = DragDirection.Right;
         }
+        else
+        {
+            return;
+        }
 
         // 拉霸时禁止拖动
         if (StopClickDragFunction)
