@@ -30,7 +30,7 @@ public class panelSelectCustomsPass : MonoBehaviour {
 			// press and release; vertical movement is not checked.
 			if(Mathf.Abs(oldPosition.x - newPosition.x) < 1f)
 			{ 
-				// After one level hit, later taps are ignored for the rest of this component's
+				// After a level is entered, later taps are ignored for the rest of this component's
 				// life.
 				if(isRay)
 					return;
@@ -62,7 +62,7 @@ public class panelSelectCustomsPass : MonoBehaviour {
 			Icamera = CameraController.instance.changeLeveCamera;
 		NewLevelInfo info = Icamera.GetEnterLevel(levelid);
 		// The join request and loading panel are sent only for ordinary levels that can be
-		// entered; otherwise the tap does nothing, but isRay stays set.
+		// entered; otherwise the tap does nothing and isRay is cleared.
 		if(info.canEnterOrdinaryLevel)
 		{
 			msg_class.join_instance_level_c2s.Data req = new msg_class.join_instance_level_c2s.Data();
@@ -70,6 +70,10 @@ public class panelSelectCustomsPass : MonoBehaviour {
             req.activityid = 0;
             ioo.networkManager.Send(req.msgid, req);
 			ioo.uiManager.showUIPanel("panelChangeScene_1", 3, 11);
+		}
+		else
+		{
+			isRay = false;
 		}
 	}  
 }
