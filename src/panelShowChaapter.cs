@@ -234,6 +234,7 @@ public class panelShowChaapter : MonoBehaviour
 		}
 		parentobj = GameObject.Find ("MainScene(Clone)");
 		ioo.uiManager.CurSelectLevel = selectleveldataid;
+		data = ioo.protoManager.Protoselectlevel_Data.get (selectleveldataid);
 		List<int> chapterids = ioo.protoManager.Protoselectlevel_Data.get (selectleveldataid).chaapter_id;
 		for (int i = 0; i < chapterids.Count; i++) {
 			Protochaapter data = ioo.protoManager.ProtochaapterMgrTable.get (chapterids [i]);
@@ -326,6 +327,7 @@ public class panelShowChaapter : MonoBehaviour
 			case 2:
 				// State 2 reaches ShowMessageBox but produces no message.
 				ShowMessageBox (state);
+				isRay = true;
 				break;
 			case 3:
 				ShowMessageBox (state);
