@@ -255,7 +255,7 @@ public class panelSkillImprove3D : MonoBehaviour
 		_cameraPath_EnterScene.Stop ();
 		 RotationObj.transform.localEulerAngles = new Vector3(0,-180,0);
 		// The real max anger is saved before both values are forced to 300 so the special skill
-		// can fire; checkShowSkillEnd_Update restores only the max.
+		// can fire; checkShowSkillEnd_Update restores the max and caps the current value to it.
 		_curMaxAnger = ioo.heroAttrManager.AllHeroData[Singleton<UnitManager>.instance.mainPlayer.playerEntityID].curAngerMax;
 		ioo.heroAttrManager.AllHeroData[Singleton<UnitManager>.instance.mainPlayer.playerEntityID].curAngerMax = 300;
 		ioo.heroAttrManager.AllHeroData[Singleton<UnitManager>.instance.mainPlayer.playerEntityID].curAnger = 300;
@@ -290,6 +290,8 @@ public class panelSkillImprove3D : MonoBehaviour
 		_cameraPath_EnterScene.Stop ();
 
 		RotationObj.transform.localEulerAngles = new Vector3(0,-180,0);
+
+		_curMaxAnger = ioo.heroAttrManager.AllHeroData[ioo.unitManager.mainPlayer.playerEntityID].curAngerMax;
 
 		//将英雄的连招值设置为5，以确保播放5下技能播放
 		ioo.heroAttrManager.AllHeroData[ioo.unitManager.mainPlayer.playerEntityID].lian_zhao = 5;
@@ -351,6 +353,9 @@ public class panelSkillImprove3D : MonoBehaviour
 		
 		//还原怒火值
 		ioo.heroAttrManager.AllHeroData[Singleton<UnitManager>.instance.mainPlayer.playerEntityID].curAngerMax = _curMaxAnger;
+		if (ioo.heroAttrManager.AllHeroData[Singleton<UnitManager>.instance.mainPlayer.playerEntityID].curAnger > _curMaxAnger) {
+			ioo.heroAttrManager.AllHeroData[Singleton<UnitManager>.instance.mainPlayer.playerEntityID].curAnger = _curMaxAnger;
+		}
 		
 		// Started by name so StopCountTime can cancel the delayed Lua skip.
 		StartCoroutine("startCountTime");
