@@ -632,9 +632,9 @@ public partial class panelFight : Singleton<panelFight>
 	public float cutHpLimitTime = 3;
 	bool CanBlood = true;
 
-	string str1 = "INS值不够支付技能";
-	string str2 = "购买技能成功！";
-	string str3 = "需要解锁上一级技能";
+	string insShortTip = "INS值不够支付技能";
+	string skillBoughtTip = "购买技能成功！";
+	string skillLockedTip = "需要解锁上一级技能";
 
 	List<PropItem> propitems = new List<PropItem>();
 	List<int> addExpList = new List<int>();

@@ -90,8 +90,8 @@ public partial class panelFight : Singleton<panelFight>
 
     /// <summary>
     /// tipType 1 or any unknown value uses topTip and tipType 2 uses topTip1. contentType 1 to 3
-    /// picks str1 to str3; any other value keeps the label's current text. time becomes the fade
-    /// duration before the tween plays.
+    /// picks insShortTip, skillBoughtTip or skillLockedTip; any other value keeps the label's
+    /// current text. time becomes the fade duration before the tween plays.
     /// </summary>
     public void ShowTopTip(int contentType, int tipType, float time)
     {
@@ -109,13 +109,13 @@ public partial class panelFight : Singleton<panelFight>
         switch (contentType)
         {
             case 1:
-                showLb.text = str1;
+                showLb.text = insShortTip;
                 break;
             case 2:
-                showLb.text = str2;
+                showLb.text = skillBoughtTip;
                 break;
             case 3:
-                showLb.text = str3;
+                showLb.text = skillLockedTip;
                 break;
             default:
                 break;
