@@ -871,17 +871,17 @@ public partial class panelFight : Singleton<panelFight>
     /// </summary>
     void showSpecialSkillEffect()
     {
-        int level1 = ioo.unitManager.mainPlayer.heroData.angerMax;
-        int level2 = ioo.unitManager.mainPlayer.heroData.angerMid;
-        int level3 = ioo.unitManager.mainPlayer.heroData.angerMin;
+        int angerMax = ioo.unitManager.mainPlayer.heroData.angerMax;
+        int angerMid = ioo.unitManager.mainPlayer.heroData.angerMid;
+        int angerMin = ioo.unitManager.mainPlayer.heroData.angerMin;
 
         if (ioo.unitManager.mainPlayer.playerEntityID == _heroID_1)
         {
-            if (ioo.unitManager.mainPlayer.heroData.curAnger >= level1)
+            if (ioo.unitManager.mainPlayer.heroData.curAnger >= angerMax)
             {
                 createSpeicalSkillEffect(1, 3);
             }
-            else if (ioo.unitManager.mainPlayer.heroData.curAnger >= level2 && ioo.unitManager.mainPlayer.heroData.curAnger < level1)
+            else if (ioo.unitManager.mainPlayer.heroData.curAnger >= angerMid && ioo.unitManager.mainPlayer.heroData.curAnger < angerMax)
             {
                 createSpeicalSkillEffect(1, 2);
             }
@@ -892,11 +892,11 @@ public partial class panelFight : Singleton<panelFight>
         }
         else if (ioo.unitManager.mainPlayer.playerEntityID == _heroID_2)
         {
-            if (ioo.unitManager.mainPlayer.heroData.curAnger >= level1)
+            if (ioo.unitManager.mainPlayer.heroData.curAnger >= angerMax)
             {
                 createSpeicalSkillEffect(2, 3);
             }
-            else if (ioo.unitManager.mainPlayer.heroData.curAnger >= level2 && ioo.unitManager.mainPlayer.heroData.curAnger < level1)
+            else if (ioo.unitManager.mainPlayer.heroData.curAnger >= angerMid && ioo.unitManager.mainPlayer.heroData.curAnger < angerMax)
             {
                 createSpeicalSkillEffect(2, 2);
             }
@@ -907,11 +907,11 @@ public partial class panelFight : Singleton<panelFight>
         }
         else if (ioo.unitManager.mainPlayer.playerEntityID == _heroID_3)
         {
-            if (ioo.unitManager.mainPlayer.heroData.curAnger >= level1)
+            if (ioo.unitManager.mainPlayer.heroData.curAnger >= angerMax)
             {
                 createSpeicalSkillEffect(3, 3);
             }
-            else if (ioo.unitManager.mainPlayer.heroData.curAnger >= level2 && ioo.unitManager.mainPlayer.heroData.curAnger < level1)
+            else if (ioo.unitManager.mainPlayer.heroData.curAnger >= angerMid && ioo.unitManager.mainPlayer.heroData.curAnger < angerMax)
             {
                 createSpeicalSkillEffect(3, 2);
             }
