@@ -41,8 +41,8 @@ public partial class panelFight :Singleton<panelFight>
         else if (i == 1)
         {
             int stageID = data.match_condition[0];
-            bool openState_1 = ioo.gameLevelMgr.IsOpenStage(stageID);
-            if (openState_1)
+            bool stageOpen = ioo.gameLevelMgr.IsOpenStage(stageID);
+            if (stageOpen)
             {
                 UILabel_Temp.text = ioo.protoManager.ProtoLanguageMgrTable.get(10044).character.ToString();
             }
@@ -85,8 +85,8 @@ public partial class panelFight :Singleton<panelFight>
         else if (i == 1)
         {
             int stageID = data.match_condition[0];
-            bool openState_1 = ioo.gameLevelMgr.IsOpenStage(stageID);
-            if (openState_1)
+            bool stageOpen = ioo.gameLevelMgr.IsOpenStage(stageID);
+            if (stageOpen)
             {
                 Temp_Btn.spriteName = "Icon_BG_gray";
                 TempLocked.SetActive(false);
@@ -167,21 +167,21 @@ public partial class panelFight :Singleton<panelFight>
         for (int i = 1; i <= 3; i++)
         {
             int num = 0;
-            GameObject temp_1 = UnityEngine.Object.Instantiate(ItemObj) as GameObject;
-            temp_1.transform.parent = PartnerParent.transform;
-            temp_1.gameObject.SetActive(true);
-            temp_1.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f) * 0.8f;
+            GameObject slotObj = UnityEngine.Object.Instantiate(ItemObj) as GameObject;
+            slotObj.transform.parent = PartnerParent.transform;
+            slotObj.gameObject.SetActive(true);
+            slotObj.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f) * 0.8f;
             // The three slots are stacked 150 apart: slot 1 at y = -300, slot 2 at -150, slot 3 at
             // 0.
-            temp_1.transform.localPosition = new Vector3(0.0f, (i - 1) * 150 - 300, 0.0f);
-            temp_1.name = "ItemSprite" + i.ToString();
-            dict_PartnerObj.Add(i, temp_1);
+            slotObj.transform.localPosition = new Vector3(0.0f, (i - 1) * 150 - 300, 0.0f);
+            slotObj.name = "ItemSprite" + i.ToString();
+            dict_PartnerObj.Add(i, slotObj);
             
             // Every slot starts as not equipped (0). Only the equipment loop below sets it to 1,
             // and while it is 0 a tap only plays the hint.
             partnerOpenList.Add(0);
 
-            temp_1.GetComponent<BoxCollider2D>().enabled = true;
+            slotObj.GetComponent<BoxCollider2D>().enabled = true;
             ListPartnerHint[i - 1].SetActive(true);
 
             if (i == 1)
@@ -197,8 +197,8 @@ public partial class panelFight :Singleton<panelFight>
                 num = ItemFuncId_3;
             }
 
-            partnerOpen(i, num, temp_1);
-            UIEventListener.Get(temp_1).onClick += onClick_PartnerBtn;
+            partnerOpen(i, num, slotObj);
+            UIEventListener.Get(slotObj).onClick += onClick_PartnerBtn;
         }
 
         // Null entries are placed up front so slots with no equipped partner can be tested for
@@ -497,41 +497,41 @@ public partial class panelFight :Singleton<panelFight>
     {
         // Each hero button must have the children 1 to 9 under the ValuePoint path. Entry k-1 of
         // each list holds point k, which is the order the torch value is read in.
-        List<GameObject> list1 = new List<GameObject>();
-        List<GameObject> list2 = new List<GameObject>();
-        List<GameObject> list3 = new List<GameObject>();
-        List<GameObject> list4 = new List<GameObject>();
+        List<GameObject> hero1TorchPoints = new List<GameObject>();
+        List<GameObject> hero2TorchPoints = new List<GameObject>();
+        List<GameObject> hero3TorchPoints = new List<GameObject>();
+        List<GameObject> hero4TorchPoints = new List<GameObject>();
         string _str = "Slider1/TorchValue/ValuePoint/";
         //这里用这种方式排序
         for (int i = 1; i <= 9; ++i)
         {
             Transform __trans = ListHeroButtons[0].transform.Find(_str + i.ToString());
-            list1.Insert(i - 1, __trans.gameObject);
+            hero1TorchPoints.Insert(i - 1, __trans.gameObject);
         }
 
         for (int i = 1; i <= 9; ++i)
         {
             Transform __trans = ListHeroButtons[1].transform.Find(_str + i.ToString());
-            list2.Insert(i - 1, __trans.gameObject);
+            hero2TorchPoints.Insert(i - 1, __trans.gameObject);
         }
 
         for (int i = 1; i <= 9; ++i)
         {
             Transform __trans = ListHeroButtons[2].transform.Find(_str + i.ToString());
-            list3.Insert(i - 1, __trans.gameObject);
+            hero3TorchPoints.Insert(i - 1, __trans.gameObject);
         }
 
         for (int i = 1; i <= 9; ++i)
         {
             Transform __trans = ListHeroButtons[3].transform.Find(_str + i.ToString());
-            list4.Insert(i - 1, __trans.gameObject);
+            hero4TorchPoints.Insert(i - 1, __trans.gameObject);
         }
         // Each call adds keys without clearing first, so a second call throws on the existing hero
         // ids.
-        _dictHeroTorchValue.Add(_heroID_1, list1);
-        _dictHeroTorchValue.Add(_heroID_2, list2);
-        _dictHeroTorchValue.Add(_heroID_3, list3);
-        _dictHeroTorchValue.Add(_heroID_4, list4);
+        _dictHeroTorchValue.Add(_heroID_1, hero1TorchPoints);
+        _dictHeroTorchValue.Add(_heroID_2, hero2TorchPoints);
+        _dictHeroTorchValue.Add(_heroID_3, hero3TorchPoints);
+        _dictHeroTorchValue.Add(_heroID_4, hero4TorchPoints);
     }
 
     void setFireBlackLevelUI()
