@@ -161,11 +161,11 @@ public partial class panelFight : Singleton<panelFight>
         // draw above other UI.
         if (ioo.sceneManager.currentSceneId == 10101)
         {
-            UIPanel uip1 = BtnSpecialSkill.gameObject.AddComponent<UIPanel>();
-            uip1.depth = 21;
-            uip1.alpha = 1.0f;
-            UIPanel uip2 = CurrentHero.gameObject.AddComponent<UIPanel>();
-            uip2.depth = 21;
+            UIPanel specialSkillPanel = BtnSpecialSkill.gameObject.AddComponent<UIPanel>();
+            specialSkillPanel.depth = 21;
+            specialSkillPanel.alpha = 1.0f;
+            UIPanel currentHeroPanel = CurrentHero.gameObject.AddComponent<UIPanel>();
+            currentHeroPanel.depth = 21;
         }
         else if (ioo.sceneManager.currentSceneId == 10102)
         {
