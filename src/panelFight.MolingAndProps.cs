@@ -521,47 +521,47 @@ public partial class panelFight : Singleton<panelFight>
     int getCanUseHeroNum()
     {
         int num = 1;
-        int id1 = ioo.protoManager.ProtoHeroCreateMgrTable.get(2).conditions[0];
-        int id2 = ioo.protoManager.ProtoHeroCreateMgrTable.get(3).conditions[0];
-        int id3 = ioo.protoManager.ProtoHeroCreateMgrTable.get(4).conditions[0];
+        int hero2ConditionId = ioo.protoManager.ProtoHeroCreateMgrTable.get(2).conditions[0];
+        int hero3ConditionId = ioo.protoManager.ProtoHeroCreateMgrTable.get(3).conditions[0];
+        int hero4ConditionId = ioo.protoManager.ProtoHeroCreateMgrTable.get(4).conditions[0];
 
-        int level_1 = ioo.protoManager.Protocondition_Term.get(id1).match_condition[0];
-        int level_2 = ioo.protoManager.Protocondition_Term.get(id2).match_condition[0];
-        int level_3 = ioo.protoManager.Protocondition_Term.get(id3).match_condition[0];
+        int hero2UnlockLevelId = ioo.protoManager.Protocondition_Term.get(hero2ConditionId).match_condition[0];
+        int hero3UnlockLevelId = ioo.protoManager.Protocondition_Term.get(hero3ConditionId).match_condition[0];
+        int hero4UnlockLevelId = ioo.protoManager.Protocondition_Term.get(hero4ConditionId).match_condition[0];
 
-        if (ioo.gameLevelMgr.CurrentGameLevelID == level_1)
+        if (ioo.gameLevelMgr.CurrentGameLevelID == hero2UnlockLevelId)
         {
             num += 1;
         }
         else
         {
-            msg_class.instance_level mLevel = ioo.gameLevelMgr.GetLevelInfo(level_1);
+            msg_class.instance_level mLevel = ioo.gameLevelMgr.GetLevelInfo(hero2UnlockLevelId);
             if (mLevel != null && mLevel.score != 0)
             {
                 num += 1;
             }
         }
 
-        if (ioo.gameLevelMgr.CurrentGameLevelID == level_2)
+        if (ioo.gameLevelMgr.CurrentGameLevelID == hero3UnlockLevelId)
         {
             num += 1;
         }
         else
         {
-            msg_class.instance_level mLevel = ioo.gameLevelMgr.GetLevelInfo(level_2);
+            msg_class.instance_level mLevel = ioo.gameLevelMgr.GetLevelInfo(hero3UnlockLevelId);
             if (mLevel != null && mLevel.score != 0)
             {
                 num += 1;
             }
         }
 
-        if (ioo.gameLevelMgr.CurrentGameLevelID == level_3)
+        if (ioo.gameLevelMgr.CurrentGameLevelID == hero4UnlockLevelId)
         {
             num += 1;
         }
         else
         {
-            msg_class.instance_level mLevel = ioo.gameLevelMgr.GetLevelInfo(level_3);
+            msg_class.instance_level mLevel = ioo.gameLevelMgr.GetLevelInfo(hero4UnlockLevelId);
             if (mLevel != null && mLevel.score != 0)
             {
                 num += 1;
@@ -737,8 +737,8 @@ public partial class panelFight : Singleton<panelFight>
             // is left unchanged.
             if (addExpList[0] == 1)
             {
-                Color c1 = new Color(125f / 255f, 158f / 255f, 192f / 255f);
-                addINS.color = c1;
+                Color c = new Color(125f / 255f, 158f / 255f, 192f / 255f);
+                addINS.color = c;
                 if (Singleton<UnitManager>.instance.roleTypeId != 2)//不是战士
                 {
                     addINS.text = "+" + Singleton<DataManager>.instance.GetSkillValue(SkillType.MONST_SKILL).ToString();
@@ -841,26 +841,26 @@ public partial class panelFight : Singleton<panelFight>
             if (isWarriorHPSkillOpen)
             {
                 ProtoSkillInfo protoSkillInfo = null;
-                int num1, num2;
+                int firstRecoverySkill, secondRecoverySkill;
                 if (Singleton<UnitManager>.instance.roleTypeId == 1)
                 {
-                    num1 = (int)SkillType.WARRIOR_AUTOMRESUME1;
-                    num2 = (int)SkillType.WARRIOR_AUTOMRESUME2;
+                    firstRecoverySkill = (int)SkillType.WARRIOR_AUTOMRESUME1;
+                    secondRecoverySkill = (int)SkillType.WARRIOR_AUTOMRESUME2;
                 }
                 else
                 {
-                    num1 = (int)SkillType.ALENA_MP_RECOVERY1;
-                    num2 = (int)SkillType.ALENA_MP_RECOVERY2;
+                    firstRecoverySkill = (int)SkillType.ALENA_MP_RECOVERY1;
+                    secondRecoverySkill = (int)SkillType.ALENA_MP_RECOVERY2;
                 }
                 // When both recovery skills are open, the first one's tip is used.
-                if (Singleton<DataManager>.instance.playerAttr.GetSkillOpenState((uint)num1))
+                if (Singleton<DataManager>.instance.playerAttr.GetSkillOpenState((uint)firstRecoverySkill))
                 {
-                    protoSkillInfo = Singleton<ProtoManager>.instance.protoSkillInfoMgr.get(num1);
+                    protoSkillInfo = Singleton<ProtoManager>.instance.protoSkillInfoMgr.get(firstRecoverySkill);
                     skillLabel2.text = protoSkillInfo.skillTips;
                 }
-                else if (Singleton<DataManager>.instance.playerAttr.GetSkillOpenState((uint)num2))
+                else if (Singleton<DataManager>.instance.playerAttr.GetSkillOpenState((uint)secondRecoverySkill))
                 {
-                    protoSkillInfo = Singleton<ProtoManager>.instance.protoSkillInfoMgr.get(num2);
+                    protoSkillInfo = Singleton<ProtoManager>.instance.protoSkillInfoMgr.get(secondRecoverySkill);
                     skillLabel2.text = protoSkillInfo.skillTips;
                 }
                 else
