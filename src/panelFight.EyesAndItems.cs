@@ -442,15 +442,15 @@ IEnumerator OnOpenHedOpen()
         seeEffectBtn.GetComponent<UISprite>().color = new Color(1, 0.9490196f, 0.7372549f);
         seeBtnIconEff.SetActive(false);
         PlayerAnimController.instance.ChangePlayerMeshRander(Singleton<UnitManager>.instance.curClothId);
-        GameObject eyeEffect2 = Singleton<EffectManager>.instance.GetInstance("Effect_UI_YingYan01");
-        eyeEffect2.transform.parent = gameObject.transform;
-        eyeEffect2.transform.localPosition = new Vector3(0, 0, 0);
-        eyeEffect2.transform.localEulerAngles = new Vector3(0, 0, 0);
-        eyeEffect2.transform.localScale = new Vector3(1, 1, 1);
+        GameObject closeEyeEffect = Singleton<EffectManager>.instance.GetInstance("Effect_UI_YingYan01");
+        closeEyeEffect.transform.parent = gameObject.transform;
+        closeEyeEffect.transform.localPosition = new Vector3(0, 0, 0);
+        closeEyeEffect.transform.localEulerAngles = new Vector3(0, 0, 0);
+        closeEyeEffect.transform.localScale = new Vector3(1, 1, 1);
 
 
         // The overlay and head effects from OpenEyesEffect are destroyed here. The closing effect
-        // eyeEffect2 is not tracked by this class.
+        // closeEyeEffect is not tracked by this class.
         if (eyeEffect != null)
         {
             Destroy(eyeEffect);
@@ -599,7 +599,7 @@ IEnumerator OnOpenHedOpen()
 
             // isfallIns marks the cost prompt as open. ClickBtnYes and ClickBtnNO clear it.
             isfallIns = true;
-            float y = 1;
+            float costMultiplier = 1;
             CostInsTip.SetActive(true);
             surveyBtn.SetActive(false);
             PlayerAnimController.instance.NewShowPanelJoystick(false);
@@ -611,16 +611,16 @@ IEnumerator OnOpenHedOpen()
             if (Singleton<UnitManager>.instance.roleTypeId == 2)
             {
                 //增益意志的值
-                float num1 = Singleton<DataManager>.instance.GetFloatSkillValue(52);
+                float skillMultiplier = Singleton<DataManager>.instance.GetFloatSkillValue(52);
                 // Skill 52 takes precedence and skill 51 is the fallback. If both are 0, the
                 // multiplier stays 1.
-                num1 = num1 == 0 ? Singleton<DataManager>.instance.GetFloatSkillValue(51) : num1;
-                y = num1 == 0 ? y : num1;
+                skillMultiplier = skillMultiplier == 0 ? Singleton<DataManager>.instance.GetFloatSkillValue(51) : skillMultiplier;
+                costMultiplier = skillMultiplier == 0 ? costMultiplier : skillMultiplier;
             }
             Protopicture_Library tempLibrary = ioo.protoManager.ProtoPicture_LibraryMgrTabel.get(pictureId);
             // The cost is rounded up. For example, a cost of 10 with a multiplier of 0.75 gives
             // 7.5, which becomes 8.
-            int InsVlue = Mathf.CeilToInt(tempLibrary.curLevelCostIns * y);
+            int InsVlue = Mathf.CeilToInt(tempLibrary.curLevelCostIns * costMultiplier);
             pictureInsVlue = InsVlue;
             string tempLables = ioo.protoManager.ProtoLanguageKBMgrTabel.get(92051).character;
             // The placeholder "num" in text 92051 is replaced with the cost.
@@ -637,17 +637,17 @@ IEnumerator OnOpenHedOpen()
     public void ClickBtnYes()
     {
         isfallIns = false;
-        int num1 = 0;
+        int costReduction = 0;
         if (Singleton<UnitManager>.instance.roleTypeId == 2)
         {
             // Same 52-then-51 precedence, but here the integer skill value is taken off the cost
             // as a flat amount.
-            int y2 = Singleton<DataManager>.instance.GetSkillValue(52); //增益意志的值
-            y2 = y2 == 0 ? Singleton<DataManager>.instance.GetSkillValue(51) : y2;
-            num1 = y2 == 0 ? num1 : y2;
+            int skillValue = Singleton<DataManager>.instance.GetSkillValue(52); //增益意志的值
+            skillValue = skillValue == 0 ? Singleton<DataManager>.instance.GetSkillValue(51) : skillValue;
+            costReduction = skillValue == 0 ? costReduction : skillValue;
         }
 
-        pictureInsVlue -= num1;
+        pictureInsVlue -= costReduction;
         nextWay.gameObject.SetActive(true);
         seeEffectBtn.SetActive(true);
         // Passed as a negative number so the cost is deducted from willpower.
@@ -869,19 +869,19 @@ IEnumerator OnOpenHedOpen()
             itemTipLabel.text = "请输入数字";
             return;
         }
-        int jj = int.Parse(inputObj.value);
-        if (!tempDit.ContainsKey(jj))
+        int itemId = int.Parse(inputObj.value);
+        if (!tempDit.ContainsKey(itemId))
         {
             itemTipLabel.text = "没有道具ID";
             return;
         }
-        ProtoitemMessage tempMessage = ioo.protoManager.ProtoItemMessageMgr.get(jj);
+        ProtoitemMessage tempMessage = ioo.protoManager.ProtoItemMessageMgr.get(itemId);
         // Item type 3 is added with the equipment flag set. All other types are added without it.
         if (tempMessage.itemType == 3)
         {
-            ioo.bagManager.AddItemInBag(jj, true, -1);
+            ioo.bagManager.AddItemInBag(itemId, true, -1);
         }
-        else { ioo.bagManager.AddItemInBag(jj, false, -1); }
+        else { ioo.bagManager.AddItemInBag(itemId, false, -1); }
         inputObj.value = string.Empty;
         itemTipLabel.text = string.Empty;
         EnterItemId.SetActive(false);
