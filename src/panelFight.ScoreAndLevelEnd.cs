@@ -639,8 +639,8 @@ public partial class panelFight : Singleton<panelFight>
 				break;
 		}
 
-		float tt = score / (float)_levelData.difficulty;
-		score = (int)tt;
+		float scaledScore = score / (float)_levelData.difficulty;
+		score = (int)scaledScore;
 
 		Debug.Log("分数类型：" + scoreType + "   分数值：" + score);
 		Singleton<panelFightFunction>.instance.AddScore.Invoke(scoreType, score, killCount);
@@ -922,9 +922,9 @@ public partial class panelFight : Singleton<panelFight>
 		keyValue_maxHurt.key = 10001;
 		List<UInt64> tempIDList = new List<UInt64>();
 		tempIDList = Singleton<PanelFightCounter>.instance.ListKilledNPC;
-		List<long> tt2 = new List<long>();
-		tt2 = tempIDList.ConvertAll<long>(ulongToLong);
-		keyValue_maxHurt._value_list_long = tt2;
+		List<long> killedNpcIds = new List<long>();
+		killedNpcIds = tempIDList.ConvertAll<long>(ulongToLong);
+		keyValue_maxHurt._value_list_long = killedNpcIds;
 
 		// 3003 耗时
 		msg_class.kv keyValue_costTime = new msg_class.kv();
