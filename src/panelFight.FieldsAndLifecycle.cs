@@ -265,8 +265,8 @@ public partial class panelFight : Singleton<panelFight>
 				// Hero numbers in heroList start at 1 and index the buttons, so a value outside
 				// 1..ListHeroButtons.Count throws.
 				ListHeroButtons[ id - 1 ].transform.FindChild( "HeroIcon" ).FindChild( "LockHint" ).gameObject.SetActive( false );
-				EncryptionMenoryCode.EncryInt test = id;
-				_list_CanUseHero.Add( test );
+				EncryptionMenoryCode.EncryInt canUseHero = id;
+				_list_CanUseHero.Add( canUseHero );
 
 				// Only hero numbers 1 to 3 are mapped to an alive id; any other number unlocks its
 				// button but is not added to ListAliveHeroID.
