@@ -63,13 +63,13 @@ public class ResourceDebug : MonoBehaviour
         float allSize = 0;
         if (Singleton<ResourceManager>.instance != null)
         {
-            foreach (var item in Singleton<ResourceManager>.instance.reslist)
+            foreach (var typeEntry in Singleton<ResourceManager>.instance.reslist)
             {
-                foreach (var item1 in item.Value)
+                foreach (var extensionEntry in typeEntry.Value)
                 {
-                    AssetBundle one = item1.Value._oneBundle;
-                    Dictionary<string, AssetBundle> sceneAsset = item1.Value._sceneBundle;
-                    Dictionary<string, AssetBundle> mainAsset = item1.Value._mainAssets;
+                    AssetBundle one = extensionEntry.Value._oneBundle;
+                    Dictionary<string, AssetBundle> sceneAsset = extensionEntry.Value._sceneBundle;
+                    Dictionary<string, AssetBundle> mainAsset = extensionEntry.Value._mainAssets;
                     // Exceptions are swallowed so that one bad bundle does not break the GUI
                     // layout. Any entries after the failure in that group are skipped for this
                     // frame.
@@ -80,7 +80,7 @@ public class ResourceDebug : MonoBehaviour
                             GUI.color = Color.green;
                             // GetRuntimeMemorySize returns bytes. Dividing by 1024 gives KB, even
                             // though the label says MB.
-                            GUILayout.Label(item.Key + " ---Size :  " + Profiler.GetRuntimeMemorySize(one) / 1024f + " MB", "box");
+                            GUILayout.Label(typeEntry.Key + " ---Size :  " + Profiler.GetRuntimeMemorySize(one) / 1024f + " MB", "box");
                             allSize += Profiler.GetRuntimeMemorySize(one) / 1024f;
                             GUI.color = Color.white;
 
@@ -88,26 +88,26 @@ public class ResourceDebug : MonoBehaviour
 
                         if (sceneAsset != null && sceneAsset.Count > 0)
                         {
-                            foreach (KeyValuePair<string, AssetBundle> item2 in sceneAsset)
+                            foreach (KeyValuePair<string, AssetBundle> bundleEntry in sceneAsset)
                             {
                                 GUI.color = Color.green;
-                                GUILayout.Label(item2.Value.mainAsset.name + " ---Size :  " + Profiler.GetRuntimeMemorySize(item2.Value) / 1024f + " MB", "box");
-                                allSize += Profiler.GetRuntimeMemorySize(item2.Value) / 1024f;
+                                GUILayout.Label(bundleEntry.Value.mainAsset.name + " ---Size :  " + Profiler.GetRuntimeMemorySize(bundleEntry.Value) / 1024f + " MB", "box");
+                                allSize += Profiler.GetRuntimeMemorySize(bundleEntry.Value) / 1024f;
                                 GUI.color = Color.white;
                             }
 
                         }
-                        foreach (KeyValuePair<string, AssetBundle> item2 in mainAsset)
+                        foreach (KeyValuePair<string, AssetBundle> bundleEntry in mainAsset)
                         {
                             // Null entries are skipped here, while the sceneAsset loop above
                             // relies on the try block to catch them.
-                            if (item2.Value == null)
+                            if (bundleEntry.Value == null)
                             {
                                 continue;
                             }
                             GUI.color = Color.green;
-                            GUILayout.Label(item2.Value.mainAsset.name + " ---Size :  " + Profiler.GetRuntimeMemorySize(item2.Value) / 1024f + " MB", "box");
-                            allSize += Profiler.GetRuntimeMemorySize(item2.Value) / 1024f;
+                            GUILayout.Label(bundleEntry.Value.mainAsset.name + " ---Size :  " + Profiler.GetRuntimeMemorySize(bundleEntry.Value) / 1024f + " MB", "box");
+                            allSize += Profiler.GetRuntimeMemorySize(bundleEntry.Value) / 1024f;
                             GUI.color = Color.white;
                         }
 
