@@ -79,9 +79,9 @@ public class PanelLocalBox : MonoBehaviour {
         Type_OnlyOK.SetActive(true);
         Type_OKAndCancel.SetActive(false);
 
-        foreach (var VARIABLES in ListHintLabels)
+        foreach (var hintLabel in ListHintLabels)
         {
-            VARIABLES.SetActive(false);
+            hintLabel.SetActive(false);
         }
         // The type doubles as an index into ListHintLabels, so the list order must follow the
         // LocalBoxType values; a type past the end throws.
@@ -96,31 +96,31 @@ public class PanelLocalBox : MonoBehaviour {
 
             case (int) LocalMessageBoxType.HINT_NO_ENOUGH_ROOM:
                 UILabel showSpaceTooLittleLabel = ListHintLabels[(int) LocalMessageBoxType.HINT_NO_ENOUGH_ROOM].GetComponent<UILabel>();
-                string str1 = showSpaceTooLittleLabel.text;
+                string roomHint = showSpaceTooLittleLabel.text;
                 // Appends a fixed 600 to the existing hint text each time this case runs; since
                 // Init runs once per panel it is appended only once.
-                showSpaceTooLittleLabel.text = str1 + "(您需要\"" + 600f + "\"的存储空间)";
+                showSpaceTooLittleLabel.text = roomHint + "(您需要\"" + 600f + "\"的存储空间)";
                 break;
 
             case (int) LocalMessageBoxType.HINT_DOWNLOAD_RESOURCE:
                 Type_OnlyOK.SetActive(false);
                 Type_OKAndCancel.SetActive(true);
 
-                string str2 = ListHintLabels[(int) LocalMessageBoxType.HINT_DOWNLOAD_RESOURCE].GetComponent<UILabel>().text;
+                string downloadHint = ListHintLabels[(int) LocalMessageBoxType.HINT_DOWNLOAD_RESOURCE].GetComponent<UILabel>().text;
                 int size = Singleton<VersionUpdate>.instance.NeedDownValue();
 
                 // Bytes to megabytes, floored at 0.01 so a tiny or zero download never reads as
                 // "0.00MB"; 5,242,880 bytes gives "5.00MB".
-                float dowmSizeMB = size/1024f/1024f;
-                if (dowmSizeMB < 0.01f)
+                float downloadSizeMB = size/1024f/1024f;
+                if (downloadSizeMB < 0.01f)
                 {
-                    dowmSizeMB = 0.01f;
+                    downloadSizeMB = 0.01f;
                 }
 
                 // The label text must contain the placeholder "num"; without it the size is
                 // silently not shown.
-                str2 = str2.Replace("num", string.Format("{0:F2}", dowmSizeMB) + "MB");
-                ListHintLabels[(int) LocalMessageBoxType.HINT_DOWNLOAD_RESOURCE].GetComponent<UILabel>().text = str2;
+                downloadHint = downloadHint.Replace("num", string.Format("{0:F2}", downloadSizeMB) + "MB");
+                ListHintLabels[(int) LocalMessageBoxType.HINT_DOWNLOAD_RESOURCE].GetComponent<UILabel>().text = downloadHint;
                 break;
 
             case (int) LocalMessageBoxType.HINT_NETWORK_OUTTIME:
@@ -129,15 +129,15 @@ public class PanelLocalBox : MonoBehaviour {
             break;
 
             case (int) LocalMessageBoxType.HINT_NO_ENOUGH_RAM:
-                string str3 = ListHintLabels[(int) LocalMessageBoxType.HINT_NO_ENOUGH_RAM].GetComponent<UILabel>().text;
+                string ramHint = ListHintLabels[(int) LocalMessageBoxType.HINT_NO_ENOUGH_RAM].GetComponent<UILabel>().text;
                 // "self" is replaced by the device memory in megabytes and "num" by the fixed 700M
                 // minimum.
-                str3 = str3.Replace("self", SystemInfo.systemMemorySize.ToString("f0") + "M");
+                ramHint = ramHint.Replace("self", SystemInfo.systemMemorySize.ToString("f0") + "M");
                 int miniMemory = 0;
 
                 miniMemory = 700;
-                str3 = str3.Replace("num", miniMemory.ToString() + "M");
-                ListHintLabels[(int) LocalMessageBoxType.HINT_NO_ENOUGH_RAM].GetComponent<UILabel>().text = str3;
+                ramHint = ramHint.Replace("num", miniMemory.ToString() + "M");
+                ListHintLabels[(int) LocalMessageBoxType.HINT_NO_ENOUGH_RAM].GetComponent<UILabel>().text = ramHint;
             break;
 
             case (int) LocalMessageBoxType.HINT_USE_MOBILE_NET_DOWNLOAD:
