@@ -1568,7 +1568,7 @@ public static class Config
 	/// <summary>
 	/// The environment setting GAME_HOST (ip:port), when set, takes the place of the host and port of each server address.
 	/// </summary>
-	public static string At(string url) { string h = System.Environment.GetEnvironmentVariable("GAME_HOST"); return string.IsNullOrEmpty(h) ? url : System.Text.RegularExpressions.Regex.Replace(url, "^http://[^/]*", "http://" + h); }
+	public static string At(string url) { string host = System.Environment.GetEnvironmentVariable("GAME_HOST"); return string.IsNullOrEmpty(host) ? url : System.Text.RegularExpressions.Regex.Replace(url, "^http://[^/]*", "http://" + host); }
 
 	/// <summary>
 	/// Both version values are static readonly. They are read at run time, so changing them does
