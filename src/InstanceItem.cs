@@ -111,58 +111,58 @@ public class InstanceItem : MonoBehaviour
 		// already present, so running this again adds nothing new to Task_Succeed, but the
 		// per-category totals below still increase.
 		TaskList = ioo.protoManager.Protoquest_Task.get();
-		foreach (KeyValuePair<int, Protoquest> taskList in TaskList)
+		foreach (KeyValuePair<int, Protoquest> questEntry in TaskList)
 		{
-			if (taskList.Value.tag != 2 || Task_Succeed.ContainsKey(taskList.Value.id))
+			if (questEntry.Value.tag != 2 || Task_Succeed.ContainsKey(questEntry.Value.id))
 			{
 				continue;
 			}
-			if (taskList.Value.taskmark == 1)
+			if (questEntry.Value.taskmark == 1)
 			{
 				GrawTask++;
 			}
-			if (taskList.Value.taskmark == 2)
+			if (questEntry.Value.taskmark == 2)
 			{
 				LimiatTask++;
 			}
-			if (taskList.Value.taskmark == 3)
+			if (questEntry.Value.taskmark == 3)
 			{
 				RiskTask++;
 			}
-			if (taskList.Value.taskmark == 4)
+			if (questEntry.Value.taskmark == 4)
 			{
 				GatherTask++;
 			}
-			if (taskList.Value.taskmark == 5)
+			if (questEntry.Value.taskmark == 5)
 			{
 				RankTask++;
 			}
-			if (taskList.Value.taskmark == 6)
+			if (questEntry.Value.taskmark == 6)
 			{
 				HapplyTask++;
 			}
-			if (taskList.Value.taskmark == 7)
+			if (questEntry.Value.taskmark == 7)
 			{
 				SocialTask++;
 			}
-			if (taskList.Value.taskmark == 8)
+			if (questEntry.Value.taskmark == 8)
 			{
 				ArenaTask++;
 			}
 			// The placeholder gets state 0 and a single 0 in parms. That way parms[0] can be read
 			// when the entry is copied into a finished row later.
 			PersonComparer personComparer = new PersonComparer();
-			personComparer.Quest_id = taskList.Value.id;
-			personComparer.icon = taskList.Value.icon;
+			personComparer.Quest_id = questEntry.Value.id;
+			personComparer.icon = questEntry.Value.icon;
 			personComparer.state_ = 0;
 			personComparer.parms.Add(0);
-			personComparer.tag = taskList.Value.tag;
-			personComparer.taskmark = taskList.Value.taskmark;
-			personComparer.name = taskList.Value.name;
-			personComparer.condition = taskList.Value.condition;
-			personComparer.reward_items = taskList.Value.reward_items;
-			personComparer.reward_item_num = taskList.Value.reward_item_num;
-			Task_Succeed.Add(taskList.Value.id, personComparer);
+			personComparer.tag = questEntry.Value.tag;
+			personComparer.taskmark = questEntry.Value.taskmark;
+			personComparer.name = questEntry.Value.name;
+			personComparer.condition = questEntry.Value.condition;
+			personComparer.reward_items = questEntry.Value.reward_items;
+			personComparer.reward_item_num = questEntry.Value.reward_item_num;
+			Task_Succeed.Add(questEntry.Value.id, personComparer);
 		}
 		// Counts are refreshed right after the placeholders are built, so the panel opens with
 		// current numbers.
@@ -195,22 +195,22 @@ public class InstanceItem : MonoBehaviour
 		Task_1 = 0;
 		// Finished quests are skipped here and counted in the loop below, so no quest is counted
 		// twice.
-		foreach (KeyValuePair<long, msg_class.qdata> item in all_TaskDict)
+		foreach (KeyValuePair<long, msg_class.qdata> questEntry in all_TaskDict)
 		{
-			if (!ioo.taskManager.finish.Contains(item.Value.questid))
+			if (!ioo.taskManager.finish.Contains(questEntry.Value.questid))
 			{
-				Protoquest protoquest = ioo.protoManager.Protoquest_Task.get(item.Value.questid);
-				if (protoquest.tag == 0 && item.Value.state == 2)
+				Protoquest protoquest = ioo.protoManager.Protoquest_Task.get(questEntry.Value.questid);
+				if (protoquest.tag == 0 && questEntry.Value.state == 2)
 				{
 					Task_0++;
 				}
-				else if (protoquest.tag == 1 && item.Value.state == 2)
+				else if (protoquest.tag == 1 && questEntry.Value.state == 2)
 				{
 					Task_1++;
 				}
 				else
 				{
-					if (protoquest.tag != 2 || item.Value.state != 2)
+					if (protoquest.tag != 2 || questEntry.Value.state != 2)
 					{
 						continue;
 					}
@@ -262,38 +262,38 @@ public class InstanceItem : MonoBehaviour
 		// Adds every finished tag-2 quest to its category's ALL total, whatever state it had.
 		for (int i = 0; i < ioo.taskManager.finish.Count; i++)
 		{
-			Protoquest protoquest2 = ioo.protoManager.Protoquest_Task.get(ioo.taskManager.finish[i]);
-			if (protoquest2.tag == 2)
+			Protoquest finishedQuest = ioo.protoManager.Protoquest_Task.get(ioo.taskManager.finish[i]);
+			if (finishedQuest.tag == 2)
 			{
-				if (protoquest2.taskmark == 1)
+				if (finishedQuest.taskmark == 1)
 				{
 					ALLgrawnum++;
 				}
-				else if (protoquest2.taskmark == 2)
+				else if (finishedQuest.taskmark == 2)
 				{
 					ALLlimiatnum++;
 				}
-				else if (protoquest2.taskmark == 3)
+				else if (finishedQuest.taskmark == 3)
 				{
 					ALLrisknum++;
 				}
-				else if (protoquest2.taskmark == 4)
+				else if (finishedQuest.taskmark == 4)
 				{
 					ALLgathernum++;
 				}
-				else if (protoquest2.taskmark == 5)
+				else if (finishedQuest.taskmark == 5)
 				{
 					ALLranknum++;
 				}
-				else if (protoquest2.taskmark == 6)
+				else if (finishedQuest.taskmark == 6)
 				{
 					ALLhapplynum++;
 				}
-				else if (protoquest2.taskmark == 7)
+				else if (finishedQuest.taskmark == 7)
 				{
 					Allsocialnum++;
 				}
-				else if (protoquest2.taskmark == 8)
+				else if (finishedQuest.taskmark == 8)
 				{
 					Allarenanum++;
 				}
@@ -318,18 +318,18 @@ public class InstanceItem : MonoBehaviour
 		// Quests in state 4 and finished quests are left out. For tag 2, finished quests are added
 		// back as completed rows in IndirectDate.
 		Dictionary<long, msg_class.qdata> all_TaskDict = ioo.taskManager.All_TaskDict;
-		foreach (KeyValuePair<long, msg_class.qdata> item in all_TaskDict)
+		foreach (KeyValuePair<long, msg_class.qdata> questEntry in all_TaskDict)
 		{
-			Protoquest protoquest = ioo.protoManager.Protoquest_Task.get(item.Value.questid);
-			if (protoquest.tag == Tag && protoquest.taskmark == TaskMark && item.Value.state != 4 && !ioo.taskManager.finish.Contains(item.Value.questid))
+			Protoquest protoquest = ioo.protoManager.Protoquest_Task.get(questEntry.Value.questid);
+			if (protoquest.tag == Tag && protoquest.taskmark == TaskMark && questEntry.Value.state != 4 && !ioo.taskManager.finish.Contains(questEntry.Value.questid))
 			{
 				PersonComparer personComparer = new PersonComparer();
 				personComparer.Quest_id = protoquest.id;
 				personComparer.icon = protoquest.icon;
-				personComparer.state_ = item.Value.state;
+				personComparer.state_ = questEntry.Value.state;
 				// This assigns the list reference, so the row reads the same parms list that the
 				// quest data holds.
-				personComparer.parms = item.Value.parms;
+				personComparer.parms = questEntry.Value.parms;
 				personComparer.tag = protoquest.tag;
 				personComparer.taskmark = protoquest.taskmark;
 				personComparer.name = protoquest.name;
@@ -428,14 +428,14 @@ public class InstanceItem : MonoBehaviour
 		{
 			// The claim button and both reward slots are registered with Lua as click targets for
 			// every pooled row.
-			GameObject gameObject = InstanceGame();
-			GameObject gameObject2 = gameObject.transform.Find("LingquAward").gameObject;
-			GameObject gameObject3 = gameObject.gameObject.transform.Find("Award/Award_1").gameObject;
-			GameObject gameObject4 = gameObject.gameObject.transform.Find("Award/Award_2").gameObject;
-			_targetLua.GetComponent<BaseLua>().AddClickObj(gameObject2.gameObject);
-			_targetLua.GetComponent<BaseLua>().AddClickObj(gameObject3.gameObject);
-			_targetLua.GetComponent<BaseLua>().AddClickObj(gameObject4.gameObject);
-			setItem(i - 1, gameObject, true);
+			GameObject row = InstanceGame();
+			GameObject claimButton = row.transform.Find("LingquAward").gameObject;
+			GameObject firstAward = row.gameObject.transform.Find("Award/Award_1").gameObject;
+			GameObject secondAward = row.gameObject.transform.Find("Award/Award_2").gameObject;
+			_targetLua.GetComponent<BaseLua>().AddClickObj(claimButton.gameObject);
+			_targetLua.GetComponent<BaseLua>().AddClickObj(firstAward.gameObject);
+			_targetLua.GetComponent<BaseLua>().AddClickObj(secondAward.gameObject);
+			setItem(i - 1, row, true);
 		}
 		_itemGrid.gameObject.SetActive(true);
 		// Lays out the pooled rows, which start parked off-screen at x = -2000 until this point.
@@ -449,12 +449,12 @@ public class InstanceItem : MonoBehaviour
 
 	private GameObject InstanceGame()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(Game) as GameObject;
-		gameObject.transform.parent = _itemGrid.transform;
-		gameObject.transform.localScale = Vector3.one;
-		gameObject.transform.localPosition = new Vector3(-2000f, 0f, 0f);
-		gameObject.gameObject.SetActive(true);
-		return gameObject;
+		GameObject row = UnityEngine.Object.Instantiate(Game) as GameObject;
+		row.transform.parent = _itemGrid.transform;
+		row.transform.localScale = Vector3.one;
+		row.transform.localPosition = new Vector3(-2000f, 0f, 0f);
+		row.gameObject.SetActive(true);
+		return row;
 	}
 
 	private void itemInitialize(GameObject obj, int wrapIndex, int realIndex)
@@ -468,7 +468,7 @@ public class InstanceItem : MonoBehaviour
 	/// Rows whose index is past the list end are not hidden; only the grid is re-sorted. The code
 	/// reads parms[0], so every entry needs at least one parm.
 	/// </summary>
-	private void setItem(int index, GameObject obj, bool fitst)
+	private void setItem(int index, GameObject obj, bool first)
 	{
 		obj.SetActive(true);
 		if (index >= Tasklist.Count)
@@ -481,94 +481,94 @@ public class InstanceItem : MonoBehaviour
 	}
 
 	/// <summary>
-	/// `start` is the quest state. 0 shows 0/1; 1 shows progress; 2 shows the claim button; -2
+	/// `state` is the quest state. 0 shows 0/1; 1 shows progress; 2 shows the claim button; -2
 	/// shows the finished label. Other values leave the defaults set just above.
 	/// </summary>
-	public void GameVoluation(int id, GameObject obj, int start, int paems, PersonComparer p)
+	public void GameVoluation(int id, GameObject obj, int state, int progress, PersonComparer entry)
 	{
-		GameObject gameObject = obj.gameObject.transform.Find("back_bottom/tiao").gameObject;
-		GameObject gameObject2 = obj.gameObject.transform.Find("back_bottom/tiao2").gameObject;
-		GameObject gameObject3 = obj.gameObject.transform.Find("back_bottom/back_bottom2").gameObject;
+		GameObject tiao = obj.gameObject.transform.Find("back_bottom/tiao").gameObject;
+		GameObject tiao2 = obj.gameObject.transform.Find("back_bottom/tiao2").gameObject;
+		GameObject specialBack = obj.gameObject.transform.Find("back_bottom/back_bottom2").gameObject;
 		// The special background is used only on the tag-1 list.
-		if (p.special && _tag == 1)
+		if (entry.special && _tag == 1)
 		{
-			gameObject3.SetActive(true);
+			specialBack.SetActive(true);
 		}
 		else
 		{
-			gameObject3.SetActive(false);
+			specialBack.SetActive(false);
 		}
 		obj.gameObject.SetActive(true);
 		Protoquest protoquest = ioo.protoManager.Protoquest_Task.get(id);
-		UISprite component = obj.transform.Find("back_bottom/Sprite").gameObject.GetComponent<UISprite>();
-		UILabel component2 = obj.transform.Find("back_bottom/Songti").gameObject.GetComponent<UILabel>();
-		UILabel component3 = obj.transform.Find("UILabel_represent").gameObject.GetComponent<UILabel>();
-		UILabel component4 = obj.transform.Find("button/_Progress").gameObject.GetComponent<UILabel>();
-		component4.bitmapFont = ioo.uiManager.GetFontResource("Font_Songti");
-		component4.gameObject.SetActive(true);
-		component.spriteName = protoquest.icon;
+		UISprite iconSprite = obj.transform.Find("back_bottom/Sprite").gameObject.GetComponent<UISprite>();
+		UILabel nameLabel = obj.transform.Find("back_bottom/Songti").gameObject.GetComponent<UILabel>();
+		UILabel describeLabel = obj.transform.Find("UILabel_represent").gameObject.GetComponent<UILabel>();
+		UILabel progressLabel = obj.transform.Find("button/_Progress").gameObject.GetComponent<UILabel>();
+		progressLabel.bitmapFont = ioo.uiManager.GetFontResource("Font_Songti");
+		progressLabel.gameObject.SetActive(true);
+		iconSprite.spriteName = protoquest.icon;
 		Protolanguage protolanguage = ioo.protoManager.ProtoLanguageMgrTable.get(protoquest.name);
 		if (protolanguage != null)
 		{
-			component2.text = protolanguage.character;
+			nameLabel.text = protolanguage.character;
 		}
 		Protocondition_data protocondition_data = ioo.protoManager.Protocondition_Term.get(protoquest.condition);
-		GameObject gameObject4 = obj.transform.Find("button/Songti_pross").gameObject;
-		gameObject4.gameObject.SetActive(true);
-		GameObject gameObject5 = obj.transform.Find("LingquAward").gameObject;
-		gameObject5.gameObject.SetActive(false);
-		GameObject gameObject6 = obj.transform.Find("button/Songti_Over").gameObject;
-		gameObject6.gameObject.SetActive(false);
-		if (start == 0)
+		GameObject progressCaption = obj.transform.Find("button/Songti_pross").gameObject;
+		progressCaption.gameObject.SetActive(true);
+		GameObject claimButton = obj.transform.Find("LingquAward").gameObject;
+		claimButton.gameObject.SetActive(false);
+		GameObject finishedLabel = obj.transform.Find("button/Songti_Over").gameObject;
+		finishedLabel.gameObject.SetActive(false);
+		if (state == 0)
 		{
-			component3.text = "[ffffff]" + protocondition_data.task_describe;
-			component4.text = 0 + "/1";
+			describeLabel.text = "[ffffff]" + protocondition_data.task_describe;
+			progressLabel.text = 0 + "/1";
 		}
-		else if (start == 1)
+		else if (state == 1)
 		{
 			// Category 5 always shows 0/1 while in progress, instead of parms against
 			// finish_value.
 			if (protoquest.taskmark == 5)
 			{
-				component4.text = 0 + "/1";
+				progressLabel.text = 0 + "/1";
 			}
 			else
 			{
-				component4.text = paems + "/" + protocondition_data.finish_value;
+				progressLabel.text = progress + "/" + protocondition_data.finish_value;
 			}
-			gameObject4.gameObject.SetActive(true);
-			gameObject5.gameObject.SetActive(false);
-			if (paems >= protocondition_data.finish_value)
+			progressCaption.gameObject.SetActive(true);
+			claimButton.gameObject.SetActive(false);
+			if (progress >= protocondition_data.finish_value)
 			{
 				if (protoquest.taskmark == 5)
 				{
-					component3.text = "[ffffff]" + protocondition_data.task_describe;
+					describeLabel.text = "[ffffff]" + protocondition_data.task_describe;
 				}
 				else
 				{
-					component3.text = "[ffffff]" + protocondition_data.task_describe;
+					describeLabel.text = "[ffffff]" + protocondition_data.task_describe;
 				}
 			}
 			else
 			{
-				component3.text = "[ffffff]" + protocondition_data.task_describe;
+				describeLabel.text = "[ffffff]" + protocondition_data.task_describe;
 			}
 		}
-		else if (start == 2)
+		else if (state == 2)
 		{
-			component3.text = "[ffffff]" + protocondition_data.task_describe;
-			component4.gameObject.SetActive(false);
-			gameObject4.gameObject.SetActive(false);
-			gameObject5.gameObject.SetActive(true);
+			describeLabel.text = "[ffffff]" + protocondition_data.task_describe;
+			progressLabel.gameObject.SetActive(false);
+			progressCaption.gameObject.SetActive(false);
+			claimButton.gameObject.SetActive(true);
 			obj.name = "Item_" + protoquest.id;
 		}
-		else if (start == -2)
+		else if (state == -2)
 		{
-			component3.text = "[ffffff]" + protocondition_data.task_describe;
-			component4.gameObject.SetActive(false);
-			gameObject5.gameObject.SetActive(false);
-			gameObject6.gameObject.SetActive(true);
-			gameObject4.gameObject.SetActive(false);
+			describeLabel.text = "[ffffff]" + protocondition_data.task_describe;
+			progressLabel.gameObject.SetActive(false);
+			claimButton.gameObject.SetActive(false);
+			finishedLabel.gameObject.SetActive(true);
+			progressCaption.gameObject.SetActive(false);
 		}
 		ShowAward(obj, id);
 	}
@@ -597,25 +597,25 @@ public class InstanceItem : MonoBehaviour
 		}
 		for (int i = 0; i < protoquest.reward_items.Count; i++)
 		{
-			GameObject gameObject = null;
-			string text = null;
+			GameObject awardSlot = null;
+			string slotName = null;
 			if (i == 0)
 			{
-				gameObject = obj.gameObject.transform.Find("Award/Award_1").gameObject;
-				text = gameObject.name;
-				gameObject.gameObject.SetActive(true);
+				awardSlot = obj.gameObject.transform.Find("Award/Award_1").gameObject;
+				slotName = awardSlot.name;
+				awardSlot.gameObject.SetActive(true);
 			}
 			else if (i == 1)
 			{
-				gameObject = obj.gameObject.transform.Find("Award/Award_2").gameObject;
-				text = gameObject.name;
-				gameObject.gameObject.SetActive(true);
+				awardSlot = obj.gameObject.transform.Find("Award/Award_2").gameObject;
+				slotName = awardSlot.name;
+				awardSlot.gameObject.SetActive(true);
 			}
 			ProtoItemInfo protoItemInfo = ioo.protoManager.ProtoItemInfoMgrTable.get(protoquest.reward_items[i]);
-			LuaManager._instance.CallMethodLua("SetItemInfoProtoID", "LuaFunctions", protoItemInfo, gameObject, protoquest.reward_item_num[i], protoquest.reward_item_level[i]);
+			LuaManager._instance.CallMethodLua("SetItemInfoProtoID", "LuaFunctions", protoItemInfo, awardSlot, protoquest.reward_item_num[i], protoquest.reward_item_level[i]);
 			// The slot name is put back after the Lua call, so the "Award/Award_1" and
 			// "Award/Award_2" lookups still find the slot on the next refresh.
-			gameObject.name = text;
+			awardSlot.name = slotName;
 		}
 	}
 
@@ -704,18 +704,18 @@ public class InstanceItem : MonoBehaviour
 	public List<int> GetIdList(int curTag, int curTaskMark)
 	{
 		Debug.LogWarning("comingcomingcomingcomingcomingcomingcomingcoming");
-		List<int> list = new List<int>();
+		List<int> idList = new List<int>();
 		for (int i = 0; i < Tasklist.Count; i++)
 		{
-			if (Tasklist[i].tag == curTag && Tasklist[i].taskmark == curTaskMark && Tasklist[i].state_ == 2 && !list.Contains(Tasklist[i].Quest_id))
+			if (Tasklist[i].tag == curTag && Tasklist[i].taskmark == curTaskMark && Tasklist[i].state_ == 2 && !idList.Contains(Tasklist[i].Quest_id))
 			{
-				list.Add(Tasklist[i].Quest_id);
+				idList.Add(Tasklist[i].Quest_id);
 			}
 		}
-		Debug.LogWarning(list.Count + "endendendendendendendendendendendend");
-		if (list.Count > 0)
+		Debug.LogWarning(idList.Count + "endendendendendendendendendendendend");
+		if (idList.Count > 0)
 		{
-			return list;
+			return idList;
 		}
 		return null;
 	}
@@ -727,44 +727,44 @@ public class InstanceItem : MonoBehaviour
 	/// </summary>
 	public bool GetRewardInfo(int curTag, int curTaskMark)
 	{
-		Dictionary<int, int> dictionary = new Dictionary<int, int>();
-		List<int> list = new List<int>();
-		List<int> list2 = new List<int>();
-		List<int> list3 = new List<int>();
+		Dictionary<int, int> rewardCounts = new Dictionary<int, int>();
+		List<int> itemIds = new List<int>();
+		List<int> itemNums = new List<int>();
+		List<int> questIds = new List<int>();
 		List<int> idList = GetIdList(curTag, curTaskMark);
 		if (idList != null)
 		{
-			foreach (int item in idList)
+			foreach (int questId in idList)
 			{
-				list3.Add(item);
+				questIds.Add(questId);
 			}
 		}
-		for (int i = 0; i < list3.Count; i++)
+		for (int i = 0; i < questIds.Count; i++)
 		{
-			Protoquest protoquest = ioo.protoManager.Protoquest_Task.get(list3[i]);
+			Protoquest protoquest = ioo.protoManager.Protoquest_Task.get(questIds[i]);
 			for (int j = 0; j < protoquest.reward_items.Count; j++)
 			{
 				if (protoquest.reward_items[j] != 0)
 				{
-					if (!dictionary.ContainsKey(protoquest.reward_items[j]))
+					if (!rewardCounts.ContainsKey(protoquest.reward_items[j]))
 					{
-						dictionary.Add(protoquest.reward_items[j], protoquest.reward_item_num[j]);
+						rewardCounts.Add(protoquest.reward_items[j], protoquest.reward_item_num[j]);
 					}
 					else
 					{
-						dictionary[protoquest.reward_items[j]] += protoquest.reward_item_num[j];
+						rewardCounts[protoquest.reward_items[j]] += protoquest.reward_item_num[j];
 					}
 				}
 			}
 		}
 		int num = 0;
-		// Keys and values come from the same enumeration, so list and list2 stay index-aligned.
-		foreach (KeyValuePair<int, int> item2 in dictionary)
+		// Keys and values come from the same enumeration, so itemIds and itemNums stay index-aligned.
+		foreach (KeyValuePair<int, int> reward in rewardCounts)
 		{
-			list.Add(item2.Key);
-			list2.Add(item2.Value);
-			Debug.Log(num + "aaaaaaaaaaaaaaaaaa" + item2.Key + "bbbbbbbbbbbbbbbbbbbbbbbbbb" + item2.Value);
+			itemIds.Add(reward.Key);
+			itemNums.Add(reward.Value);
+			Debug.Log(num + "aaaaaaaaaaaaaaaaaa" + reward.Key + "bbbbbbbbbbbbbbbbbbbbbbbbbb" + reward.Value);
 		}
-		return ioo.itemManager.IsBagFull(list, list2);
+		return ioo.itemManager.IsBagFull(itemIds, itemNums);
 	}
 }
