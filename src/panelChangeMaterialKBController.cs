@@ -256,20 +256,20 @@ public class panelChangeMaterialKBController : MonoBehaviour
 		{
 			for (int j = 0; j < 7; j++)
 			{
-				GameObject gameObject;
+				GameObject cell;
 				if (i == 1)
 				{
-					gameObject = UnityEngine.Object.Instantiate(weaponItem) as GameObject;
+					cell = UnityEngine.Object.Instantiate(weaponItem) as GameObject;
 				}
 				else
 				{
-					gameObject = UnityEngine.Object.Instantiate(weaponItem2) as GameObject;
+					cell = UnityEngine.Object.Instantiate(weaponItem2) as GameObject;
 				}
-				gameObject.transform.parent = typeForBag[i - 1].transform;
-				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-				gameObject.SetActive(true);
-				setItem(j, gameObject);
-				_targetLua.AddClickObj(gameObject);
+				cell.transform.parent = typeForBag[i - 1].transform;
+				cell.transform.localScale = new Vector3(1f, 1f, 1f);
+				cell.SetActive(true);
+				setItem(j, cell);
+				_targetLua.AddClickObj(cell);
 			}
 			typeForBag[i - 1].GetComponent<UIWrapContent>().enabled = true;
 			// Only typeForBag[0] is unsubscribed in OnDestroy.
@@ -299,11 +299,11 @@ public class panelChangeMaterialKBController : MonoBehaviour
 	{
 		PlayerAnimController.instance.bagSupportWeight = 0;
 		Dictionary<int, BagItemInfo> equipInfoDic = Singleton<DataManager>.instance.GetEquipInfoDic(string.Empty);
-		foreach (KeyValuePair<int, BagItemInfo> item in equipInfoDic)
+		foreach (KeyValuePair<int, BagItemInfo> equipEntry in equipInfoDic)
 		{
-			int num = int.Parse(item.Key.ToString().Substring(0, 4));
-			ProtoitemMessage protoitemMessage = Singleton<ProtoManager>.instance.ProtoItemMessageMgr.get(num);
-			if (Singleton<UnitManager>.instance.roleTypeId == 2 && item.Value.roleType == 2)
+			int key = int.Parse(equipEntry.Key.ToString().Substring(0, 4));
+			ProtoitemMessage protoitemMessage = Singleton<ProtoManager>.instance.ProtoItemMessageMgr.get(key);
+			if (Singleton<UnitManager>.instance.roleTypeId == 2 && equipEntry.Value.roleType == 2)
 			{
 				PlayerAnimController.instance.bagSupportWeight += protoitemMessage.itemweight;
 			}
@@ -328,10 +328,10 @@ public class panelChangeMaterialKBController : MonoBehaviour
 		}
 		for (int j = 0; j < Singleton<panelFight>.instance.weaponIdList.Count; j++)
 		{
-			int num = Singleton<panelFight>.instance.weaponIdList[j];
-			int key2 = int.Parse(Singleton<panelFight>.instance.weaponIdList[j].ToString().Substring(0, 4));
-			ProtoitemMessage protoitemMessage2 = Singleton<ProtoManager>.instance.ProtoItemMessageMgr.get(key2);
-			if (protoitemMessage2.itemType == 3 && CheckCurrentEquieUsetimes(num))
+			int itemId = Singleton<panelFight>.instance.weaponIdList[j];
+			int key = int.Parse(Singleton<panelFight>.instance.weaponIdList[j].ToString().Substring(0, 4));
+			ProtoitemMessage protoitemMessage = Singleton<ProtoManager>.instance.ProtoItemMessageMgr.get(key);
+			if (protoitemMessage.itemType == 3 && CheckCurrentEquieUsetimes(itemId))
 			{
 				materialsList.Add(Singleton<panelFight>.instance.weaponIdList[j]);
 			}
@@ -368,34 +368,34 @@ public class panelChangeMaterialKBController : MonoBehaviour
 		{
 			for (int i = 0; i < typeForMaterial.transform.childCount; i++)
 			{
-				GameObject gameObject = typeForMaterial.transform.GetChild(i).gameObject;
-				PanelItemInfo component = gameObject.GetComponent<PanelItemInfo>();
-				string[] array = gameObject.name.Split('_');
-				int num = int.Parse(array[array.Length - 1]);
-				if (num >= materialsList.Count)
+				GameObject cell = typeForMaterial.transform.GetChild(i).gameObject;
+				PanelItemInfo itemInfo = cell.GetComponent<PanelItemInfo>();
+				string[] nameParts = cell.name.Split('_');
+				int cellIndex = int.Parse(nameParts[nameParts.Length - 1]);
+				if (cellIndex >= materialsList.Count)
 				{
-					component.RemoveItemInfo();
+					itemInfo.RemoveItemInfo();
 					continue;
 				}
-				int num2 = materialsList[num];
-				int key = int.Parse(num2.ToString().Substring(0, 4));
-				component.SetItemInfo(num2);
-				if (num2 == curChooseItem)
+				int itemId = materialsList[cellIndex];
+				int key = int.Parse(itemId.ToString().Substring(0, 4));
+				itemInfo.SetItemInfo(itemId);
+				if (itemId == curChooseItem)
 				{
 					chooseKuang.SetActive(true);
-					LuaManager._instance.CallMethodLua("SetFirstChooseParent", "panelChangeMaterialKB", gameObject, chooseKuang);
+					LuaManager._instance.CallMethodLua("SetFirstChooseParent", "panelChangeMaterialKB", cell, chooseKuang);
 				}
 			}
 			return;
 		}
 		for (int j = 0; j < 7; j++)
 		{
-			GameObject gameObject2 = UnityEngine.Object.Instantiate(materialItem) as GameObject;
-			gameObject2.transform.parent = typeForMaterial.transform;
-			gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject2.SetActive(true);
-			setItem(j, gameObject2);
-			_targetLua.AddClickObj(gameObject2);
+			GameObject cell = UnityEngine.Object.Instantiate(materialItem) as GameObject;
+			cell.transform.parent = typeForMaterial.transform;
+			cell.transform.localScale = new Vector3(1f, 1f, 1f);
+			cell.SetActive(true);
+			setItem(j, cell);
+			_targetLua.AddClickObj(cell);
 		}
 		typeForMaterial.GetComponent<UIWrapContent>().enabled = true;
 		typeForMaterial.GetComponent<UIWrapContent>().onInitializeItem += itemInitialize;
@@ -405,8 +405,8 @@ public class panelChangeMaterialKBController : MonoBehaviour
 	{
 		chooseKuang.SetActive(false);
 		PanelItemInfo[] componentsInChildren = typeForMaterial.GetComponentsInChildren<PanelItemInfo>(true);
-		List<PanelItemInfo> list = new List<PanelItemInfo>(componentsInChildren);
-		list.Sort();
+		List<PanelItemInfo> cellInfos = new List<PanelItemInfo>(componentsInChildren);
+		cellInfos.Sort();
 	}
 
 	/// <summary>
@@ -428,18 +428,18 @@ public class panelChangeMaterialKBController : MonoBehaviour
 	{
 		if (obj.transform.parent == typeForBag[0].transform)
 		{
-			int index2 = index;
-			index2 = Singleton<BagManager>.instance.GetIndex(index2, Singleton<panelFight>.instance.weaponIdList);
-			obj.name = "item_weapon_" + index2;
-			if (index2 >= Singleton<panelFight>.instance.weaponIdList.Count)
+			int weaponIndex = index;
+			weaponIndex = Singleton<BagManager>.instance.GetIndex(weaponIndex, Singleton<panelFight>.instance.weaponIdList);
+			obj.name = "item_weapon_" + weaponIndex;
+			if (weaponIndex >= Singleton<panelFight>.instance.weaponIdList.Count)
 			{
 				obj.GetComponent<PanelItemInfo>().RemoveItemInfo();
 				return;
 			}
-			int num = Singleton<panelFight>.instance.weaponIdList[index2];
-			int key = int.Parse(num.ToString().Substring(0, 4));
-			obj.GetComponent<PanelItemInfo>().SetItemInfo(num);
-			if (num == Singleton<panelFight>.instance.curEquipID)
+			int itemId = Singleton<panelFight>.instance.weaponIdList[weaponIndex];
+			int key = int.Parse(itemId.ToString().Substring(0, 4));
+			obj.GetComponent<PanelItemInfo>().SetItemInfo(itemId);
+			if (itemId == Singleton<panelFight>.instance.curEquipID)
 			{
 				SetCurEquipIcon(obj);
 			}
@@ -454,11 +454,11 @@ public class panelChangeMaterialKBController : MonoBehaviour
 				obj.GetComponent<PanelItemInfo>().RemoveItemInfo();
 				return;
 			}
-			int num2 = Singleton<BagManager>.instance.ListWeaponId()[weaponTwoIndex];
-			int key = int.Parse(num2.ToString().Substring(0, 4));
-			if (num2 != 0)
+			int itemId = Singleton<BagManager>.instance.ListWeaponId()[weaponTwoIndex];
+			int key = int.Parse(itemId.ToString().Substring(0, 4));
+			if (itemId != 0)
 			{
-				obj.GetComponent<PanelItemInfo>().SetItemInfo(num2);
+				obj.GetComponent<PanelItemInfo>().SetItemInfo(itemId);
 			}
 			if (obj.GetComponent<PanelItemInfo>().itemRealID == curChooseItem)
 			{
@@ -475,17 +475,17 @@ public class panelChangeMaterialKBController : MonoBehaviour
 			{
 				return;
 			}
-			int material = index;
-			material = Singleton<BagManager>.instance.GetIndex(material, materialsList);
-			obj.name = "item_weaponMaterial_" + material;
-			if (material >= materialsList.Count)
+			int materialIndex = index;
+			materialIndex = Singleton<BagManager>.instance.GetIndex(materialIndex, materialsList);
+			obj.name = "item_weaponMaterial_" + materialIndex;
+			if (materialIndex >= materialsList.Count)
 			{
 				obj.GetComponent<PanelItemInfo>().RemoveItemInfo();
 				return;
 			}
-			int num3 = materialsList[material];
-			int key = int.Parse(num3.ToString().Substring(0, 4));
-			obj.GetComponent<PanelItemInfo>().SetItemInfo(num3);
+			int itemId = materialsList[materialIndex];
+			int key = int.Parse(itemId.ToString().Substring(0, 4));
+			obj.GetComponent<PanelItemInfo>().SetItemInfo(itemId);
 			if (obj.GetComponent<PanelItemInfo>().itemRealID == curChooseItem)
 			{
 				chooseKuang.SetActive(true);
@@ -599,8 +599,8 @@ public class panelChangeMaterialKBController : MonoBehaviour
 				// 0.85) it becomes a page swipe and vertical scrolling is disabled. Otherwise the
 				// gesture is handed back to the scroll view.
 				Vector3 normalized = (startPosition - firstPos).normalized;
-				float num = Mathf.Abs(Vector3.Dot(normalized, Vector3.left));
-				if (num > 0.85f)
+				float horizontalCos = Mathf.Abs(Vector3.Dot(normalized, Vector3.left));
+				if (horizontalCos > 0.85f)
 				{
 					scrollView.GetComponent<UIScrollView>().enabled = false;
 				}
@@ -626,15 +626,15 @@ public class panelChangeMaterialKBController : MonoBehaviour
 			{
 				Debug.LogWarning("这里是precent的值---" + precent);
 				Debug.LogWarning(Input.mousePosition + "鼠标点击移动坐标------------------" + startPosition);
-				Vector3 vector = Input.mousePosition - lastpoint;
-				Vector3 normalized2 = Vector3.Normalize(vector);
-				if (Vector3.Dot(normalized2, Vector3.left) > 0f)
+				Vector3 dragDelta = Input.mousePosition - lastpoint;
+				Vector3 dragDirection = Vector3.Normalize(dragDelta);
+				if (Vector3.Dot(dragDirection, Vector3.left) > 0f)
 				{
-					precent += Time.deltaTime * 2f * vector.magnitude * 0.1f;
+					precent += Time.deltaTime * 2f * dragDelta.magnitude * 0.1f;
 				}
-				else if (Vector3.Dot(normalized2, Vector3.right) > 0f)
+				else if (Vector3.Dot(dragDirection, Vector3.right) > 0f)
 				{
-					precent -= Time.deltaTime * 2f * vector.magnitude * 0.1f;
+					precent -= Time.deltaTime * 2f * dragDelta.magnitude * 0.1f;
 				}
 				Debug.LogWarning("这里是precent的值---" + precent);
 				// Drag progress is clamped to 0..1. Past 0.6 the tweens snap to their end and the
@@ -668,15 +668,15 @@ public class panelChangeMaterialKBController : MonoBehaviour
 			{
 				Debug.LogWarning("这里是turnPrecent的值---" + turnPrecent);
 				Debug.LogWarning(Input.mousePosition + "鼠标点击移动坐标------------------" + startPosition);
-				Vector3 vector2 = Input.mousePosition - lastpoint;
-				Vector3 normalized3 = Vector3.Normalize(vector2);
-				if (Vector3.Dot(normalized3, Vector3.left) > 0f)
+				Vector3 dragDelta = Input.mousePosition - lastpoint;
+				Vector3 dragDirection = Vector3.Normalize(dragDelta);
+				if (Vector3.Dot(dragDirection, Vector3.left) > 0f)
 				{
-					turnPrecent -= Time.deltaTime * 2f * vector2.magnitude * 0.1f;
+					turnPrecent -= Time.deltaTime * 2f * dragDelta.magnitude * 0.1f;
 				}
-				else if (Vector3.Dot(normalized3, Vector3.right) > 0f)
+				else if (Vector3.Dot(dragDirection, Vector3.right) > 0f)
 				{
-					turnPrecent += Time.deltaTime * 2f * vector2.magnitude * 0.1f;
+					turnPrecent += Time.deltaTime * 2f * dragDelta.magnitude * 0.1f;
 				}
 				Debug.LogWarning("这里是turnPrecent的值---" + turnPrecent);
 				turnPrecent = Mathf.Clamp(turnPrecent, 0f, 1f);
@@ -708,7 +708,7 @@ public class panelChangeMaterialKBController : MonoBehaviour
 		{
 			isfirstPos = true;
 			endPosition = Input.mousePosition;
-			float num2 = Time.time - startTime;
+			float pressDuration = Time.time - startTime;
 			if (isOnScrollView2 || isOnScrollView)
 			{
 				if (isOnScrollView)
@@ -737,7 +737,7 @@ public class panelChangeMaterialKBController : MonoBehaviour
 					isOnScrollView2 = false;
 					scrollView2.GetComponent<UIScrollView>().enabled = true;
 				}
-				if (num2 < 8f && Mathf.Abs(startPosition.x - endPosition.x) > 10f)
+				if (pressDuration < 8f && Mathf.Abs(startPosition.x - endPosition.x) > 10f)
 				{
 					tweenType++;
 					PlayBagAni(tweenType);
@@ -895,98 +895,98 @@ public class panelChangeMaterialKBController : MonoBehaviour
 				ProtoitemMessage protoitemMessage = Singleton<ProtoManager>.instance.ProtoItemMessageMgr.get(key);
 				if (Singleton<panelFight>.instance.weaponIdList.Contains(Singleton<panelFight>.instance.curSurveyItemId))
 				{
-					int num = Singleton<BagManager>.instance.FindCountInList(Singleton<panelFight>.instance.curSurveyItemId, Singleton<panelFight>.instance.weaponIdList);
-					if (num == 0)
+					int copyCount = Singleton<BagManager>.instance.FindCountInList(Singleton<panelFight>.instance.curSurveyItemId, Singleton<panelFight>.instance.weaponIdList);
+					if (copyCount == 0)
 					{
 						Singleton<panelFight>.instance.curSurveyItemId = key;
 					}
 					else
 					{
-						Singleton<panelFight>.instance.curSurveyItemId = Singleton<panelFight>.instance.curSurveyItemId * 10000 + num;
+						Singleton<panelFight>.instance.curSurveyItemId = Singleton<panelFight>.instance.curSurveyItemId * 10000 + copyCount;
 					}
 				}
 				Singleton<panelFight>.instance.weaponIdList.Add(Singleton<panelFight>.instance.curSurveyItemId);
-				BagItemInfo value = Singleton<BagManager>.instance.AddBagItemInfo(Singleton<panelFight>.instance.curSurveyItemId, protoitemMessage.useTime);
+				BagItemInfo itemInfo = Singleton<BagManager>.instance.AddBagItemInfo(Singleton<panelFight>.instance.curSurveyItemId, protoitemMessage.useTime);
 				if (protoitemMessage.itemType == 3)
 				{
-					value.additionUseTime = Singleton<BagManager>.instance.AddEquipAdditionUseTime();
+					itemInfo.additionUseTime = Singleton<BagManager>.instance.AddEquipAdditionUseTime();
 				}
 				else
 				{
-					value.additionUseTime = 0;
+					itemInfo.additionUseTime = 0;
 				}
 				// Dictionary.Add throws on a duplicate key. The renaming above must therefore
 				// produce an id that is not already in equipInfoList.
-				Singleton<panelFight>.instance.equipInfoList.Add(Singleton<panelFight>.instance.curSurveyItemId, value);
+				Singleton<panelFight>.instance.equipInfoList.Add(Singleton<panelFight>.instance.curSurveyItemId, itemInfo);
 				Debug.LogWarning("添加武器-----" + Singleton<panelFight>.instance.equipInfoList[Singleton<panelFight>.instance.curSurveyItemId].additionUseTime);
 				curChooseItem = Singleton<panelFight>.instance.curSurveyItemId;
 				if (Singleton<SceneManager>.instance.currentSceneId == 90101)
 				{
-					BagItemInfo bagItemInfo = Singleton<BagManager>.instance.AddBagItemInfo(Singleton<panelFight>.instance.curSurveyItemId, protoitemMessage.useTime);
-					bagItemInfo.additionUseTime = Singleton<BagManager>.instance.AddEquipAdditionUseTime();
-					Singleton<DataManager>.instance.SetEquipInfoList(Singleton<panelFight>.instance.curSurveyItemId, bagItemInfo);
+					BagItemInfo savedInfo = Singleton<BagManager>.instance.AddBagItemInfo(Singleton<panelFight>.instance.curSurveyItemId, protoitemMessage.useTime);
+					savedInfo.additionUseTime = Singleton<BagManager>.instance.AddEquipAdditionUseTime();
+					Singleton<DataManager>.instance.SetEquipInfoList(Singleton<panelFight>.instance.curSurveyItemId, savedInfo);
 				}
 			}
 			else if (Singleton<panelFight>.instance.weaponIdList.Contains(curChooseItem))
 			{
 				Singleton<panelFight>.instance.weaponIdList.Remove(curChooseItem);
-				BagItemInfo bagItemInfo2 = Singleton<BagManager>.instance.AddBagItemInfo(curChooseItem, 0);
-				Singleton<DataManager>.instance.SetEquipInfoList(curChooseItem, bagItemInfo2, 3);
+				BagItemInfo removedInfo = Singleton<BagManager>.instance.AddBagItemInfo(curChooseItem, 0);
+				Singleton<DataManager>.instance.SetEquipInfoList(curChooseItem, removedInfo, 3);
 				Singleton<panelFight>.instance.equipInfoList.Remove(curChooseItem);
 				RefreshBag();
 			}
 		}
 		else if (isAdd)
 		{
-			int key2 = int.Parse(Singleton<panelFight>.instance.curSurveyItemId.ToString().Substring(0, 4));
-			ProtoitemMessage protoitemMessage2 = Singleton<ProtoManager>.instance.ProtoItemMessageMgr.get(key2);
+			int key = int.Parse(Singleton<panelFight>.instance.curSurveyItemId.ToString().Substring(0, 4));
+			ProtoitemMessage protoitemMessage = Singleton<ProtoManager>.instance.ProtoItemMessageMgr.get(key);
 			// Type 1 is kept as a single entry with its count held in BagItemInfo, rather than one
 			// id per copy. The first pickup records 1001 with the current Gold value; later
 			// pickups overwrite the count with xingKuangCount.
-			if (protoitemMessage2.itemType != 1)
+			if (protoitemMessage.itemType != 1)
 			{
 				if (Singleton<panelFight>.instance.weaponIdList2.Contains(Singleton<panelFight>.instance.curSurveyItemId))
 				{
-					int num2 = Singleton<BagManager>.instance.FindCountInList(Singleton<panelFight>.instance.curSurveyItemId, Singleton<panelFight>.instance.weaponIdList2);
-					if (num2 == 0)
+					int copyCount = Singleton<BagManager>.instance.FindCountInList(Singleton<panelFight>.instance.curSurveyItemId, Singleton<panelFight>.instance.weaponIdList2);
+					if (copyCount == 0)
 					{
-						Singleton<panelFight>.instance.curSurveyItemId = key2;
+						Singleton<panelFight>.instance.curSurveyItemId = key;
 					}
 					else
 					{
-						Singleton<panelFight>.instance.curSurveyItemId = Singleton<panelFight>.instance.curSurveyItemId * 10000 + num2;
+						Singleton<panelFight>.instance.curSurveyItemId = Singleton<panelFight>.instance.curSurveyItemId * 10000 + copyCount;
 					}
 				}
 				Singleton<panelFight>.instance.weaponIdList2.Add(Singleton<panelFight>.instance.curSurveyItemId);
 				Singleton<panelFight>.instance.curLevelItemList.Add(Singleton<panelFight>.instance.curSurveyItemId);
-				BagItemInfo bagItemInfo3 = Singleton<BagManager>.instance.AddBagItemInfo(Singleton<panelFight>.instance.curSurveyItemId, 1);
+				BagItemInfo itemInfo = Singleton<BagManager>.instance.AddBagItemInfo(Singleton<panelFight>.instance.curSurveyItemId, 1);
 				// The non-equipment path checks for the key before adding, unlike the equipment
 				// path above.
 				if (!Singleton<panelFight>.instance.equipInfoList.ContainsKey(Singleton<panelFight>.instance.curSurveyItemId))
 				{
-					Singleton<panelFight>.instance.equipInfoList.Add(Singleton<panelFight>.instance.curSurveyItemId, bagItemInfo3);
+					Singleton<panelFight>.instance.equipInfoList.Add(Singleton<panelFight>.instance.curSurveyItemId, itemInfo);
 				}
 				if (Singleton<SceneManager>.instance.currentSceneId == 90101)
 				{
-					BagItemInfo bagItemInfo4 = Singleton<BagManager>.instance.AddBagItemInfo(Singleton<panelFight>.instance.curSurveyItemId, protoitemMessage2.useTime);
-					Singleton<DataManager>.instance.SetEquipInfoList(Singleton<panelFight>.instance.curSurveyItemId, bagItemInfo4);
+					BagItemInfo savedInfo = Singleton<BagManager>.instance.AddBagItemInfo(Singleton<panelFight>.instance.curSurveyItemId, protoitemMessage.useTime);
+					Singleton<DataManager>.instance.SetEquipInfoList(Singleton<panelFight>.instance.curSurveyItemId, savedInfo);
 				}
 			}
 			else if (!Singleton<panelFight>.instance.weaponIdList2.Contains(Singleton<panelFight>.instance.curSurveyItemId))
 			{
 				Singleton<panelFight>.instance.weaponIdList2.Add(Singleton<panelFight>.instance.curSurveyItemId);
-				BagItemInfo value2 = Singleton<BagManager>.instance.AddBagItemInfo(1001, Convert.ToInt32(ioo.dataManager.Gold));
-				Singleton<panelFight>.instance.equipInfoList[1001] = value2;
-				Singleton<DataManager>.instance.SetEquipInfoList(1001, value2);
+				BagItemInfo goldInfo = Singleton<BagManager>.instance.AddBagItemInfo(1001, Convert.ToInt32(ioo.dataManager.Gold));
+				Singleton<panelFight>.instance.equipInfoList[1001] = goldInfo;
+				Singleton<DataManager>.instance.SetEquipInfoList(1001, goldInfo);
 			}
 			else
 			{
-				BagItemInfo value3 = Singleton<BagManager>.instance.AddBagItemInfo(Singleton<panelFight>.instance.curSurveyItemId, Singleton<panelFight>.instance.xingKuangCount);
-				Singleton<panelFight>.instance.equipInfoList[Singleton<panelFight>.instance.curSurveyItemId] = value3;
-				Singleton<DataManager>.instance.SetEquipInfoList(1001, value3, 2);
+				BagItemInfo itemInfo = Singleton<BagManager>.instance.AddBagItemInfo(Singleton<panelFight>.instance.curSurveyItemId, Singleton<panelFight>.instance.xingKuangCount);
+				Singleton<panelFight>.instance.equipInfoList[Singleton<panelFight>.instance.curSurveyItemId] = itemInfo;
+				Singleton<DataManager>.instance.SetEquipInfoList(1001, itemInfo, 2);
 			}
 			curChooseItem = Singleton<panelFight>.instance.curSurveyItemId;
-			if (protoitemMessage2.itemType == 5)
+			if (protoitemMessage.itemType == 5)
 			{
 				Singleton<panelFight>.instance.ShowWhiteEffect();
 			}
@@ -995,8 +995,8 @@ public class panelChangeMaterialKBController : MonoBehaviour
 		{
 			Singleton<panelFight>.instance.weaponIdList2.Remove(curChooseItem);
 			Singleton<panelFight>.instance.equipInfoList.Remove(curChooseItem);
-			BagItemInfo bagItemInfo5 = Singleton<BagManager>.instance.AddBagItemInfo(curChooseItem, 0);
-			Singleton<DataManager>.instance.SetEquipInfoList(curChooseItem, bagItemInfo5, 3);
+			BagItemInfo removedInfo = Singleton<BagManager>.instance.AddBagItemInfo(curChooseItem, 0);
+			Singleton<DataManager>.instance.SetEquipInfoList(curChooseItem, removedInfo, 3);
 			RefreshBag();
 		}
 	}
@@ -1009,11 +1009,11 @@ public class panelChangeMaterialKBController : MonoBehaviour
 			{
 				for (int j = 0; j < typeForBag[i].transform.childCount; j++)
 				{
-					GameObject gameObject = typeForBag[i].transform.GetChild(j).gameObject;
-					PanelItemInfo component = gameObject.GetComponent<PanelItemInfo>();
-					if (component.itemRealID == curChooseItem)
+					GameObject cell = typeForBag[i].transform.GetChild(j).gameObject;
+					PanelItemInfo itemInfo = cell.GetComponent<PanelItemInfo>();
+					if (itemInfo.itemRealID == curChooseItem)
 					{
-						component.RemoveItemInfo();
+						itemInfo.RemoveItemInfo();
 					}
 				}
 			}
@@ -1119,9 +1119,9 @@ public class panelChangeMaterialKBController : MonoBehaviour
 			// default, 8001 or 8002.
 			if (Singleton<UnitManager>.instance.curClothId != 0 && Singleton<UnitManager>.instance.curClothId != 8001 && Singleton<UnitManager>.instance.curClothId != 8002)
 			{
-				BagItemInfo bagItemInfo2 = Singleton<BagManager>.instance.AddBagItemInfo(Singleton<UnitManager>.instance.curClothId, 1);
-				Singleton<panelFight>.instance.equipInfoList[Singleton<UnitManager>.instance.curClothId] = bagItemInfo2;
-				Singleton<DataManager>.instance.SetEquipInfoList(Singleton<UnitManager>.instance.curClothId, bagItemInfo2, 2);
+				BagItemInfo oldClothInfo = Singleton<BagManager>.instance.AddBagItemInfo(Singleton<UnitManager>.instance.curClothId, 1);
+				Singleton<panelFight>.instance.equipInfoList[Singleton<UnitManager>.instance.curClothId] = oldClothInfo;
+				Singleton<DataManager>.instance.SetEquipInfoList(Singleton<UnitManager>.instance.curClothId, oldClothInfo, 2);
 			}
 			Singleton<UnitManager>.instance.curClothId = curSurveyId;
 			return;
@@ -1154,26 +1154,26 @@ public class panelChangeMaterialKBController : MonoBehaviour
 					{
 						curEquipIcon.SetActive(false);
 					}
-					GameObject gameObject = GameObject.FindGameObjectWithTag("Player");
-					Transform[] componentsInChildren = gameObject.GetComponentsInChildren<Transform>(true);
-					Transform transform = null;
+					GameObject player = GameObject.FindGameObjectWithTag("Player");
+					Transform[] componentsInChildren = player.GetComponentsInChildren<Transform>(true);
+					Transform holdPoint = null;
 					for (int i = 0; i < componentsInChildren.Length; i++)
 					{
 						if (componentsInChildren[i].name == protoitemMessage.positionName_player)
 						{
-							transform = componentsInChildren[i];
+							holdPoint = componentsInChildren[i];
 							break;
 						}
 					}
-					if ((bool)transform)
+					if ((bool)holdPoint)
 					{
 						if (changeWeapon)
 						{
 							Singleton<UnitManager>.instance._mainPlayer.ChangeWeapon(3000, 3000, 1000, 1000);
 						}
-						foreach (Transform item in transform)
+						foreach (Transform child in holdPoint)
 						{
-							UnityEngine.Object.Destroy(item.gameObject);
+							UnityEngine.Object.Destroy(child.gameObject);
 						}
 					}
 					else
@@ -1196,26 +1196,26 @@ public class panelChangeMaterialKBController : MonoBehaviour
 			{
 				curEquipIcon.SetActive(false);
 			}
-			GameObject gameObject = GameObject.FindGameObjectWithTag("Player");
-			Transform[] componentsInChildren = gameObject.GetComponentsInChildren<Transform>(true);
-			Transform transform = null;
+			GameObject player = GameObject.FindGameObjectWithTag("Player");
+			Transform[] componentsInChildren = player.GetComponentsInChildren<Transform>(true);
+			Transform holdPoint = null;
 			for (int i = 0; i < componentsInChildren.Length; i++)
 			{
 				if (componentsInChildren[i].name == protoitemMessage.positionName_player)
 				{
-					transform = componentsInChildren[i];
+					holdPoint = componentsInChildren[i];
 					break;
 				}
 			}
-			if ((bool)transform)
+			if ((bool)holdPoint)
 			{
 				if (changeWeapon)
 				{
 					Singleton<UnitManager>.instance._mainPlayer.ChangeWeapon(3000, 3000, 1000, 1000);
 				}
-				foreach (Transform item in transform)
+				foreach (Transform child in holdPoint)
 				{
-					UnityEngine.Object.Destroy(item.gameObject);
+					UnityEngine.Object.Destroy(child.gameObject);
 				}
 			}
 			else
@@ -1227,8 +1227,8 @@ public class panelChangeMaterialKBController : MonoBehaviour
 
 	private void OnPress(GameObject go, bool state)
 	{
-		GameObject gameObject = go.transform.FindChild("Choose").gameObject;
-		gameObject.SetActive(state);
+		GameObject chooseMark = go.transform.FindChild("Choose").gameObject;
+		chooseMark.SetActive(state);
 	}
 
 	/// <summary>
@@ -1289,12 +1289,12 @@ public class panelChangeMaterialKBController : MonoBehaviour
 		return Singleton<DataManager>.instance.Gold.ToString();
 	}
 
-	public void SetItemModel(GameObject daoju_1, ProtoitemMessage itemMsg)
+	public void SetItemModel(GameObject itemModel, ProtoitemMessage itemMsg)
 	{
 		float scale_parent = itemMsg.scale_parent;
-		daoju_1.gameObject.transform.localScale = new Vector3(scale_parent, scale_parent, scale_parent);
-		daoju_1.gameObject.transform.localPosition = itemMsg.positon_parent;
-		daoju_1.gameObject.transform.localRotation = Quaternion.Euler(itemMsg.rotation_parent.x, 0f, itemMsg.rotation_parent.z);
+		itemModel.gameObject.transform.localScale = new Vector3(scale_parent, scale_parent, scale_parent);
+		itemModel.gameObject.transform.localPosition = itemMsg.positon_parent;
+		itemModel.gameObject.transform.localRotation = Quaternion.Euler(itemMsg.rotation_parent.x, 0f, itemMsg.rotation_parent.z);
 		itemPlace.transform.localRotation = Quaternion.Euler(Vector3.zero);
 	}
 
@@ -1326,34 +1326,34 @@ public class panelChangeMaterialKBController : MonoBehaviour
 	/// </summary>
 	public void CompoisteMaterialRefresh(int firstMaterial, int addMaterial, int compoisteMaterial, int putInType = 1)
 	{
-		int key = int.Parse(firstMaterial.ToString().Substring(0, 4));
-		int key2 = int.Parse(addMaterial.ToString().Substring(0, 4));
-		ProtoitemMessage protoitemMessage = ioo.protoManager.ProtoItemMessageMgr.get(key);
-		ProtoitemMessage protoitemMessage2 = ioo.protoManager.ProtoItemMessageMgr.get(key2);
-		if (protoitemMessage.itemType == 9)
+		int firstKey = int.Parse(firstMaterial.ToString().Substring(0, 4));
+		int addKey = int.Parse(addMaterial.ToString().Substring(0, 4));
+		ProtoitemMessage firstProto = ioo.protoManager.ProtoItemMessageMgr.get(firstKey);
+		ProtoitemMessage addProto = ioo.protoManager.ProtoItemMessageMgr.get(addKey);
+		if (firstProto.itemType == 9)
 		{
 			Singleton<panelFight>.instance.weaponIdList2.Remove(firstMaterial);
 		}
-		if (protoitemMessage.itemType == 3)
+		if (firstProto.itemType == 3)
 		{
 			Singleton<panelFight>.instance.weaponIdList.Remove(firstMaterial);
 		}
-		if (protoitemMessage2.itemType == 9)
+		if (addProto.itemType == 9)
 		{
 			Singleton<panelFight>.instance.weaponIdList2.Remove(addMaterial);
 		}
-		if (protoitemMessage2.itemType == 3)
+		if (addProto.itemType == 3)
 		{
 			Singleton<panelFight>.instance.weaponIdList.Remove(addMaterial);
 		}
 		Singleton<panelFight>.instance.equipInfoList.Remove(firstMaterial);
 		Singleton<panelFight>.instance.equipInfoList.Remove(addMaterial);
-		int key3 = int.Parse(firstMaterial.ToString().Substring(0, 4));
-		ProtoitemMessage protoitemMessage3 = Singleton<ProtoManager>.instance.ProtoItemMessageMgr.get(key3);
-		int key4 = int.Parse(addMaterial.ToString().Substring(0, 4));
-		ProtoitemMessage protoitemMessage4 = Singleton<ProtoManager>.instance.ProtoItemMessageMgr.get(key4);
-		int num = protoitemMessage3.itemweight + protoitemMessage4.itemweight;
-		PlayerAnimController.instance.bagSupportWeight -= num;
+		int firstWeightKey = int.Parse(firstMaterial.ToString().Substring(0, 4));
+		ProtoitemMessage firstWeightProto = Singleton<ProtoManager>.instance.ProtoItemMessageMgr.get(firstWeightKey);
+		int addWeightKey = int.Parse(addMaterial.ToString().Substring(0, 4));
+		ProtoitemMessage addWeightProto = Singleton<ProtoManager>.instance.ProtoItemMessageMgr.get(addWeightKey);
+		int consumedWeight = firstWeightProto.itemweight + addWeightProto.itemweight;
+		PlayerAnimController.instance.bagSupportWeight -= consumedWeight;
 		if (Singleton<panelFight>.instance.curLevelItemList.Contains(firstMaterial))
 		{
 			Singleton<panelFight>.instance.curLevelItemList.Remove(firstMaterial);
@@ -1362,27 +1362,27 @@ public class panelChangeMaterialKBController : MonoBehaviour
 		{
 			Singleton<panelFight>.instance.curLevelItemList.Remove(addMaterial);
 		}
-		int key5 = int.Parse(compoisteMaterial.ToString().Substring(0, 4));
-		ProtoitemMessage protoitemMessage5 = Singleton<ProtoManager>.instance.ProtoItemMessageMgr.get(key5);
-		// An instance id that is already taken is replaced by a derived one: with key5 = 3005 and
+		int resultKey = int.Parse(compoisteMaterial.ToString().Substring(0, 4));
+		ProtoitemMessage resultProto = Singleton<ProtoManager>.instance.ProtoItemMessageMgr.get(resultKey);
+		// An instance id that is already taken is replaced by a derived one: with resultKey = 3005 and
 		// a count of 2 from FindCountInDic, the id becomes 30050002; a count of 0 falls back to
 		// the bare four-digit key.
 		if (Singleton<panelFight>.instance.equipInfoList.ContainsKey(compoisteMaterial))
 		{
-			int num2 = Singleton<BagManager>.instance.FindCountInDic(compoisteMaterial, Singleton<panelFight>.instance.equipInfoList);
-			if (num2 == 0)
+			int copyCount = Singleton<BagManager>.instance.FindCountInDic(compoisteMaterial, Singleton<panelFight>.instance.equipInfoList);
+			if (copyCount == 0)
 			{
-				compoisteMaterial = key5;
+				compoisteMaterial = resultKey;
 			}
 			else
 			{
-				compoisteMaterial = key5 * 10000 + num2;
+				compoisteMaterial = resultKey * 10000 + copyCount;
 			}
 		}
 		// Items of type 3 go to weaponIdList and are inserted at index 0, so a new piece of
 		// equipment appears first on the weapon page. Every other type is appended to
 		// weaponIdList2.
-		if (protoitemMessage5.itemType == 3)
+		if (resultProto.itemType == 3)
 		{
 			if (putInType == 1)
 			{
@@ -1406,44 +1406,44 @@ public class panelChangeMaterialKBController : MonoBehaviour
 		// bagSupportWeight reduced by the two consumed materials.
 		if (putInType == 1)
 		{
-			BagItemInfo bagItemInfo = Singleton<BagManager>.instance.AddBagItemInfo(compoisteMaterial, protoitemMessage5.useTime);
-			if (protoitemMessage5.itemType == 3)
+			BagItemInfo resultInfo = Singleton<BagManager>.instance.AddBagItemInfo(compoisteMaterial, resultProto.useTime);
+			if (resultProto.itemType == 3)
 			{
-				bagItemInfo.additionUseTime = Singleton<BagManager>.instance.AddEquipAdditionUseTime();
+				resultInfo.additionUseTime = Singleton<BagManager>.instance.AddEquipAdditionUseTime();
 			}
 			else
 			{
-				bagItemInfo.additionUseTime = 0;
+				resultInfo.additionUseTime = 0;
 			}
 			// Dictionary.Add throws if compoisteMaterial is already a key. The renaming step above
 			// runs before this point to avoid that.
-			Singleton<panelFight>.instance.equipInfoList.Add(compoisteMaterial, bagItemInfo);
+			Singleton<panelFight>.instance.equipInfoList.Add(compoisteMaterial, resultInfo);
 			// Scene 90101 is the only scene that writes changes to DataManager. Consumed materials
 			// are written with mode 3, the same mode the removal paths in RefreshBagData use.
 			if (Singleton<SceneManager>.instance.currentSceneId == 90101)
 			{
-				BagItemInfo bagItemInfo2 = Singleton<BagManager>.instance.AddBagItemInfo(firstMaterial, 1);
-				Singleton<DataManager>.instance.SetEquipInfoList(firstMaterial, bagItemInfo2, 3);
-				BagItemInfo bagItemInfo3 = Singleton<BagManager>.instance.AddBagItemInfo(addMaterial, 1);
-				Singleton<DataManager>.instance.SetEquipInfoList(addMaterial, bagItemInfo3, 3);
-				Singleton<DataManager>.instance.SetEquipInfoList(compoisteMaterial, bagItemInfo);
+				BagItemInfo firstInfo = Singleton<BagManager>.instance.AddBagItemInfo(firstMaterial, 1);
+				Singleton<DataManager>.instance.SetEquipInfoList(firstMaterial, firstInfo, 3);
+				BagItemInfo addInfo = Singleton<BagManager>.instance.AddBagItemInfo(addMaterial, 1);
+				Singleton<DataManager>.instance.SetEquipInfoList(addMaterial, addInfo, 3);
+				Singleton<DataManager>.instance.SetEquipInfoList(compoisteMaterial, resultInfo);
 			}
-			PlayerAnimController.instance.bagSupportWeight += protoitemMessage5.itemweight;
+			PlayerAnimController.instance.bagSupportWeight += resultProto.itemweight;
 			curChooseItem = compoisteMaterial;
-			Singleton<panelFight>.instance.showResultsType = protoitemMessage5.itemType;
+			Singleton<panelFight>.instance.showResultsType = resultProto.itemType;
 		}
 		else
 		{
-			BagItemInfo bagItemInfo4 = Singleton<BagManager>.instance.AddBagItemInfo(compoisteMaterial, protoitemMessage5.useTime);
-			bagItemInfo4.additionUseTime = Singleton<BagManager>.instance.AddEquipAdditionUseTime();
-			Singleton<BagManager>.instance.reorganizitionBox.Add(compoisteMaterial, bagItemInfo4);
+			BagItemInfo resultInfo = Singleton<BagManager>.instance.AddBagItemInfo(compoisteMaterial, resultProto.useTime);
+			resultInfo.additionUseTime = Singleton<BagManager>.instance.AddEquipAdditionUseTime();
+			Singleton<BagManager>.instance.reorganizitionBox.Add(compoisteMaterial, resultInfo);
 			if (Singleton<SceneManager>.instance.currentSceneId == 90101)
 			{
-				BagItemInfo bagItemInfo5 = Singleton<BagManager>.instance.AddBagItemInfo(firstMaterial, 1);
-				Singleton<DataManager>.instance.SetEquipInfoList(firstMaterial, bagItemInfo5, 3);
-				BagItemInfo bagItemInfo6 = Singleton<BagManager>.instance.AddBagItemInfo(addMaterial, 1);
-				Singleton<DataManager>.instance.SetEquipInfoList(addMaterial, bagItemInfo6, 3);
-				Singleton<DataManager>.instance.SetReorganizitionBox(compoisteMaterial, bagItemInfo4);
+				BagItemInfo firstInfo = Singleton<BagManager>.instance.AddBagItemInfo(firstMaterial, 1);
+				Singleton<DataManager>.instance.SetEquipInfoList(firstMaterial, firstInfo, 3);
+				BagItemInfo addInfo = Singleton<BagManager>.instance.AddBagItemInfo(addMaterial, 1);
+				Singleton<DataManager>.instance.SetEquipInfoList(addMaterial, addInfo, 3);
+				Singleton<DataManager>.instance.SetReorganizitionBox(compoisteMaterial, resultInfo);
 			}
 		}
 		if (Singleton<UIManager>.instance.getUIPanelState("panelChangeMaterialKB"))
@@ -1453,7 +1453,7 @@ public class panelChangeMaterialKBController : MonoBehaviour
 		}
 		// This runs last because it reads the final compoisteMaterial, which may have been renamed
 		// above.
-		RefreshReliceList(firstMaterial, addMaterial, compoisteMaterial, protoitemMessage5, putInType);
+		RefreshReliceList(firstMaterial, addMaterial, compoisteMaterial, resultProto, putInType);
 	}
 
 	/// <summary>
@@ -1465,42 +1465,42 @@ public class panelChangeMaterialKBController : MonoBehaviour
 	{
 		for (int i = 0; i < typeForBag[1].transform.childCount; i++)
 		{
-			GameObject gameObject = typeForBag[1].transform.GetChild(i).gameObject;
-			PanelItemInfo component = gameObject.GetComponent<PanelItemInfo>();
-			if (component.itemRealID == firstMaterial)
+			GameObject cell = typeForBag[1].transform.GetChild(i).gameObject;
+			PanelItemInfo itemInfo = cell.GetComponent<PanelItemInfo>();
+			if (itemInfo.itemRealID == firstMaterial)
 			{
 				if (protoItem.itemType != 3)
 				{
-					component.SetItemInfo(compoisteMaterial);
+					itemInfo.SetItemInfo(compoisteMaterial);
 				}
 				else
 				{
-					component.RemoveItemInfo();
+					itemInfo.RemoveItemInfo();
 				}
 			}
-			if (component.itemRealID == addMaterial)
+			if (itemInfo.itemRealID == addMaterial)
 			{
-				component.RemoveItemInfo();
+				itemInfo.RemoveItemInfo();
 			}
 		}
 		for (int j = 0; j < typeForMaterial.transform.childCount; j++)
 		{
-			GameObject gameObject2 = typeForMaterial.transform.GetChild(j).gameObject;
-			PanelItemInfo component2 = gameObject2.GetComponent<PanelItemInfo>();
-			if (component2.itemRealID == firstMaterial)
+			GameObject cell = typeForMaterial.transform.GetChild(j).gameObject;
+			PanelItemInfo itemInfo = cell.GetComponent<PanelItemInfo>();
+			if (itemInfo.itemRealID == firstMaterial)
 			{
 				if (protoItem.itemType != 3)
 				{
-					component2.SetItemInfo(compoisteMaterial);
+					itemInfo.SetItemInfo(compoisteMaterial);
 				}
 				else
 				{
-					component2.RemoveItemInfo();
+					itemInfo.RemoveItemInfo();
 				}
 			}
-			if (component2.itemRealID == addMaterial)
+			if (itemInfo.itemRealID == addMaterial)
 			{
-				component2.RemoveItemInfo();
+				itemInfo.RemoveItemInfo();
 			}
 		}
 		// The weapon page is only re-slotted when equipment goes into the bag. This matches the
@@ -1510,60 +1510,59 @@ public class panelChangeMaterialKBController : MonoBehaviour
 			return;
 		}
 		PanelItemInfo[] componentsInChildren = typeForBag[0].GetComponentsInChildren<PanelItemInfo>(true);
-		List<PanelItemInfo> list = new List<PanelItemInfo>(componentsInChildren);
-		list.Sort();
-		int num = 0;
-		int num2 = 0;
+		List<PanelItemInfo> cellInfos = new List<PanelItemInfo>(componentsInChildren);
+		cellInfos.Sort();
+		int displacedItem = 0;
 		for (int k = 0; k < typeForBag[0].transform.childCount; k++)
 		{
-			GameObject gameObject3 = typeForBag[0].transform.GetChild(k).gameObject;
-			PanelItemInfo component3 = gameObject3.GetComponent<PanelItemInfo>();
-			if (component3.itemRealID == firstMaterial)
+			GameObject cell = typeForBag[0].transform.GetChild(k).gameObject;
+			PanelItemInfo itemInfo = cell.GetComponent<PanelItemInfo>();
+			if (itemInfo.itemRealID == firstMaterial)
 			{
 				if (protoItem.itemType != 3)
 				{
-					component3.SetItemInfo(compoisteMaterial);
+					itemInfo.SetItemInfo(compoisteMaterial);
 				}
 				else
 				{
-					component3.RemoveItemInfo();
+					itemInfo.RemoveItemInfo();
 				}
 			}
-			if (component3.itemRealID == addMaterial)
+			if (itemInfo.itemRealID == addMaterial)
 			{
-				component3.RemoveItemInfo();
+				itemInfo.RemoveItemInfo();
 			}
 			// The index is read back from the suffix that setItem writes into the cell name
 			// (item_weapon_N). Renaming cells would break this parse.
-			string[] array = gameObject3.name.Split('_');
-			int num3 = int.Parse(array[array.Length - 1]);
-			// Slot 0 takes the new item. Whatever it showed before is remembered in num2 so it can
+			string[] nameParts = cell.name.Split('_');
+			int cellIndex = int.Parse(nameParts[nameParts.Length - 1]);
+			// Slot 0 takes the new item. Whatever it showed before is remembered in displacedItem so it can
 			// move to the last slot.
-			if (num3 == 0)
+			if (cellIndex == 0)
 			{
-				num2 = component3.itemRealID;
-				component3.SetItemInfo(compoisteMaterial);
-				LuaManager._instance.CallMethodLua("SetBagChooseKuang", "panelChangeMaterialKB", gameObject3.name);
+				displacedItem = itemInfo.itemRealID;
+				itemInfo.SetItemInfo(compoisteMaterial);
+				LuaManager._instance.CallMethodLua("SetBagChooseKuang", "panelChangeMaterialKB", cell.name);
 			}
 		}
 		for (int l = 0; l < typeForBag[0].transform.childCount; l++)
 		{
-			GameObject gameObject4 = typeForBag[0].transform.GetChild(l).gameObject;
-			PanelItemInfo component4 = gameObject4.GetComponent<PanelItemInfo>();
-			string[] array2 = gameObject4.name.Split('_');
-			int num4 = int.Parse(array2[array2.Length - 1]);
+			GameObject cell = typeForBag[0].transform.GetChild(l).gameObject;
+			PanelItemInfo itemInfo = cell.GetComponent<PanelItemInfo>();
+			string[] nameParts = cell.name.Split('_');
+			int cellIndex = int.Parse(nameParts[nameParts.Length - 1]);
 			// The last-slot fix-up only applies while the list has 2 to 6 entries. In that range
 			// every entry has a visible cell out of the 7 pooled ones, so the cell for index
 			// Count-1 exists.
-			if (Singleton<panelFight>.instance.weaponIdList.Count < 7 && Singleton<panelFight>.instance.weaponIdList.Count > 1 && Singleton<panelFight>.instance.weaponIdList.Count - 1 == num4)
+			if (Singleton<panelFight>.instance.weaponIdList.Count < 7 && Singleton<panelFight>.instance.weaponIdList.Count > 1 && Singleton<panelFight>.instance.weaponIdList.Count - 1 == cellIndex)
 			{
-				if (num2 > 0)
+				if (displacedItem > 0)
 				{
-					component4.SetItemInfo(num2);
+					itemInfo.SetItemInfo(displacedItem);
 				}
 				else
 				{
-					component4.RemoveItemInfo();
+					itemInfo.RemoveItemInfo();
 				}
 			}
 		}
@@ -1571,7 +1570,7 @@ public class panelChangeMaterialKBController : MonoBehaviour
 
 	public void CheckIsNeedMaterial(int id)
 	{
-		int num = int.Parse(id.ToString().Substring(0, 4));
+		int key = int.Parse(id.ToString().Substring(0, 4));
 	}
 
 	/// <summary>
