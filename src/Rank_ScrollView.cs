@@ -132,7 +132,7 @@ public class Rank_ScrollView : MonoBehaviour
             {
                 return;
             }
-            if ((long)ioo.rankmanager.Battle_chapt[ranktype].charptype == (long)((ulong)chartype))
+            if (ioo.rankmanager.Battle_chapt[ranktype].charptype == chartype)
             {
                 for (int i = ioo.rankmanager.Battle_chapt[ranktype].rank.Count - 1; i >= 0; i--)
                 {
@@ -203,34 +203,34 @@ public class Rank_ScrollView : MonoBehaviour
             }
             this.Show_ArenaRankList = list;
         }
-        int num;
+        int rowCount;
         // Type 9 is not handled in this first step, so it takes Show_Rank.Count. That only affects
         // whether the cap to 10 applies; below 10 the arena count is used.
         if (ranktype == 8)
         {
-            num = this.Show_Recommend.Count;
+            rowCount = this.Show_Recommend.Count;
         }
         else
         {
-            num = this.Show_Rank.Count;
+            rowCount = this.Show_Rank.Count;
         }
         // Creates at most 10 row objects. UIWrapContent reuses them for the rest by minIndex, so
         // an index can reach Count-1 with only 10 rows.
-        if (num >= 10)
+        if (rowCount >= 10)
         {
-            num = 10;
+            rowCount = 10;
         }
         else if (ranktype == 8)
         {
-            num = this.Show_Recommend.Count;
+            rowCount = this.Show_Recommend.Count;
         }
         else if (ranktype == ARENA_RANK_TYPE)
         {
-            num = this.Show_ArenaRankList.Count;
+            rowCount = this.Show_ArenaRankList.Count;
         }
         else
         {
-            num = this.Show_Rank.Count;
+            rowCount = this.Show_Rank.Count;
         }
         // With four or fewer entries, scrolling is turned off, since all the rows fit.
         if (this.Show_Rank.Count <= 4 && ranktype != 8 && ranktype != ARENA_RANK_TYPE)
@@ -248,13 +248,13 @@ public class Rank_ScrollView : MonoBehaviour
             this.view = this.UIScrollView_Game.gameObject.GetComponent<UIScrollView>();
             this.view.enabled = false;
         }
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < rowCount; i++)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate(this.Game) as GameObject;
-            gameObject.SetActive(true);
-            gameObject.transform.parent = this.Game_parent.transform;
-            gameObject.transform.localScale = Vector3.one;
-            gameObject.transform.localPosition = Vector3.zero;
+            GameObject row = UnityEngine.Object.Instantiate(this.Game) as GameObject;
+            row.SetActive(true);
+            row.transform.parent = this.Game_parent.transform;
+            row.transform.localScale = Vector3.one;
+            row.transform.localPosition = Vector3.zero;
         }
         this.Game_parent.GetComponent<UIWrapContent>().SortAlphabetically();
         if (ranktype == 8)
@@ -278,43 +278,43 @@ public class Rank_ScrollView : MonoBehaviour
     /// <summary>
     /// realIndex is 0 or negative, so index = -realIndex runs 0, 1, 2 and so on.
     /// </summary>
-    private void itemInitialize(GameObject obj, int wrapIndex, int realIndex)
+    private void itemInitialize(GameObject row, int wrapIndex, int realIndex)
     {
         int index = -realIndex;
-        this.Rank_setItem(index, obj);
+        this.Rank_setItem(index, row);
     }
 
-    private void Rank_setItem(int index, GameObject obj)
+    private void Rank_setItem(int index, GameObject row)
     {
-        obj.SetActive(true);
-        int num = 0;
+        row.SetActive(true);
+        int count = 0;
         if (this.rankType == 8)
         {
-            num = this.Show_Recommend.Count;
+            count = this.Show_Recommend.Count;
         }
         else if (rankType == ARENA_RANK_TYPE)
         {
-            num = this.Show_ArenaRankList.Count;
+            count = this.Show_ArenaRankList.Count;
         }
         else
         {
-            num = this.Show_Rank.Count;
+            count = this.Show_Rank.Count;
         }
         // Rows past the end of the data are hidden, and the wrap is re-sorted so the visible rows
         // stay in order.
-        if (index >= num)
+        if (index >= count)
         {
-            obj.gameObject.SetActive(false);
+            row.gameObject.SetActive(false);
             this.Game_parent.GetComponent<UIWrapContent>().SortAlphabetically();
         }
         else if (this.rankType == 8)
         {
-            obj.name = "Item+" + this.Show_Recommend[index].roleid;
+            row.name = "Item+" + this.Show_Recommend[index].roleid;
             msg_class.houserecommend data = this.Show_Recommend[index];
             LuaManager._instance.CallMethodLua("Rank_Show", "PanelSeniority", new object[]
             {
                 data,
-                obj
+                row
             });
         }
         else if (this.rankType == ARENA_RANK_TYPE)
@@ -324,22 +324,22 @@ public class Rank_ScrollView : MonoBehaviour
               {
                 // Arena rows are named by their 1-based place so that SortAlphabetically keeps
                 // them in order. Other types use the roleid.
-                obj.name = (index + 1).ToString();
+                row.name = (index + 1).ToString();
                 LuaManager._instance.CallMethodLua("Rank_Show", "PanelSeniority", new object[]
                 {
                     data,
-                    obj
+                    row
                 });
               }
         }
         else
         {
-            obj.name = "Item_" + this.Show_Rank[index].roleid;
+            row.name = "Item_" + this.Show_Rank[index].roleid;
             msg_class.rank data = this.Show_Rank[index];
             LuaManager._instance.CallMethodLua("Rank_Show", "PanelSeniority", new object[]
             {
                 data,
-                obj
+                row
             });
         }
     }
@@ -360,7 +360,7 @@ public class Rank_ScrollView : MonoBehaviour
         this.UIScrollView_Game.transform.localPosition = Vector3.zero;
         this.UIScrollView_Game.transform.localScale = Vector3.one;
         this.UIScrollView_Game.gameObject.SetActive(true);
-        GameObject gameObject = this.UIScrollView_Game.transform.Find("ScoreRank").gameObject;
+        GameObject scoreRank = this.UIScrollView_Game.transform.Find("ScoreRank").gameObject;
         // The ChapteType key is written as "{chapteid,type}", for example "{3,1}".
         string key = "{" + chapteid + "," + type + "}";
         List<int> pass_type = ioo.protoManager.ChapteType.get(key).pass_type;
@@ -368,16 +368,16 @@ public class Rank_ScrollView : MonoBehaviour
         List<Rank> list = ioo.rankmanager.MyLoacelInfo(key);
         for (int i = -1; i < pass_type.Count; i++)
         {
-            GameObject gameObject2 = UnityEngine.Object.Instantiate(this.Chapt) as GameObject;
-            gameObject2.transform.parent = gameObject.transform;
-            gameObject2.transform.localPosition = Vector3.zero;
-            gameObject2.transform.localScale = Vector3.one;
-            gameObject2.gameObject.SetActive(true);
+            GameObject row = UnityEngine.Object.Instantiate(this.Chapt) as GameObject;
+            row.transform.parent = scoreRank.transform;
+            row.transform.localPosition = Vector3.zero;
+            row.transform.localScale = Vector3.one;
+            row.gameObject.SetActive(true);
             if (i == -1)
             {
                 LuaManager._instance.CallMethodLua("Zor_chapter", "PanelSeniority", new object[]
                 {
-                    gameObject2,
+                    row,
                     chapteid
                 });
             }
@@ -385,7 +385,7 @@ public class Rank_ScrollView : MonoBehaviour
             {
                 LuaManager._instance.CallMethodLua("NoPass_score", "PanelSeniority", new object[]
                 {
-                    gameObject2,
+                    row,
                     pass_type[i]
                 });
                 for (int j = 0; j < list.Count; j++)
@@ -399,7 +399,7 @@ public class Rank_ScrollView : MonoBehaviour
                             LuaManager._instance.CallMethodLua("Ben_chapter", "PanelSeniority", new object[]
                             {
                                 list[j],
-                                gameObject2.gameObject,
+                                row.gameObject,
                                 pass_type[i]
                             });
                         }
@@ -422,23 +422,23 @@ public class Rank_ScrollView : MonoBehaviour
     /// </summary>
     public int PassID(int id)
     {
-        string text = id.ToString();
-        string text2 = text;
-        if (text.Length - 2 > 0)
+        string idText = id.ToString();
+        string lastTwoDigits = idText;
+        if (idText.Length - 2 > 0)
         {
-            text2 = text.Substring(text.Length - 2, 2);
+            lastTwoDigits = idText.Substring(idText.Length - 2, 2);
         }
-        return int.Parse(text2);
+        return int.Parse(lastTwoDigits);
     }
 
     private int ALLChapteScore(List<int> Myscore)
     {
-        int num = 0;
+        int total = 0;
         for (int i = 0; i < Myscore.Count; i++)
         {
-            num += this.GetLever_Score(Myscore[i]);
+            total += this.GetLever_Score(Myscore[i]);
         }
-        return num;
+        return total;
     }
 
     /// <summary>
@@ -457,13 +457,13 @@ public class Rank_ScrollView : MonoBehaviour
 
     public int chapteScore(string id)
     {
-        int num = 0;
+        int total = 0;
         List<int> pass_type = ioo.protoManager.ChapteType.get(id).pass_type;
         for (int i = 0; i < pass_type.Count; i++)
         {
-            num += this.GetLever_Score(pass_type[i]);
+            total += this.GetLever_Score(pass_type[i]);
         }
-        return num;
+        return total;
     }
 
     /// <summary>
@@ -490,33 +490,33 @@ public class Rank_ScrollView : MonoBehaviour
         }
         else if (Tasktype == 2)
         {
-            List<int> listid2 = ioo.protoManager.Porto_Fontlist.get(7).listid;
-            if (this.Task_type_Fong_2 == listid2.Count - 1)
+            List<int> listid = ioo.protoManager.Porto_Fontlist.get(7).listid;
+            if (this.Task_type_Fong_2 == listid.Count - 1)
             {
-                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid2[this.Task_type_Fong_2]).character;
+                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_2]).character;
                 this.Task_type_Fong_2 = 0;
             }
             else
             {
-                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid2[this.Task_type_Fong_2]).character;
+                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_2]).character;
                 this.Task_type_Fong_2++;
             }
         }
         else if (Tasktype == 4 || Tasktype == 3)
         {
-            List<int> listid3 = ioo.protoManager.Porto_Fontlist.get(8).listid;
-            if (this.Task_type_Fong_3 >= listid3.Count)
+            List<int> listid = ioo.protoManager.Porto_Fontlist.get(8).listid;
+            if (this.Task_type_Fong_3 >= listid.Count)
             {
                 this.Task_type_Fong_3 = 0;
             }
-            if (this.Task_type_Fong_3 == listid3.Count - 1)
+            if (this.Task_type_Fong_3 == listid.Count - 1)
             {
-                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid3[this.Task_type_Fong_3]).character;
+                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_3]).character;
                 this.Task_type_Fong_3 = 0;
             }
             else
             {
-                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid3[this.Task_type_Fong_3]).character;
+                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_3]).character;
                 this.Task_type_Fong_3++;
             }
         }
@@ -526,109 +526,109 @@ public class Rank_ScrollView : MonoBehaviour
             // leaves the index where it was.
             if (this.Gril_Ask == 1)
             {
-                List<int> listid4 = ioo.protoManager.Porto_Fontlist.get(9).listid;
-                if (this.Task_type_Fong_3 >= listid4.Count)
+                List<int> listid = ioo.protoManager.Porto_Fontlist.get(9).listid;
+                if (this.Task_type_Fong_3 >= listid.Count)
                 {
                     this.Task_type_Fong_3 = 0;
                 }
-                if (this.Task_type_Fong_3 == listid4.Count - 1)
+                if (this.Task_type_Fong_3 == listid.Count - 1)
                 {
-                    result = ioo.protoManager.ProtoLanguageMgrTable.get(listid4[this.Task_type_Fong_3]).character;
+                    result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_3]).character;
                     this.Task_type_Fong_3 = 0;
                 }
                 else
                 {
-                    result = ioo.protoManager.ProtoLanguageMgrTable.get(listid4[this.Task_type_Fong_3]).character;
+                    result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_3]).character;
                     this.Task_type_Fong_3++;
                 }
             }
             else if (this.Gril_Ask == 2)
             {
-                List<int> listid5 = ioo.protoManager.Porto_Fontlist.get(10).listid;
-                if (this.Task_type_Fong_3 >= listid5.Count)
+                List<int> listid = ioo.protoManager.Porto_Fontlist.get(10).listid;
+                if (this.Task_type_Fong_3 >= listid.Count)
                 {
                     this.Task_type_Fong_3 = 0;
                 }
-                if (this.Task_type_Fong_3 == listid5.Count - 1)
+                if (this.Task_type_Fong_3 == listid.Count - 1)
                 {
-                    result = ioo.protoManager.ProtoLanguageMgrTable.get(listid5[this.Task_type_Fong_3]).character;
+                    result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_3]).character;
                     this.Task_type_Fong_3 = 0;
                 }
                 else
                 {
-                    result = ioo.protoManager.ProtoLanguageMgrTable.get(listid5[this.Task_type_Fong_3]).character;
+                    result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_3]).character;
                     this.Task_type_Fong_3++;
                 }
             }
         }
         else if (Tasktype == 6)
         {
-            List<int> listid6 = ioo.protoManager.Porto_Fontlist.get(11).listid;
-            if (this.Task_type_Fong_3 >= listid6.Count)
+            List<int> listid = ioo.protoManager.Porto_Fontlist.get(11).listid;
+            if (this.Task_type_Fong_3 >= listid.Count)
             {
                 this.Task_type_Fong_3 = 0;
             }
-            if (this.Task_type_Fong_3 == listid6.Count - 1)
+            if (this.Task_type_Fong_3 == listid.Count - 1)
             {
-                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid6[this.Task_type_Fong_3]).character;
+                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_3]).character;
                 this.Task_type_Fong_3 = 0;
             }
             else
             {
-                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid6[this.Task_type_Fong_3]).character;
+                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_3]).character;
                 this.Task_type_Fong_3++;
             }
         }
         else if (Tasktype == 7)
         {
-            List<int> listid7 = ioo.protoManager.Porto_Fontlist.get(11).listid;
-            if (this.Task_type_Fong_3 >= listid7.Count)
+            List<int> listid = ioo.protoManager.Porto_Fontlist.get(11).listid;
+            if (this.Task_type_Fong_3 >= listid.Count)
             {
                 this.Task_type_Fong_3 = 0;
             }
-            if (this.Task_type_Fong_3 == listid7.Count - 1)
+            if (this.Task_type_Fong_3 == listid.Count - 1)
             {
-                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid7[this.Task_type_Fong_3]).character;
+                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_3]).character;
                 this.Task_type_Fong_3 = 0;
             }
             else
             {
-                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid7[this.Task_type_Fong_3]).character;
+                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_3]).character;
                 this.Task_type_Fong_3++;
             }
         }
         else if (Tasktype == 8)
         {
-            List<int> listid8 = ioo.protoManager.Porto_Fontlist.get(12).listid;
-            if (this.Task_type_Fong_3 >= listid8.Count)
+            List<int> listid = ioo.protoManager.Porto_Fontlist.get(12).listid;
+            if (this.Task_type_Fong_3 >= listid.Count)
             {
                 this.Task_type_Fong_3 = 0;
             }
-            if (this.Task_type_Fong_3 == listid8.Count - 1)
+            if (this.Task_type_Fong_3 == listid.Count - 1)
             {
-                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid8[this.Task_type_Fong_3]).character;
+                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_3]).character;
                 this.Task_type_Fong_3 = 0;
             }
             else
             {
-                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid8[this.Task_type_Fong_3]).character;
+                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_3]).character;
                 this.Task_type_Fong_3++;
             }
         }else if (Tasktype == ARENA_RANK_TYPE)
         {
-            List<int> listid9 = ioo.protoManager.Porto_Fontlist.get(ARENA_RANDOM_ID).listid;
-            if (this.Task_type_Fong_3 >= listid9.Count)
+            List<int> listid = ioo.protoManager.Porto_Fontlist.get(ARENA_RANDOM_ID).listid;
+            if (this.Task_type_Fong_3 >= listid.Count)
             {
                 this.Task_type_Fong_3 = 0;
             }
-            if (this.Task_type_Fong_3 == listid9.Count - 1)
+            if (this.Task_type_Fong_3 == listid.Count - 1)
             {
-                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid9[this.Task_type_Fong_3]).character;
+                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_3]).character;
                 this.Task_type_Fong_3 = 0;
             }
             else
             {
-                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid9[this.Task_type_Fong_3]).character;
+                result = ioo.protoManager.ProtoLanguageMgrTable.get(listid[this.Task_type_Fong_3]).character;
                 this.Task_type_Fong_3++;
             }
         }
@@ -641,11 +641,11 @@ public class Rank_ScrollView : MonoBehaviour
     /// </summary>
     private List<msg_class.houserecommend> PaiXu(List<msg_class.houserecommend> list)
     {
-        int num = list.Count;
+        int unsortedLength = list.Count;
         for (int i = 1; i < list.Count; i++)
         {
-            num--;
-            for (int j = 0; j < num; j++)
+            unsortedLength--;
+            for (int j = 0; j < unsortedLength; j++)
             {
                 if (list[j].houselevel < list[j + 1].houselevel)
                 {
@@ -657,17 +657,17 @@ public class Rank_ScrollView : MonoBehaviour
                 {
                     if (list[j].praisenum < list[j + 1].praisenum)
                     {
-                        msg_class.houserecommend value2 = list[j];
+                        msg_class.houserecommend value = list[j];
                         list[j] = list[j + 1];
-                        list[j + 1] = value2;
+                        list[j + 1] = value;
                     }
                     else if (list[j].praisenum == list[j + 1].praisenum)
                     {
                         if (list[j].rolelevel < list[j + 1].rolelevel)
                         {
-                            msg_class.houserecommend value3 = list[j];
+                            msg_class.houserecommend value = list[j];
                             list[j] = list[j + 1];
-                            list[j + 1] = value3;
+                            list[j + 1] = value;
                         }
                     }
                 }
