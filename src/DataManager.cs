@@ -384,15 +384,15 @@ public class DataManager : Singleton<DataManager>, IManagerBase
         msg_class.charge_ok_s2c.Data handleData = ((msg_class.charge_ok_s2c.Data)data);
         ioo.uiManager.SetMask(0, false);
 
-        ProtolanguageKB item = Singleton<ProtoManager>.instance.ProtoLanguageKBMgrTabel.get(90001);
-        ProtolanguageKB item2 = Singleton<ProtoManager>.instance.ProtoLanguageKBMgrTabel.get(90002);
+        ProtolanguageKB titleRow = Singleton<ProtoManager>.instance.ProtoLanguageKBMgrTabel.get(90001);
+        ProtolanguageKB contentRow = Singleton<ProtoManager>.instance.ProtoLanguageKBMgrTabel.get(90002);
 
         panelMessageBoxKb.ShowMessageBox(new panelMessageBoxKb.MessageInfo()
         {
             messageID = "charge_ok_s2c",
             buttonType = (int)panelMessageBoxKb.MessageType.BUTTON1,
-            title = item.character,
-            content = item2.character
+            title = titleRow.character,
+            content = contentRow.character
         });
     }
 
@@ -1038,21 +1038,21 @@ public class DataManager : Singleton<DataManager>, IManagerBase
     /// </summary>
     public void ClearShop()
     {
-        string key = "BagWight_Count" + ioo.unitManager.roleTypeId.ToString();
-        string key2 = "MpMax_Count" + ioo.unitManager.roleTypeId.ToString();
-        string key3 = "HpMax_Count" + ioo.unitManager.roleTypeId.ToString();
+        string bagWeightKey = "BagWight_Count" + ioo.unitManager.roleTypeId.ToString();
+        string mpMaxKey = "MpMax_Count" + ioo.unitManager.roleTypeId.ToString();
+        string hpMaxKey = "HpMax_Count" + ioo.unitManager.roleTypeId.ToString();
 
-        if (PlayerPrefs.HasKey(key))
+        if (PlayerPrefs.HasKey(bagWeightKey))
         {
-            PlayerPrefs.DeleteKey(key);
+            PlayerPrefs.DeleteKey(bagWeightKey);
         }
-        if (PlayerPrefs.HasKey(key2))
+        if (PlayerPrefs.HasKey(mpMaxKey))
         {
-            PlayerPrefs.DeleteKey(key2);
+            PlayerPrefs.DeleteKey(mpMaxKey);
         }
-        if (PlayerPrefs.HasKey(key3))
+        if (PlayerPrefs.HasKey(hpMaxKey))
         {
-            PlayerPrefs.DeleteKey(key3);
+            PlayerPrefs.DeleteKey(hpMaxKey);
         }
     }
 
@@ -1246,10 +1246,10 @@ public class DataManager : Singleton<DataManager>, IManagerBase
                 int materialId = ioo.protoManager.protoTaskKBMgrTabel.get(taskId[i]).needMaterials[valueIds.Count];
 
                 List<int> tmpArr = ioo.protoManager.protoTaskKBMgrTabel.get(taskId[i]).needMaterials;
-                int length0 = valueIds.Count;
-                int length1 = tmpArr.Count;
+                int gotCount = valueIds.Count;
+                int neededCount = tmpArr.Count;
 
-                bool isFinish = (length0 == length1) ? true : false;
+                bool isFinish = (gotCount == neededCount) ? true : false;
 
                 if (!isFinish)
                 {
@@ -1280,39 +1280,39 @@ public class DataManager : Singleton<DataManager>, IManagerBase
 
         if (equipInfoListStr != string.Empty)
         {
-            string[] array = equipInfoListStr.Split(',');
-            foreach (string item in array)
+            string[] entries = equipInfoListStr.Split(',');
+            foreach (string entry in entries)
             {
-                string[] array2 = item.Split(':');
-                int num = int.Parse(array2[0]);
-                int num2 = int.Parse(array2[1]);
+                string[] fields = entry.Split(':');
+                int id = int.Parse(fields[0]);
+                int useTime = int.Parse(fields[1]);
                 int _addtime = 0;
                 int roleType = 1;
 
-                if (array2.Length > 2)
+                if (fields.Length > 2)
                 {
-                    _addtime = int.Parse(array2[2]);
+                    _addtime = int.Parse(fields[2]);
                 }
 
-                if (array2.Length > 3)
+                if (fields.Length > 3)
                 {
-                    roleType = int.Parse(array2[3]);
+                    roleType = int.Parse(fields[3]);
                 }
                 
                 BagItemInfo bagItemInfo = new BagItemInfo();
-                bagItemInfo.protoID = int.Parse(num.ToString().Substring(0, 4));
-                bagItemInfo.useTime = num2;
+                bagItemInfo.protoID = int.Parse(id.ToString().Substring(0, 4));
+                bagItemInfo.useTime = useTime;
                 bagItemInfo.additionUseTime = _addtime;
                 bagItemInfo.roleType = roleType;
 
                 // A repeated key keeps the later entry.
-                if (equipInfoDic.ContainsKey(num))
+                if (equipInfoDic.ContainsKey(id))
                 {
-                    equipInfoDic[num] = bagItemInfo;
+                    equipInfoDic[id] = bagItemInfo;
                 }
                 else
                 {
-                    equipInfoDic.Add(num, bagItemInfo);
+                    equipInfoDic.Add(id, bagItemInfo);
                 }
             }
         }
@@ -1390,19 +1390,19 @@ public class DataManager : Singleton<DataManager>, IManagerBase
             }
             else
             {
-                string[] values2 = ClearErrorStr().Split(',');
-                for (int j = 0; j < values2.Length; j++)
+                string[] values = ClearErrorStr().Split(',');
+                for (int j = 0; j < values.Length; j++)
                 {
-                    string[] vv2 = values2[j].Split(':');
-                    if (int.Parse(vv2[0]) != id)
+                    string[] vv = values[j].Split(':');
+                    if (int.Parse(vv[0]) != id)
                     {
                         if (value == string.Empty)
                         {
-                            value = values2[j];
+                            value = values[j];
                         }
                         else
                         {
-                            value += "," + values2[j];
+                            value += "," + values[j];
                         }
                     }
                 }
@@ -1702,19 +1702,19 @@ public class DataManager : Singleton<DataManager>, IManagerBase
         }
         else
         {
-            string[] values2 = GetReorganizitionBoxStr().Split(',');
-            for (int j = 0; j < values2.Length; j++)
+            string[] values = GetReorganizitionBoxStr().Split(',');
+            for (int j = 0; j < values.Length; j++)
             {
-                string[] vv2 = values2[j].Split(':');
-                if (int.Parse(vv2[0]) != id)
+                string[] vv = values[j].Split(':');
+                if (int.Parse(vv[0]) != id)
                 {
                     if (value == string.Empty)
                     {
-                        value = values2[j];
+                        value = values[j];
                     }
                     else
                     {
-                        value += "," + values2[j];
+                        value += "," + values[j];
                     }
                 }
             }
