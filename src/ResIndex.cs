@@ -69,9 +69,8 @@ public class ResIndex
 	/// <summary>
 	/// Only ASSET stores the bundle; with SCENE the index stays empty.
 	/// </summary>
-	public ResIndex(AssetBundle oneBundle, AseetsType t)
+	public ResIndex(AssetBundle oneBundle, AseetsType type)
 	{
-		var type = t;
 		if (type == AseetsType.ASSET)
 		{
 			_oneBundle = oneBundle;
@@ -121,21 +120,21 @@ public class ResIndex
 			return null;
 		}
 
-		T obj2 = null;
+		T asset = null;
 		if (_mainAssets.ContainsKey(name))
 		{
 			try
 			{
 				// A failed cast yields null instead of throwing. A reserved null entry also throws
 				// here and ends up as null.
-				obj2 = (T)_mainAssets[name].mainAsset;
+				asset = (T)_mainAssets[name].mainAsset;
 			}
 			catch
 			{
-				obj2 = null;
+				asset = null;
 			}
 		}
-		return obj2;
+		return asset;
 	}
 
 	public void AddOneBundleText(string txt)
@@ -192,23 +191,23 @@ public class ResIndex
 			return null;
 		}
 
-		T obj2 = null;
+		T asset = null;
 		if (_oneBundle != null)
 		{
 			try
 			{
-				obj2 = (T)_oneBundle.Load(name);
+				asset = (T)_oneBundle.Load(name);
 			}
 			catch
 			{
-				obj2 = null;
+				asset = null;
 			}
 		}
 		else
 		{
 			Debug.LogError("<b>Name \"" + name + "\" Assets Not Initialized -- OneBundle</b>");
 		}
-		return obj2;
+		return asset;
 	}
 
 	public int GetMAssetLenth()
@@ -287,8 +286,7 @@ public class ResIndex
 		}
 		try
 		{
-			var asyncOperation = Application.LoadLevelAsync(name);
-			return asyncOperation;
+			return Application.LoadLevelAsync(name);
 		}
 		catch
 		{
@@ -318,10 +316,10 @@ public class ResIndex
 
 		if (_sceneBundle.Count != 0)
 		{
-			foreach (var pair2 in _sceneBundle)
+			foreach (var pair in _sceneBundle)
 			{
-				if (pair2.Value != null)
-					pair2.Value.Unload(true);
+				if (pair.Value != null)
+					pair.Value.Unload(true);
 			}
 			_sceneBundle.Clear();
 		}
