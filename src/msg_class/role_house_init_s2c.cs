@@ -55,9 +55,9 @@ namespace msg_class
                 // The second count follows the last nowlist entry, so every house must marshal to
                 // exactly what house.Unmarshal reads or ownedlist decodes from the wrong offset.
                 os.Marshal((ushort)this.ownedlist.Count);
-                foreach (house item2 in this.ownedlist)
+                foreach (house item in this.ownedlist)
                 {
-                    os.Marshal(item2);
+                    os.Marshal(item);
                 }
                 return os;
             }
@@ -68,18 +68,18 @@ namespace msg_class
                 this.hlevel = os.Unmarshal_uint();
                 // Reads nowlist entries up to its count; zero leaves the list empty and moves
                 // straight to the ownedlist count.
-                for (int num = (int)os.Unmarshal_ushort(); num > 0; num--)
+                for (int count = os.Unmarshal_ushort(); count > 0; count--)
                 {
                     house house = new house();
                     house.Unmarshal(os);
                     this.nowlist.Add(house);
                 }
                 // The ownedlist count is read only after all nowlist entries are consumed.
-                for (int num2 = (int)os.Unmarshal_ushort(); num2 > 0; num2--)
+                for (int count = os.Unmarshal_ushort(); count > 0; count--)
                 {
-                    house house2 = new house();
-                    house2.Unmarshal(os);
-                    this.ownedlist.Add(house2);
+                    house house = new house();
+                    house.Unmarshal(os);
+                    this.ownedlist.Add(house);
                 }
                 return os;
             }
@@ -100,9 +100,9 @@ namespace msg_class
                 }
                 stringBuilder.Append(']');
                 stringBuilder.Append('[');
-                foreach (house item2 in this.ownedlist)
+                foreach (house item in this.ownedlist)
                 {
-                    stringBuilder.Append(item2).Append(',');
+                    stringBuilder.Append(item).Append(',');
                 }
                 stringBuilder.Append(']');
                 stringBuilder.Append(')');
