@@ -316,9 +316,8 @@ public class ChangeLeveCamera : MonoBehaviour
     }
     public Vector3 UI2WorldPosition(Vector3 to)
     {
-        Vector3 vector = Camera.main.WorldToScreenPoint(to);
-        Vector3 world = UICamera.currentCamera.ScreenToWorldPoint(vector);
-        return world;
+        Vector3 screenPoint = Camera.main.WorldToScreenPoint(to);
+        return UICamera.currentCamera.ScreenToWorldPoint(screenPoint);
     }
     void EnterInitilizeLevel()
     {
@@ -793,12 +792,12 @@ public class ChangeLeveCamera : MonoBehaviour
     void CreateNewLevel(GameObject pobj)
     {
         string _effect = string.Empty;
-        GameObject _obj1 = ioo.efectManager.GetInstance(_effect);
-        _obj1.transform.parent = pobj.transform;
-        _obj1.transform.localScale = Vector3.one;
-        _obj1.transform.localPosition = Vector3.zero;
+        GameObject effectObj = ioo.efectManager.GetInstance(_effect);
+        effectObj.transform.parent = pobj.transform;
+        effectObj.transform.localScale = Vector3.one;
+        effectObj.transform.localPosition = Vector3.zero;
     }
-    void CreateEffect(bool isOpen, int num, GameObject pobj, NewLevelInfo info)
+    void CreateEffect(bool isOpen, int effectNumber, GameObject pobj, NewLevelInfo info)
     {
         string _effect = null;
         if (isOpen == false)
@@ -807,7 +806,7 @@ public class ChangeLeveCamera : MonoBehaviour
         }
         else
         {
-            switch (num)
+            switch (effectNumber)
             {
                 case 1: _effect = Effect01; break;
                 case 2: _effect = Effect02; break;
@@ -820,11 +819,11 @@ public class ChangeLeveCamera : MonoBehaviour
                 case 0: _effect = Effect00; break;
             }
         }
-        GameObject _obj1 = ioo.efectManager.GetInstance(_effect);
-        _obj1.transform.parent = pobj.transform;
-        _obj1.transform.localScale = Vector3.one;
-        _obj1.transform.localPosition = Vector3.zero;
-        _obj1.transform.localRotation = Quaternion.Euler(0, 0, 0);
+        GameObject effectObj = ioo.efectManager.GetInstance(_effect);
+        effectObj.transform.parent = pobj.transform;
+        effectObj.transform.localScale = Vector3.one;
+        effectObj.transform.localPosition = Vector3.zero;
+        effectObj.transform.localRotation = Quaternion.Euler(0, 0, 0);
     }
     void InitializenNewLevelData(List<NewLevelInfo> allLevel, List<msg_class.instance_level> enterLevel, Dictionary<int, Protoinstance_level> tabs)
     {
@@ -1787,16 +1786,16 @@ public class ChangeLeveCamera : MonoBehaviour
         CameraPathBezierAnimator CameraPathBezier = currChapter.nextCameraPath == null ? currChapter.lastCameraPath : currChapter.nextCameraPath;
 
         CameraPathBezierControlPoint[] arrays = CameraPathBezier.GetComponentsInChildren<CameraPathBezierControlPoint>();
-        Sort(arrays, delegate (CameraPathBezierControlPoint obj1, CameraPathBezierControlPoint obj2)
+        Sort(arrays, delegate (CameraPathBezierControlPoint left, CameraPathBezierControlPoint right)
         {
             // The sort key is only the last character of each control point's name. Names must end
             // in a single digit, and points 10 and above would compare as 0, 1 and so on.
-            int obj1order = int.Parse(obj1.name[obj1.name.Length - 1].ToString());
-            int obj2order = int.Parse(obj2.name[obj2.name.Length - 1].ToString());
+            int leftOrder = int.Parse(left.name[left.name.Length - 1].ToString());
+            int rightOrder = int.Parse(right.name[right.name.Length - 1].ToString());
 
             // Returning true swaps the pair in Sort, so this orders points by ascending trailing
             // digit. For example, points ending 2, 0, 1 end up as 0, 1, 2.
-            return obj2order < obj1order;
+            return rightOrder < leftOrder;
         });
         return arrays[index];
     }
