@@ -25,10 +25,9 @@ public class Broadcast : MonoBehaviour
         // Queued text is shown and scrolled from x 950 in the same way init does.
         if (Broadcast.showContent.Count > 0)
         {
-            string str = Broadcast.showContent.Dequeue();
-            ShowUILabel.text = str;
+            ShowUILabel.text = Broadcast.showContent.Dequeue();
             ShowUILabel.MakePixelPerfect();
-            this.gameObject.transform.localPosition = new Vector3(950f, (float) BroadcastHight, 0f);
+            this.gameObject.transform.localPosition = new Vector3(950f, BroadcastHight, 0f);
             float to = this.gameObject.transform.localPosition.x + this.ShowUILabel.localSize.x;
             TweenPosition.Begin(this.gameObject, 18f, new Vector3(-to, this.gameObject.transform.localPosition.y, 0f));
         }
@@ -41,27 +40,26 @@ public class Broadcast : MonoBehaviour
     void init()
     {
         ProtoBroad = ioo.protoManager.ProtoBroad.get();
-        foreach (var VARIABLE in ProtoBroad.Values)
+        foreach (var row in ProtoBroad.Values)
         {
-            if (VARIABLE.canplay == 1)
+            if (row.canplay == 1)
             {
-                canplay.Add(VARIABLE.id);
+                canplay.Add(row.id);
             }
         }
         // Only entries with canplay == 1 are candidates. If there are none, the label keeps its
         // current text and does not move.
         if (canplay.Count > 0)
         {
-            int events = UnityEngine.Random.Range(0, canplay.Count);
-            string str3 = ioo.protoManager.ProtoBroad.get(canplay[events]).charstr;
-            this.ShowUILabel.text = str3;
+            int pick = UnityEngine.Random.Range(0, canplay.Count);
+            this.ShowUILabel.text = ioo.protoManager.ProtoBroad.get(canplay[pick]).charstr;
             this.ShowUILabel.MakePixelPerfect();
-            this.gameObject.transform.localPosition = new Vector3(950f, (float) BroadcastHight, 0f);
-            float num3 = this.ShowUILabel.localSize.x;
-            float y = this.gameObject.transform.localPosition.x;
+            this.gameObject.transform.localPosition = new Vector3(950f, BroadcastHight, 0f);
+            float labelWidth = this.ShowUILabel.localSize.x;
+            float startX = this.gameObject.transform.localPosition.x;
             // The tween ends past the left edge by the label width. For example, with a start x of
             // 950 and a width of 400, the target x is -1350.
-            float to = y + num3;
+            float to = startX + labelWidth;
             TweenPosition.Begin(this.gameObject, 18f, new Vector3(-to,  this.gameObject.transform.localPosition.y, 0f));
         }
     }
@@ -77,8 +75,7 @@ public class Broadcast : MonoBehaviour
         // Any queued string, including the last one, is dequeued here.
         if (boolean && Broadcast.showContent.Count > 0)
         {
-            string str = showContent.Dequeue();
-            ShowUILabel.text = str;
+            ShowUILabel.text = showContent.Dequeue();
             boolean = false;
         }
     }
@@ -93,11 +90,11 @@ public class Broadcast : MonoBehaviour
     /// </summary>
     public void Finish()
     {
-        this.gameObject.transform.localPosition = new Vector3( 950f, (float)BroadcastHight, 0 );
+        this.gameObject.transform.localPosition = new Vector3( 950f, BroadcastHight, 0 );
         this.ShowUILabel.MakePixelPerfect();
-        float num3 = this.ShowUILabel.localSize.x;
-        float y = this.gameObject.transform.localPosition.x;
-        float to = y + num3;
+        float labelWidth = this.ShowUILabel.localSize.x;
+        float startX = this.gameObject.transform.localPosition.x;
+        float to = startX + labelWidth;
         TweenPosition.Begin(this.gameObject, 18f, new Vector3( -to, gameObject.transform.localPosition.y, 0 ));
         if (Broadcast.showContent.Count > 0)
         {
