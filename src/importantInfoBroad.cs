@@ -23,12 +23,11 @@ public class importantInfoBroad : MonoBehaviour
         // a scroll is still in progress.
         if (ServeRest.Count > 0)
         {
-            string events = ServeRest.Dequeue();
-            ShowUILabel.text = events;
+            ShowUILabel.text = ServeRest.Dequeue();
             ShowUILabel.MakePixelPerfect();
-            float num3 = ShowUILabel.localSize.x;
-            float y = ShowUILabel.gameObject.transform.localPosition.x;
-            float to = y + num3;
+            float labelWidth = ShowUILabel.localSize.x;
+            float startX = ShowUILabel.gameObject.transform.localPosition.x;
+            float to = startX + labelWidth;
             TweenPosition.Begin(ShowUILabel.gameObject, 18f, new Vector3(-to, ShowUILabel.gameObject.transform.localPosition.y, 0));
             boolean = false;
         }
@@ -38,9 +37,9 @@ public class importantInfoBroad : MonoBehaviour
     {
         ShowUILabel.gameObject.transform.localPosition = new Vector3(950, 35f, 0);
         ShowUILabel.MakePixelPerfect();
-        float num3 = ShowUILabel.localSize.x;
-        float x = ShowUILabel.gameObject.transform.localPosition.x;
-        float to = x + num3;
+        float labelWidth = ShowUILabel.localSize.x;
+        float startX = ShowUILabel.gameObject.transform.localPosition.x;
+        float to = startX + labelWidth;
         // The label is reset to x 950 and y 35. The tween runs for 18 seconds, ending at the
         // negative of 950 plus the label width.
         TweenPosition.Begin(ShowUILabel.gameObject, 18f, new Vector3( -to,  ShowUILabel.gameObject.transform.localPosition.y, 0));
