@@ -213,8 +213,8 @@ public class FormerHouesRay : MonoBehaviour {
         }
         UnitController  playerH;
        // The id is stored, the head pose set and the Lua callback made only on a match.
-       bool  flag = Singleton<UnitManager>.instance.showPlayer.TryGetValue(id, out playerH);
-       if (flag)
+       bool  found = Singleton<UnitManager>.instance.showPlayer.TryGetValue(id, out playerH);
+       if (found)
        {
            lastheroid = id;
            ((PlayerController)playerH).setShowPlayerState(PlayerState.SHOW_HEAD);
@@ -257,8 +257,8 @@ public class FormerHouesRay : MonoBehaviour {
     /// </summary>
     public void ShowEffectHeart()
     {
-        GameObject obj = ioo.efectManager.Get("Effect_UI_JieSuan_qinmiduUP_MAX");
-        GameObject effect = Instantiate(obj) as GameObject;
+        GameObject prefab = ioo.efectManager.Get("Effect_UI_JieSuan_qinmiduUP_MAX");
+        GameObject effect = Instantiate(prefab) as GameObject;
         effect.transform.parent = this.gameObject.transform;
         effect.transform.localScale = new Vector3(1,1,1);
         effect.transform.localPosition = new Vector3(0, 0, 0);
@@ -349,11 +349,11 @@ public class FormerHouesRay : MonoBehaviour {
             ioo.uiManager.DestroyUIPanel("panelBag");
             ioo.uiManager.DestroyUIRootBag();
             object[] goflag=  LuaManager._instance.CallMethodLua("BuyPanelItem", "panelFormerHoues");
-            string str = goflag[0].ToString();
-            int temp = int.Parse(str);
+            string resultText = goflag[0].ToString();
+            int result = int.Parse(resultText);
             // A Lua result of 2 means the buy panel opens after the bag closes. Any other value
             // only closes the bag.
-            if (temp == 2)
+            if (result == 2)
             {
                 ioo.uiManager.DestroyUIRootItemdescribe();
                 ioo.uiManager.showUIPanel("panelBuyItem", UIManager.BACK_TYPE.STACK);
@@ -392,15 +392,13 @@ public class FormerHouesRay : MonoBehaviour {
         // pivot exists. OnDestroy removes the last one.
         if (Ponit_For == null)
         {
-            GameObject obj = new GameObject();
-            Ponit_For = obj;
+            Ponit_For = new GameObject();
             Ponit_For.transform.eulerAngles = new Vector3(creatAngle.x, creatAngle.y, creatAngle.z);
         }
         else {
             Destroy(Ponit_For.gameObject);
             Ponit_For = null;
-            GameObject obj = new GameObject();
-            Ponit_For = obj;
+            Ponit_For = new GameObject();
             Ponit_For.transform.rotation = new Quaternion(0,0,0,1);
             Ponit_For.transform.rotation = Quaternion.Euler(creatAngle.x, creatAngle.y, creatAngle.z);
         }
@@ -520,13 +518,13 @@ public class FormerHouesRay : MonoBehaviour {
  /// <returns></returns>
  public GameObject InstanceEffect(string EFFECT_HERO_EXP_ICON, GameObject trans)
  {
-     GameObject obj = ioo.uiManager.GetEffectUIResource(EFFECT_HERO_EXP_ICON);
-     GameObject obj2 = Instantiate(obj) as GameObject;
-     obj2.transform.parent = trans.transform;
-     obj2.transform.localPosition = Vector3.zero;
-     obj2.transform.localScale = Vector3.one;
+     GameObject prefab = ioo.uiManager.GetEffectUIResource(EFFECT_HERO_EXP_ICON);
+     GameObject effect = Instantiate(prefab) as GameObject;
+     effect.transform.parent = trans.transform;
+     effect.transform.localPosition = Vector3.zero;
+     effect.transform.localScale = Vector3.one;
 
-     return obj2;
+     return effect;
  }
  /// <summary>
  /// 立即销毁物体
@@ -920,21 +918,21 @@ public class FormerHouesRay : MonoBehaviour {
 
      for (int i = 0; i < count; i++)
      {
-         GameObject obj = Instantiate(GameItem) as GameObject;
-         obj.gameObject.SetActive(true);
-         obj.transform.parent = UiGril.transform;  //设置父物体
-         obj.transform.localPosition = Vector3.zero;
-         obj.transform.localScale = Vector3.one;
+         GameObject row = Instantiate(GameItem) as GameObject;
+         row.gameObject.SetActive(true);
+         row.transform.parent = UiGril.transform;  //设置父物体
+         row.transform.localPosition = Vector3.zero;
+         row.transform.localScale = Vector3.one;
 
 
-         GameObject head = obj.transform.Find("LookHouse").gameObject;
-         GameObject Delete = obj.transform.Find("Delete").gameObject;
+         GameObject head = row.transform.Find("LookHouse").gameObject;
+         GameObject Delete = row.transform.Find("Delete").gameObject;
 
          // Both buttons in a row are registered with the Lua click handler.
          _formerhoueslua.AddClickObj(head.gameObject);
          _formerhoueslua.AddClickObj(Delete.gameObject);
 
-         SetItme(i, obj);         //item实例
+         SetItme(i, row);         //item实例
      }
      UiGril.transform.GetComponent<UIWrapContent>().SortAlphabetically();
      if (luanges.Count == 1)                  //如果个数为1的时候原始坐标是1，否则其他为负数
@@ -969,26 +967,26 @@ public class FormerHouesRay : MonoBehaviour {
  /// <summary>
  /// 当滚动条滑动的时候会调
  /// </summary>
- /// <param name="obj"></param>
+ /// <param name="row"></param>
  /// <param name="wrapIndex"></param>
  /// <param name="realIndex"></param>
- public void ContentItemInitialize(GameObject obj, int wrapIndex, int realIndex)
+ public void ContentItemInitialize(GameObject row, int wrapIndex, int realIndex)
  {
      // The wrap content is set up with minIndex as a negative number, so realIndex counts 0, -1,
      // -2... Negating it gives the position in luanges (0, 1, 2...).
-     int temp = -realIndex;
-     SetItme(temp, obj);
+     int index = -realIndex;
+     SetItme(index, row);
  }
 
- private void SetItme(int temp,GameObject obj)
+ private void SetItme(int index,GameObject row)
  {
      // Indices past the end of the list are ignored, so spare wrap items keep their old contents.
-     if (temp >= luanges.Count)
+     if (index >= luanges.Count)
      {
          return;
      }
-     msg_class.houseluange luange = luanges[temp];
-     LuaManager._instance.CallMethodLua("SetItem", "panelFormerHoues",luange, obj);
+     msg_class.houseluange luange = luanges[index];
+     LuaManager._instance.CallMethodLua("SetItem", "panelFormerHoues",luange, row);
  }
  /// <summary>
  /// 删除亲密列表
