@@ -66,8 +66,7 @@ public class RandomKillMonsterItem : MonoBehaviour
             // empty insValueList makes the range (0,0), which returns 0 and then throws on the
             // list read.
             int index = UnityEngine.Random.Range(0, protorandom_equip.insValueList.Count);
-            int num = protorandom_equip.insValueList[index];
-            this.cardCount = num;
+            this.cardCount = protorandom_equip.insValueList[index];
             this.itemIcon.gameObject.SetActive(false);
             this.headCount.gameObject.SetActive(false);
             this.itemName.gameObject.SetActive(false);
@@ -100,9 +99,9 @@ public class RandomKillMonsterItem : MonoBehaviour
             {
                 // The gold card reads its amount from playerAttr.dropGoldNum, truncated to int,
                 // and not from the item table.
-                int num2 = (int)ioo.dataManager.playerAttr.dropGoldNum;
-                this.cardCount = num2;
-                this.count.text = num2.ToString();
+                int goldNum = (int)ioo.dataManager.playerAttr.dropGoldNum;
+                this.cardCount = goldNum;
+                this.count.text = goldNum.ToString();
                 this.greenTag.SetActive(true);
             }
             else if (protoitemMessage.itemType == 6)
@@ -220,18 +219,18 @@ public class RandomKillMonsterItem : MonoBehaviour
     {
         // Relic number is the id minus 6000, padded to three digits: 6007 gives "007", 6042 gives
         // "042", 6123 gives "123". A negative result is also under 10 and gets "00" in front.
-        int num = itemid - 6000;
-        if (num < 10)
+        int relicNo = itemid - 6000;
+        if (relicNo < 10)
         {
-            this.count.text = "00" + num;
+            this.count.text = "00" + relicNo;
         }
-        else if (num >= 10 && num < 100)
+        else if (relicNo >= 10 && relicNo < 100)
         {
-            this.count.text = "0" + num;
+            this.count.text = "0" + relicNo;
         }
         else
         {
-            this.count.text = num.ToString();
+            this.count.text = relicNo.ToString();
         }
     }
 
