@@ -66,17 +66,17 @@ public class Broadcast : MonoBehaviour
 
     private Dictionary<int, Protobroadcast> ProtoBroad = new Dictionary<int, Protobroadcast>();
     private List<int> canplay = new List<int>();
-    bool boolean;
+    bool showNext;
     UILabel ShowUILabel;
     int BroadcastHight;
 
     void Update()
     {
         // Any queued string, including the last one, is dequeued here.
-        if (boolean && Broadcast.showContent.Count > 0)
+        if (showNext && Broadcast.showContent.Count > 0)
         {
             ShowUILabel.text = showContent.Dequeue();
-            boolean = false;
+            showNext = false;
         }
     }
     
@@ -98,7 +98,7 @@ public class Broadcast : MonoBehaviour
         TweenPosition.Begin(this.gameObject, 18f, new Vector3( -to, gameObject.transform.localPosition.y, 0 ));
         if (Broadcast.showContent.Count > 0)
         {
-            boolean = true;
+            showNext = true;
         }
         else
         {

@@ -16,7 +16,7 @@ public class importantInfoBroad : MonoBehaviour
     {
         ShowUILabel = ShowUILabel.GetComponent<UILabel>();
     }
-    bool boolean;
+    bool showNext;
     void Update()
     {
         // Any queued string replaces the current text right away and restarts the scroll, even if
@@ -29,7 +29,7 @@ public class importantInfoBroad : MonoBehaviour
             float startX = ShowUILabel.gameObject.transform.localPosition.x;
             float to = startX + labelWidth;
             TweenPosition.Begin(ShowUILabel.gameObject, 18f, new Vector3(-to, ShowUILabel.gameObject.transform.localPosition.y, 0));
-            boolean = false;
+            showNext = false;
         }
     }
 
@@ -46,7 +46,7 @@ public class importantInfoBroad : MonoBehaviour
 
         if (ServeRest.Count > 0)
         {
-            boolean = true;
+            showNext = true;
         }
         else if (ServeRest.Count <= 0)
         {
