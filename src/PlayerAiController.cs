@@ -51,6 +51,17 @@ public class PlayerAiController : MonoBehaviour
         RigisterState();
     }
 
+    private void OnDestroy()
+    {
+        Singleton<EventSystemManager>.instance.RemoveEvent("OnMonsterPounce", OnMonsterPounce);
+        Singleton<EventSystemManager>.instance.RemoveEvent("OnCheckBeatBack", OnCheckBeatBack);
+        Singleton<EventSystemManager>.instance.RemoveEvent("OnCheckOverBeatBack", OnCheckOverBeatBack);
+        Singleton<EventSystemManager>.instance.RemoveEvent("OnForward", OnForward);
+        Singleton<EventSystemManager>.instance.RemoveEvent("OnBack", OnBack);
+        Singleton<EventSystemManager>.instance.RemoveEvent("OnPlayPounceAttackAnimation", OnPlayPounceAttackAnimation);
+        Singleton<EventSystemManager>.instance.RemoveEvent("OnUseCountConsume", OnUseCountConsume);
+    }
+
     /// <summary>
     /// A negative useCount returns early, so the weapon is never dropped on that path. Id 3000 is
     /// the weapon that is never discarded.

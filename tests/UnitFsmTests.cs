@@ -108,4 +108,17 @@ public class UnitFsmTests
         ai.ChangeState(PlayerFightState.PlayerFightState_Hurt);
         Assert.Equal((int)PlayerFightState.PlayerFightState_Born, ai.fsm.CurrentState);
     }
+
+    [Fact]
+    public void DestroyedPlayersMachineTakesNoMoreEvents()
+    {
+        Host.Reset();
+        FightScene();
+        Host.Frame();   // Start: the player's machine registers its events
+        var ai = GameObject.Find("player").GetComponent<PlayerAiController>();
+        Object.Destroy(ai.gameObject);   // as a scene load does
+        Host.Frame();
+        ioo.eventSystemManager.ExcuteEvent("OnCheckBeatBack", null, null, null, null);
+        Assert.False(ai.beatBack);
+    }
 }
