@@ -73,6 +73,13 @@ public class NpcFsmController : MonoBehaviour
         AddAttackGroup(selfController.SelfData.selfData.attackData5, 4);
     }
 
+    void OnDestroy()
+    {
+        Singleton<EventSystemManager>.instance.RemoveEvent("OnMonsterDie", OnMonsterDie);
+        Singleton<EventSystemManager>.instance.RemoveEvent("OnQteBackSuccess", OnQteBackSuccess);
+        Singleton<EventSystemManager>.instance.RemoveEvent("OnPlayerReborn", OnMonsterChangeIdle);
+    }
+
     /// <summary>
     /// Empty groups are skipped. Each group is added once per started 10 points of probability,
     /// e.g. probability 25 gives three copies, each carrying weight 25.

@@ -121,4 +121,24 @@ public class UnitFsmTests
         ioo.eventSystemManager.ExcuteEvent("OnCheckBeatBack", null, null, null, null);
         Assert.False(ai.beatBack);
     }
+
+    [Fact]
+    public void DestroyedMonstersMachineTakesNoMoreEvents()
+    {
+        Host.Reset();
+        FightScene();
+        var go = new GameObject("npc");
+        go.SetActive(false);
+        go.AddComponent<Animator>();
+        var npc = go.AddComponent<NPC>();
+        npc.protoID = 101;
+        go.AddComponent<NpcFsmController>();
+        go.SetActive(true);
+        Host.Frame();   // Start: BeginAI registers its events
+        Object.Destroy(go);   // as a scene load does
+        Host.Frame();
+        npc.count = 2;
+        ioo.eventSystemManager.ExcuteEvent("OnPlayerReborn");
+        Assert.Equal(2, npc.count);   // the reborn idle did not reach it
+    }
 }
