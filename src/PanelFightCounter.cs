@@ -1058,6 +1058,8 @@ public class PanelFightCounter : Singleton<PanelFightCounter>
 			{//擊殺NPC觸發剧情
 				_bHasKillMonsterStory		= true;
 				_dictKillNPCStoryData.Add(storyData.id,storyData);
+				// A copy: kills remove ids from it, and the table's list serves the next play.
+				_dictStoryTrigger.Add(storyData.id,new List<int>(storyData.param_npcid));
 			}
 		}
 
