@@ -1485,6 +1485,7 @@ public class PanelFightCounter : Singleton<PanelFightCounter>
 	/// The star count chooses a percent from the star table; 4 or more stars leave the percents
 	/// from the last call. Example: 200 gold at 150 gives 1.5, so _starAdd_Gold is 300. With
 	/// _addTimes 2, the total is 600 and Normal_Gold 400, so StarAdd_Gold, the bonus alone, is 200.
+	/// No star keeps the plain reward (1): the total is Normal_Gold and StarAdd_Gold is 0.
 	/// </summary>
 	public void CalculateEndLevelData()
 	{
@@ -1494,9 +1495,9 @@ public class PanelFightCounter : Singleton<PanelFightCounter>
 		switch(starNum)
 		{
 		case 0:
-			_starAddPercent_Gold				= 0;
-			_starAddPercent_HeroExp				= 0;
-			_starAddPercent_RoleExp				= 0;
+			_starAddPercent_Gold				= 1;
+			_starAddPercent_HeroExp				= 1;
+			_starAddPercent_RoleExp				= 1;
 			break;
 		case 1:
 			addRate								= Singleton<ProtoManager>.instance.ProtoStarAddTimesMgrTable.get((int)Proto.STAR_ADD_TYPE.TEAM_EXP).one_star;
