@@ -20,10 +20,10 @@ public class PlayerFightState_Flick : IGFSMState<PlayerAiController>
 			return;
 		}
 
-		entity.selfController.ChangeWeapon (3000, 3000, 1000, 1000);
-		// The break audio is read after ChangeWeapon, so it comes from the weapon CurrentWeapon
-		// points to after the swap.
+		// The break audio is read before ChangeWeapon, so it comes from the broken weapon and not
+		// from the bare hands that replace it.
 		string breakAudio = entity.selfController.SelfData.CurrentWeapon.weaponBreakAudio;
+		entity.selfController.ChangeWeapon (3000, 3000, 1000, 1000);
 		if (entity.selfController.SelfData.currentHp <= 0) {
 			entity.ChangeState (PlayerFightState.PlayerFightState_Die);
 			return;

@@ -321,4 +321,27 @@ public class LevelTests
         }
         finally { server.Stop(); Host.Reset(); }
     }
+
+    [Fact]
+    public void AWeaponThatBreaksPlaysItsOwnBreakSound()
+    {
+        Host.Reset();
+        var server = Managers();
+        var logs = new List<string>();
+        Application.LogCallback cb = (m, st, t) => logs.Add(m);
+        Application.logMessageReceived += cb;
+        try
+        {
+            Dispatch(new kb_send_init_s2c.Data(), kb_send_init_s2c.MSGID);   // the role's hp
+            new GameObject("fight").AddComponent<PlayerAnimController>();
+            FightPanel();
+            var player = Player();
+            Host.Frame();   // Start: the player's fight machine
+            player.SelfData.CurrentWeapon = new ProtoitemMessage { weaponBreakAudio = "Sword_break" };   // used up (bare hands 3000 have none)
+            player.GetComponent<PlayerAiController>().ChangeState(PlayerFightState.PlayerFightState_Flick);
+            Assert.Equal(3000, player.SelfData.CurrentWeapon.id);
+            Assert.Contains(logs, m => m.Contains("Sword_break"));   // its bundle asked for (none shipped)
+        }
+        finally { Application.logMessageReceived -= cb; server.Stop(); Host.Reset(); }
+    }
 }
