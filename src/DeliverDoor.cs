@@ -305,6 +305,11 @@ public class DeliverDoor : MyOrgan,IOrgan {
     {
         if (coll.tag == "Player")
         {
+            // Stepping out before the countdown ends frees the paired door again.
+            if (state == DeliverDoorState.WAIT && nextDoor != null)
+            {
+                nextDoor._Exit = false;
+            }
             CloseDeliverDoor();
             state = DeliverDoorState.STOP;
         }

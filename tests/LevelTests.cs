@@ -344,4 +344,38 @@ public class LevelTests
         }
         finally { Application.logMessageReceived -= cb; server.Stop(); Host.Reset(); }
     }
+
+    [Fact]
+    public void SteppingOutOfADoorBeforeItsCountdownLeavesItsPairedDoorUsable()
+    {
+        Host.Reset();
+        var server = Managers();
+        try
+        {
+            var mgr = GameObject.Find("Manager Container");
+            mgr.AddComponent<OrganManager>();
+            mgr.AddComponent<EffectManager>();
+            var hero = new GameObject("hero");
+            hero.SetActive(false);
+            UnitManager.instance.mainPlayer = hero.AddComponent<PlayerController>();
+            DeliverDoor Door()   // a door as the scene places it: its art (a renderer) and its organ
+            {
+                var go = new GameObject("door");
+                new GameObject("art").AddComponent<MeshRenderer>().transform.parent = go.transform;
+                return go.AddComponent<DeliverDoor>();
+            }
+            var a = Door();
+            var b = Door();
+            a.nextDoor = b;
+            b.nextDoor = a;
+            Host.Frame();   // Start, Update: the doors find the player
+            var player = new GameObject("player") { tag = "Player" }.AddComponent<CapsuleCollider>();
+            a.SendMessage("OnTriggerEnter", player);
+            Assert.Equal(DeliverDoor.DeliverDoorState.WAIT, a.state);
+            a.SendMessage("OnTriggerExit", player);   // out before its countdown ends
+            b.SendMessage("OnTriggerEnter", player);
+            Assert.Equal(DeliverDoor.DeliverDoorState.WAIT, b.state);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
 }
