@@ -428,10 +428,10 @@ public class BagScrollView : MonoBehaviour {
             if (bImprove)
             {
                 //材料類型的道具資料表的subType為7,10代表升星石
-                if (itemInfo.type == 5 && itemInfo.subType != 10)
-                    _itemList.Add(itemData);
                 if (bIsImproveItem && itemInfo.subType == 7)
                     continue;
+                if (itemInfo.type == 5 && itemInfo.subType != 10)
+                    _itemList.Add(itemData);
             }
             else
             {
