@@ -7,12 +7,12 @@ public class teamAnimation : MonoBehaviour
 
 
     /// <summary>
-    /// Each flag closes panelTeam only on its own second finish, because the first call only arms
-    /// it.
+    /// The first of the two animations to finish only sets its flag; the other's finish then
+    /// closes panelTeam.
     /// </summary>
     public void cleverFinish()
     {
-        if (cleverteam == false)
+        if (peopleteam == false)
         {
             cleverteam = true;
             return;
@@ -22,7 +22,7 @@ public class teamAnimation : MonoBehaviour
 
     public void peopleFinish()
     {
-        if (peopleteam == false)
+        if (cleverteam == false)
         {
             peopleteam = true;
             return;
