@@ -65,11 +65,16 @@ public class panelFightResulte : MonoBehaviour
 		// scaled time and would stall at zero.
 		Time.timeScale = 1f;
 		StartCoroutine (Init ());
-		// Both events are registered here and never removed in this class, so the handlers stay
-		// bound to this instance.
+		// Both events are registered here and removed in OnDestroy.
 		Singleton<EventSystemManager>.instance.RegesterEvent( "OnResultGetInsCard", ChangeInsValue);
 		Singleton<EventSystemManager>.instance.RegesterEvent("OnResultBagFull", ShowPutInBox);
 
+	}
+
+	void OnDestroy()
+	{
+		Singleton<EventSystemManager>.instance.RemoveEvent("OnResultGetInsCard", ChangeInsValue);
+		Singleton<EventSystemManager>.instance.RemoveEvent("OnResultBagFull", ShowPutInBox);
 	}
 
 	void SetLang(){

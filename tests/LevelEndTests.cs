@@ -71,4 +71,22 @@ public class LevelEndTests
         }
         finally { Application.logMessageReceived -= cb; Host.LevelLoaded = null; server.Stop(); Host.Reset(); }
     }
+
+    [Fact]
+    public void ADestroyedResultsPanelNoLongerTakesTheResultEvents()
+    {
+        var server = StartTests.Start();
+        try
+        {
+            ioo.uiManager.showUIPanel("panelFightResulte", 3, 9);   // as the level's end shows it
+            Host.Frame();                                            // its Start: the two result events
+            var result = panelFightResulte._instance;
+            result.putInBox.SetActive(false);
+            ioo.uiManager.DestroyUIPanel("panelFightResulte");      // as PlayerFightState_Die closes it
+            Host.Frame();
+            EventSystemManager.instance.ExcuteEvent("OnResultBagFull");   // as a later card's OnClickOpen raises it
+            Assert.False(result.putInBox.activeSelf);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
 }
