@@ -307,9 +307,6 @@ public class NoticeManager : Singleton<NoticeManager>, IManagerBase
     #region 接收提示警示框内容
     private void OnMessageBoxCancel(object[] args)
     {
-        // This quits at once for every cancel, so the messageID switch below never changes the
-        // result.
-        Application.Quit();
         panelMessageBoxKb.MessageInfo returnInfo = Util.GetArgs<panelMessageBoxKb.MessageInfo>(args, 0);
 
         int messageID = 0;

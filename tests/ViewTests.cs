@@ -59,4 +59,21 @@ public class ViewTests
         team.peopleFinish();
         Assert.Equal(1.0, lm.CallMethodLua("Closed", "panelTeam")[0]);
     }
+
+    [Fact]
+    public void CancelOnAMessageBoxWithNoFatalIdKeepsTheGameRunning()
+    {
+        var server = StartTests.Start();
+        try
+        {
+            panelMessageBoxKb.ShowMessageBox(new panelMessageBoxKb.MessageInfo { title = "t", content = "c", buttonType = panelMessageBoxKb.ButtonTtype.double_button });   // as a failed pay shows it
+            Host.Run(2);                              // the box's Start: its buttons' listeners
+            var box = ioo.uiManager.getUIPanel("panelMessageBoxKb").obj.GetComponent<panelMessageBoxKb>();
+            box.cancel_button.SendMessage("OnClick");
+            Host.Run(2);
+            Assert.False(ioo.uiManager.getUIPanelState("panelMessageBoxKb"));
+            Assert.False(Host.QuitRequested);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
 }
