@@ -2755,8 +2755,7 @@ public class ProtoManager : Singleton<ProtoManager>, IManagerBase
             case (int)ProtoTypeId.ProtokbProductInfoMgr:
                 break;
             case (int)ProtoTypeId.Protocondition_dataMgr:
-                // This ProtoTypeId value returns the NPC object table's contents.
-                return ProtoNpc_ObjcetMgrTable.get();
+                return Protocondition_Term.get();
 
             default:
                 break;

@@ -205,4 +205,13 @@ public class ManagerTests
         Push(new fund_state_update_s2c.Data(1, new List<ushort> { 1 }));
         Assert.Equal(new List<ushort> { 1 }, mall.Get_GrowMoney);
     }
+
+    [Fact]
+    public void GetForTheConditionTypeGivesTheConditionRows()
+    {
+        Game();
+        var rows = (Dictionary<int, Protocondition_data>)ioo.protoManager.Get((int)ProtoTypeId.Protocondition_dataMgr);
+        Assert.Contains(1001, rows.Keys);
+    }
+
 }
