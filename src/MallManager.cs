@@ -2302,9 +2302,8 @@ public class MallManager : Singleton<MallManager>, IManagerBase {
         {
             foreach(msg_class.package_add item in data.add_list)
             {
-                // Add throws if a page id is repeated or if init arrives again after pages are
-                // already stored.
-                BagAddnums.Add((int)item.package_pageid ,(int)item.add_num);
+                // A page id already stored, by an earlier init or a repeat, takes the new number.
+                BagAddnums[(int)item.package_pageid] = (int)item.add_num;
             }
        
         }

@@ -214,4 +214,12 @@ public class ManagerTests
         Assert.Contains(1001, rows.Keys);
     }
 
+    [Fact]
+    public void SecondBagExpansionInitTakesItsNumbers()
+    {
+        Game();
+        Push(new package_add_init_s2c.Data(new List<package_add> { new package_add(5, 1) }));
+        Push(new package_add_init_s2c.Data(new List<package_add> { new package_add(5, 2) }));   // again, as after a relogin
+        Assert.Equal(2, ioo.mallmanger.GetBuyBagNum(1));   // type 1: page 5
+    }
 }
