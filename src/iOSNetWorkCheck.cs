@@ -49,9 +49,9 @@ public class iOSNetWorkCheck : Singleton<iOSNetWorkCheck>
 				if (_network_flag == "NotReachable") {
 						CurrentNetworkType = (int)NetworkType.NO_Network;						
 				} else if (_network_flag == "ReachableViaWiFi") {
-						CurrentNetworkType = (int)NetworkType.Mobile;
-				} else if (_network_flag == "ReachableViaWWAN") {
 						CurrentNetworkType = (int)NetworkType.WIFI;
+				} else if (_network_flag == "ReachableViaWWAN") {
+						CurrentNetworkType = (int)NetworkType.Mobile;
 				}
 		}
 		#endregion
