@@ -603,7 +603,17 @@ public class VersionUpdate : Singleton<VersionUpdate>, IManagerBase
         {
            www= new WWW(url + Version);
         }
-        yield return www;
+        // Bytes still arriving are no stall: each step of progress restarts the stall count in Update.
+        float lastProgress = 0f;
+        while (!www.isDone)
+        {
+            if (www.progress != lastProgress)
+            {
+                lastProgress = www.progress;
+                _countTime_DownLoadPause = 0f;
+            }
+            yield return 0;
+        }
 
         bool bres = false;
 
