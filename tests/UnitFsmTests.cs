@@ -63,18 +63,24 @@ public class UnitFsmTests
         player.AddComponent<PlayerAiController>();
     }
 
+    static NpcFsmController Npc()   // a monster of row 101 with its machine
+    {
+        var go = new GameObject("npc");
+        go.SetActive(false);
+        go.AddComponent<Animator>();
+        go.AddComponent<NPC>().protoID = 101;
+        var ctl = go.AddComponent<NpcFsmController>();
+        go.SetActive(true);   // NPC.OnEnable: its data from row 101
+        return ctl;
+    }
+
     [Fact]
     public void NpcMachineGoesBornAttackHurtDieAndRefusesWhatItsConditionsForbid()
     {
         Host.Reset();
         FightScene();
-        var go = new GameObject("npc");
-        go.SetActive(false);
-        go.AddComponent<Animator>();
-        var npc = go.AddComponent<NPC>();
-        npc.protoID = 101;
-        var ctl = go.AddComponent<NpcFsmController>();
-        go.SetActive(true);   // NPC.OnEnable: its data from row 101
+        var ctl = Npc();
+        var npc = ctl.GetComponent<NPC>();
         Host.Frame();         // Start: BeginAI builds the machine
         int born = (int)NpcFightState.NpcFightState_Born, attack = (int)NpcFightState.NpcFightState_Attack;
         var group = new AttackGroupInfo { group = new List<int>() };
@@ -127,15 +133,9 @@ public class UnitFsmTests
     {
         Host.Reset();
         FightScene();
-        var go = new GameObject("npc");
-        go.SetActive(false);
-        go.AddComponent<Animator>();
-        var npc = go.AddComponent<NPC>();
-        npc.protoID = 101;
-        go.AddComponent<NpcFsmController>();
-        go.SetActive(true);
+        var npc = Npc().GetComponent<NPC>();
         Host.Frame();   // Start: BeginAI registers its events
-        Object.Destroy(go);   // as a scene load does
+        Object.Destroy(npc.gameObject);   // as a scene load does
         Host.Frame();
         npc.count = 2;
         ioo.eventSystemManager.ExcuteEvent("OnPlayerReborn");
