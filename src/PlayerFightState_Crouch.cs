@@ -24,9 +24,10 @@ public class PlayerFightState_Crouch : IGFSMState<PlayerAiController>
 
 	public void Exit (PlayerAiController entity, params object[] args)
 	{
-        // Exit restores the skill buttons that Update hides every frame.
+        // Exit restores the skill buttons that Update hides every frame, and clears its blur.
         panelFight.instance.ShowHideSkillBtn(true);
         panelJoystick.instance.gameObject.SetActive(true);
+        Camera.main.GetComponent<CameraEffect>().blurRadius = 0;
         entity.selfController.PlayAnimationByTrigger("crouch_break");
 
     }

@@ -378,4 +378,31 @@ public class LevelTests
         }
         finally { server.Stop(); Host.Reset(); }
     }
+
+    [Fact]
+    public void AHitThatEndsTheCrouchTakesItsBlurOffTheCamera()
+    {
+        Host.Reset();
+        var server = Managers();
+        try
+        {
+            Dispatch(new kb_send_init_s2c.Data(), kb_send_init_s2c.MSGID);   // the role's hp
+            var eff = Camera.main.GetComponent<CameraEffect>();   // the camera's blur
+            new GameObject("fight").AddComponent<PlayerAnimController>();
+            new GameObject("panelJoystick").AddComponent<panelJoystick>();
+            FightPanel();
+            var player = Player();
+            player.SelfData.CurrentWeapon = new ProtoitemMessage { release_effect = new List<int>() };
+            Host.Frame();   // Start: the player's fight machine
+            var ai = player.GetComponent<PlayerAiController>();
+            ai.ChangeState(PlayerFightState.PlayerFightState_Idle);
+            ai.ChangeState(PlayerFightState.PlayerFightState_Crouch);   // the survey of a dead monster
+            Host.Frame();
+            Assert.Equal(5f, eff.blurRadius);
+            ai.ChangeState(PlayerFightState.PlayerFightState_Hurt, new LostHpInfo { lostHpValue = 1, setForward = false });   // a hit before the survey ends
+            Assert.Equal((int)PlayerFightState.PlayerFightState_Hurt, ai.fsm.CurrentState);
+            Assert.Equal(0f, eff.blurRadius);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
 }
