@@ -202,14 +202,14 @@ public partial class panelFight : Singleton<panelFight>
         {
             return;
         }
-        // If the player leaves the WAIT state, the hold is cancelled and the counter cleared. The
-        // same frame still adds deltaTime and calls _showPressEffect, which puts the state back to
-        // WAIT.
+        // If the player leaves the WAIT state, the hold is cancelled and the counter cleared, and
+        // nothing more runs this frame.
         if (Singleton<UnitManager>.instance.mainPlayer.state != (int)PlayerActState.WAIT)
         {
             _bStartCountRebornTime = false;
             _destroyPressEffect();
             _pressTimeCounter = 0;
+            return;
         }
         _pressTimeCounter = _pressTimeCounter + Time.deltaTime;
         _showPressEffect();
