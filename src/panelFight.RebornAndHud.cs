@@ -388,6 +388,7 @@ public partial class panelFight : Singleton<panelFight>
         // loaded. Otherwise the old sprite stays.
         UIAtlas ruleiconAtlas = ioo.uiManager.GetAtlasResource(data.square_icon[0]);
         if (ruleiconAtlas == null) { return; }
+        heroIcon.atlas = ruleiconAtlas;
         heroIcon.spriteName = data.icon;
     }
 
