@@ -439,7 +439,7 @@ public class RoleAtrrMgr : Singleton<RoleAtrrMgr>, IManagerBase
    }
    public string ReturnShidleString(string myname)
    {
-       for (int i = 0; i < MyShidleData.Count-1; i++)
+       for (int i = 0; i < MyShidleData.Count; i++)
        {
            bool flags = myname.Contains(MyShidleData[i]);//角色判断名是否包含脏字
            if (flags)
