@@ -374,13 +374,12 @@ public class ImproveManager : Singleton<ImproveManager>, IManagerBase
                 {
                     if (Singleton<HeroAttrMgr>.instance.AllHeroData[rtndata.heroid].StoneList[i].line_status == 0)
                     {
-                        // When panelImprove3D is not open, the handler returns here, before the
-                        // slot id, line status and Lua refresh below are applied.
-                        if (panelImprove3D.instance == null)
+                        // When panelImprove3D is not open, only the unlock effect is skipped; the
+                        // slot id, line status and Lua refresh below are still applied.
+                        if (panelImprove3D.instance != null)
                         {
-                            return;
+                            panelImprove3D.instance.UnLockStoneEffect(rtndata.stoneid);
                         }
-                        panelImprove3D.instance.UnLockStoneEffect(rtndata.stoneid);
                     }
                 }
                 isOldStone = true;
@@ -406,14 +405,13 @@ public class ImproveManager : Singleton<ImproveManager>, IManagerBase
 
         LuaManager._instance.CallMethodLua("LightSlotSuccess", "panelHeroImprove", rtndata.slotid);
         // Status 2 is the only case that plays the perfect-light effect; as above, a missing 3D
-        // panel ends the handler before SetLightSlotState runs.
+        // panel skips only the effect, and SetLightSlotState still runs.
         if (rtndata.line_status == 2)
         {
-            if (panelImprove3D.instance == null)
+            if (panelImprove3D.instance != null)
             {
-                return;
+                panelImprove3D.instance.PlayPerfectLightEffect();
             }
-            panelImprove3D.instance.PlayPerfectLightEffect();
         }
         LuaManager._instance.CallMethodLua("SetLightSlotState", "panelHeroImprove", true);
     }

@@ -222,4 +222,16 @@ public class ManagerTests
         Push(new package_add_init_s2c.Data(new List<package_add> { new package_add(5, 2) }));   // again, as after a relogin
         Assert.Equal(2, ioo.mallmanger.GetBuyBagNum(1));   // type 1: page 5
     }
+
+    [Fact]
+    public void StoneUnlockLightIsStoredWithTheImprovePanelClosed()
+    {
+        Game();
+        Push(new init_heros_s2c.Data(new List<hero> { new hero(7, new List<kv>()) }, new List<hero_skill>(), new List<hero_giftnum>()));
+        Push(new stone_init_s2c.Data(new List<herostone> { new herostone(7, new List<stone> { new stone(3, new List<int>(), 0, 0) }) }));
+        Push(new stoneslot_light_s2c.Data(7, 3, 5, 1));   // the first lit slot unlocks the stone
+        stone lit = Singleton<HeroAttrMgr>.instance.AllHeroData[7].StoneList[0];
+        Assert.Equal(new List<int> { 5 }, lit.slotids);
+        Assert.Equal(1, lit.line_status);
+    }
 }
