@@ -849,8 +849,8 @@ public class MallManager : Singleton<MallManager>, IManagerBase {
                 }
             }
         }
-        // The surplus list replaces the whole item cache; ids from 4000 to 4999 fall into tab 0
-        // here, unlike in the buy handler.
+        // The surplus list replaces the whole item cache; ids take the same tabs as in the buy
+        // handler.
         dicInfo.Clear();
         for (int i = 0; i < data.surpluslist.Count; i++)
         {
@@ -883,6 +883,10 @@ public class MallManager : Singleton<MallManager>, IManagerBase {
                     else if (info.mallid >= 2000 && info.mallid < 3000)
                     {
                         info.shopTabType = 3;
+                    }
+                    else if (info.mallid >= 4000 && info.mallid < 5000)
+                    {
+                        info.shopTabType = 4;
                     }
                     else
                     {

@@ -234,4 +234,14 @@ public class ManagerTests
         Assert.Equal(new List<int> { 5 }, lit.slotids);
         Assert.Equal(1, lit.line_status);
     }
+
+    [Fact]
+    public void PageFourRefreshDropsTheSurplusOfItsMallIds()
+    {
+        Game();
+        Push(new init_limitlist_s2c.Data(new List<surplusinfo> { new surplusinfo(4001, 3) }, new List<long>(), new List<long>(), new List<long>(), new List<long>()));
+        Assert.NotNull(ioo.mallmanger.DictionaryInfo(4001));
+        Push(new fresh_shopitem_s2c.Data(0, 0, 4));
+        Assert.Null(ioo.mallmanger.DictionaryInfo(4001));
+    }
 }
