@@ -1601,7 +1601,8 @@ public class PlayerAnimController : MonoBehaviour
             }
         }
 
-        return false;
+        // IDs in neither list are persisted by SetDoorState, so they read the stored value too.
+        return DataManager.instance.GetSafeHouseDoorState(door_type) != 0;
     }
     #endregion
 

@@ -405,4 +405,18 @@ public class LevelTests
         }
         finally { server.Stop(); Host.Reset(); }
     }
+
+    [Fact]
+    public void ADoorInNeitherSaveListReadsOpenOnceSet()
+    {
+        Host.Reset();
+        var server = Managers();
+        try
+        {
+            new GameObject("fight").AddComponent<PlayerAnimController>();
+            PlayerAnimController.instance.SetDoorState(203);   // the hope story's mark: in neither list of InstanceInfo 1
+            Assert.True(PlayerAnimController.instance.GetDoorState(203));
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
 }
