@@ -35,6 +35,7 @@ public class MyOrgan : MonoBehaviour
     protected Vector3 initialAngle;
     protected Transform rotTarget;
     private Coroutine rotRoutine;
+    private Coroutine moveRoutine;
     /// <summary>
     /// 特效物体列表
     /// </summary>
@@ -160,8 +161,8 @@ public class MyOrgan : MonoBehaviour
 
     #region BaseMove,MoveTo,MoveTargetTo,MoveTowards
     /// <summary>
-    /// All movement state lives in shared fields. A second move started while one runs replaces
-    /// speed and target for every listed transform, and both coroutines count down the same timer.
+    /// All movement state lives in shared fields. A second move started while one runs stops the
+    /// running one and drops its transforms, so only the newest move goes on.
     /// </summary>
     IEnumerator BaseMove()
     {
@@ -212,13 +213,14 @@ public class MyOrgan : MonoBehaviour
     {
         base_moveTime = time;
         _base_moveTime = base_moveTime;
+        if (moveRoutine != null) { StopCoroutine(moveRoutine); moveObj.Clear(); }
         moveObj.Add(transform);
         movePoint = point;
         initialPoint = transform.position;
         // moveDir is a velocity. Moving from (0,0,0) to (0,0,6) with time 2 gives (0,0,3) per
         // second. time must be above zero because it divides the distance.
         moveDir = Vector3.Normalize(movePoint - initialPoint) * (Vector3.Distance(initialPoint, movePoint) / base_moveTime);
-        StartCoroutine(BaseMove());
+        moveRoutine = StartCoroutine(BaseMove());
     }
     /// <summary>
     /// 此物体移动
@@ -230,12 +232,13 @@ public class MyOrgan : MonoBehaviour
     {
         base_moveTime = time;
         _base_moveTime = base_moveTime;
+        if (moveRoutine != null) { StopCoroutine(moveRoutine); moveObj.Clear(); }
         moveObj.Add(transform);
         movePoint = point;
         initialPoint = transform.position;
         moveDir = Vector3.Normalize(movePoint - initialPoint) * (Vector3.Distance(initialPoint, movePoint) / base_moveTime);
         this.moveCallBack = moveCallBack;
-        StartCoroutine(BaseMove());
+        moveRoutine = StartCoroutine(BaseMove());
     }
     /// <summary>
     /// 目标物体移动
@@ -247,11 +250,12 @@ public class MyOrgan : MonoBehaviour
     {
         base_moveTime = time;
         _base_moveTime = base_moveTime;
+        if (moveRoutine != null) { StopCoroutine(moveRoutine); moveObj.Clear(); }
         moveObj.Add(target);
         movePoint = point;
         initialPoint = target.position;
         moveDir = Vector3.Normalize(movePoint - initialPoint) * (Vector3.Distance(initialPoint, movePoint) / base_moveTime);
-        StartCoroutine(BaseMove());
+        moveRoutine = StartCoroutine(BaseMove());
     }
     /// <summary>
     /// 目标物体移动
@@ -264,12 +268,13 @@ public class MyOrgan : MonoBehaviour
     {
         base_moveTime = time;
         _base_moveTime = base_moveTime;
+        if (moveRoutine != null) { StopCoroutine(moveRoutine); moveObj.Clear(); }
         moveObj.Add(target);
         movePoint = point;
         initialPoint = target.position;
         moveDir = Vector3.Normalize(movePoint - initialPoint) * (Vector3.Distance(initialPoint, movePoint) / base_moveTime);
         this.moveCallBack = moveCallBack;
-        StartCoroutine(BaseMove());
+        moveRoutine = StartCoroutine(BaseMove());
     }
     /// <summary>
     /// 暂停运动

@@ -419,4 +419,26 @@ public class LevelTests
         }
         finally { server.Stop(); Host.Reset(); }
     }
+
+    [Fact]
+    public void APressStartedAgainMidMoveKeepsItsPace()
+    {
+        Host.Reset();
+        var server = Managers();
+        try
+        {
+            var go = new GameObject("press");
+            new GameObject("art").AddComponent<MeshRenderer>().transform.parent = go.transform;
+            var press = go.AddComponent<Pressure>();
+            press.FirstPoint = new Vector3(0f, -6f, 0f);   // 6 down in 2 s: 3 a second
+            press.MoveTime = 2f;
+            press.WaitTime = 10f;
+            Host.Run(16);   // Start: Initial, the press half way down
+            press.Initial();   // started again mid-move, as a switch or a finished board does
+            float y = go.transform.position.y;
+            Host.Run(30);   // one second of the new two
+            Assert.InRange(go.transform.position.y, y - 3.1f, y - 2.9f);
+        }
+        finally { server.Stop(); Host.Reset(); }
+    }
 }
