@@ -65,6 +65,7 @@ public class panelMain3D : MonoBehaviour
 	private static panelMain3D _instance;
 
     private List<GameObject> Gobj3D = new List<GameObject>();
+    private List<GameObject> otherObj3D = new List<GameObject>();
     private string CLICK_EFFECT = "Effect_UI_ObjectClick";
     private Dictionary<string, int> DicGameObj3D = new Dictionary<string, int>();
     private List<GameObject> mapWordList = new List<GameObject>();
@@ -781,10 +782,12 @@ public class panelMain3D : MonoBehaviour
     {
          // Props from an earlier call are cleared first, along with their saved materials, so the
          // lists do not build up.
-         if (Gobj3D.Count > 0)  
+         if (Gobj3D.Count > 0 || otherObj3D.Count > 0)  
             {
                 MaterialDic.Clear();
                 Destroy3d();
+                for (int i = 0; i < otherObj3D.Count; ++i) DestroyImmediate(otherObj3D[i]);
+                otherObj3D.Clear();
                 DestroyOutLine(); 
             }
          outLineList = GetOutLineObj(selectlevel);
@@ -813,8 +816,8 @@ public class panelMain3D : MonoBehaviour
                  {
                      go.layer = LayerMask.NameToLayer("SceneItem");
                  }
-                 // Only highlighted props go into Gobj3D. These are the only ones later tapped,
-                 // toggled or destroyed here.
+                 // Only highlighted props go into Gobj3D. These are the only ones later tapped or
+                 // toggled; the others go into otherObj3D, to be destroyed with them on the next call.
                  if (outLineList[i].isHight == 1 && isShowOutLine)
                  {
                      ChangeMaterial(true, go);
@@ -823,6 +826,7 @@ public class panelMain3D : MonoBehaviour
                  else
                  {
                      ChangeMaterial(false, go);               
+                     otherObj3D.Add(go);
                  }
              }
          }
