@@ -34,7 +34,7 @@ public class LevelTests
         new GameObject("MainGame").AddComponent<MainGame>().enabled = false;   // awake (the device address), not started
         new GameObject("System Data").AddComponent<RoleAtrrMgr>();
         var lua = new GameObject("LuaManager").AddComponent<LuaManager>();
-        Boot.Create();
+        LuaTests.Boot.Create();
         lua.uluaMgr.DoString(File.ReadAllText(StartTests.Shipped("Shard/txt/Shard/lua/LuaFunctions.lua")));   // the auth's MD5 string
         var mgr = new GameObject("Manager Container");
         mgr.AddComponent<SceneManager>();
@@ -48,8 +48,6 @@ public class LevelTests
         Host.Frame();   // Start: DataManager registers its listeners
         return server;
     }
-
-    class Boot : BaseLua { public static void Create() { CreateLua(); } }
 
     // The fight panel as its prefab brings it (widgets as blank children), awake and not started.
     internal static panelFight FightPanel()

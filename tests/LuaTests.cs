@@ -7,7 +7,7 @@ using Xunit;
 [Collection("Unity")]
 public class LuaTests
 {
-    class Boot : BaseLua { public static void Create() { CreateLua(); } }
+    internal class Boot : BaseLua { public static void Create() { CreateLua(); } }
 
     static LuaManager Start(string chunk)
     {

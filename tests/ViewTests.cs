@@ -45,14 +45,12 @@ public class ViewTests
         finally { server.Stop(); Host.Reset(); }
     }
 
-    class Boot : BaseLua { public static void Create() { CreateLua(); } }
-
     [Fact]
     public void TeamPanelClosesWhenBothTeamAnimationsFinishOnce()
     {
         Host.Reset();
         var lm = new GameObject("Lua").AddComponent<LuaManager>();
-        Boot.Create();
+        LuaTests.Boot.Create();
         lm.uluaMgr.DoString("closed = 0 panelTeam = { Close = function() closed = closed + 1 end, Closed = function() return closed end }");
         var team = new GameObject("panelTeam").AddComponent<teamAnimation>();
         team.cleverFinish();   // each animation's end event, once
